@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Belsavia.UI.WinForm;
+using System.Windows.Forms;
+using LanroVel.Models;
+using LanroVel.UI;
+using LanroVel.Utils;
+
+namespace LanroVel.Utils
+{
+    internal class LanroVelConvert
+    {
+    }
+}

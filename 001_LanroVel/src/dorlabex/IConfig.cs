@@ -1,0 +1,8 @@
+namespace dorlabex
+{
+    public interface IConfig
+    {
+        string DirectoryDB { get; }
+        SQLite.Net.Interop.ISQLitePlatform Platform { get; }
+    }
+}

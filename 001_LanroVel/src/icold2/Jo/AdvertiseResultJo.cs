@@ -1,0 +1,9 @@
+using LanroVel.icold2.Vo;
+
+namespace LanroVel.icold2.Jo
+{
+  public class AdvertiseResultJo : BaseResultJo
+  {
+    public AdvertiseVo ApiAdvertiseVo;
+  }
+}
