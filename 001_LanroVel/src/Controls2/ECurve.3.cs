@@ -5,11 +5,9 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Belsavia.UI.WinForm.Graph;
 using System.Linq;
 using Belsavia.UI.WinForm;
 using NLog;
-using LanroVel.Common;
 
 namespace LanroVel.Controls2
 {

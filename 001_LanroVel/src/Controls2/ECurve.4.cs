@@ -2,7 +2,7 @@ using System;
 
 namespace LanroVel.Controls2
 {
-    public class ECurve: System.Windows.Forms.UserControl {
+    public partial class ECurve: System.Windows.Forms.UserControl {
         /// <summary>
         /// 描点法曲线分两步。
         /// 	第一步是根据解析出来的终端记录数据计算当前屏幕对应的XY坐标。

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Text;
 using System.Windows.Forms;
-using LanroVel.ADO;
 using LanroVel.Consts;
 using LanroVel.Models;
 using MarkControl;

@@ -4,13 +4,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using LanroVel.Common;
 using LanroVel.Consts;
 using LanroVel.Controls;
-using LanroVel.Device;
-using LanroVel.Language;
 using LanroVel.Models;
-using LanroVel.Service;
 using LanroVel.Utils;
 using MarkControl;
 

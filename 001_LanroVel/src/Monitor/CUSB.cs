@@ -9,7 +9,7 @@ using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
-using static LanroVel.Consts;
+using LanroVel.Consts;
 
 namespace LanroVel.Monitor
 {

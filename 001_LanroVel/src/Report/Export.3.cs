@@ -11,7 +11,6 @@ using NPOI.SS.UserModel;
 using System.Data;
 using System.Linq;
 using LanroVel.Consts;
-using LanroVel.Utilities;
 
 namespace LanroVel.Report
 {

@@ -14,11 +14,8 @@ using NPOI.SS.UserModel;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
-using LumiSoft.Net.Mime;
-
 using LanroVel.Consts;
 using LanroVel.Models;
-using LanroVel.Util;
 
 namespace LanroVel.Report
 {

@@ -1,7 +1,5 @@
 using LanroVel.Models;
-using LanroVel.Models.View;
 using LanroVel.Consts;
-using LanroVel.Commons;
 using LanroVel.Models.CommonFile;
 using NPOI.SS.UserModel;
 using System;
@@ -10,8 +8,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
-
-using PdfiumViewer;
 using System.Drawing.Printing;
 using NPOI.XSSF.UserModel;
 using NPOI.HSSF.Util;
@@ -20,9 +16,6 @@ using NPOI.HSSF.UserModel;
 using System.Security.Cryptography;
 using NPOI.HPSF;
 using NPOI.SS.Util;
-using LumiSoft.Net.IMAP.Client;
-using MarkControl.Model;
-using LanroVel.Models.Jobs;
 using NPOI.OpenXmlFormats.Dml;
 
 namespace LanroVel.Report

@@ -1,6 +1,4 @@
 using LanroVel.Consts;
-using LanroVel.Gsp6Graphs;
-using LanroVel.Gsp8Graphs;
 using LanroVel.Models;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;

@@ -1,4 +1,3 @@
-using DL.Properties;
 using LanroVel.Consts;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -14,11 +13,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Timers;
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Media;
-using System.Windows.Threading;
-using Application = System.Windows.Application;
 using iTextFont = iTextSharp.text.Font;
 using Segment = LanroVel.Consts.Segment;
 using LanroVel.Models;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using LanroVel.Consts;
 using LanroVel.Models;
-using Lanrovel;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using NLog;

@@ -1,8 +1,5 @@
 using LanroVel.Consts;
-using LanroVel.Models.Loggers;
 using LanroVel.Properties;
-using LanroVel.Resources.Langs;
-using LanroVel.Services;
 using LanroVel.Utils;
 using iTextSharp.text.pdf;
 using NLog;

@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using System.Timers;
 using System.Windows.Forms;
 using LanroVel.Models;
-using LanroVel.UI;
 
 namespace LanroVel.Utils
 {

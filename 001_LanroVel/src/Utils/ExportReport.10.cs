@@ -7,7 +7,6 @@ using iTextSharp.text.pdf;
 using System.Windows.Forms;
 
 using System.Xml.Serialization;
-using Tlanguage;
 using LanroVel.Consts;
 
 using NPOI.HSSF.UserModel;

@@ -7,9 +7,6 @@ using NPOI.SS.UserModel;
 using NPOI.HSSF.Util;
 using LanroVel.Consts;
 using NPOI.HSSF.UserModel;
-using LanroVel.Config;
-using LanroVel.Utils.Report;
-using LanroVel.Entity;
 using LanroVel.Models;
 
 namespace LanroVel.Utils

@@ -1,7 +1,6 @@
 using Belsavia.UI.WinForm;
 using LanroVel;
 using LanroVel.Utils;
-using LumiSoft.Net.IMAP;
 using NGettext;
 using NLog;
 using System;
@@ -9,7 +8,6 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 namespace LanroVel.Utils
 {
-    [Serializable]
     internal partial class ExportReport
     {
         private string getReasonableTime(string timeString)

@@ -8,7 +8,6 @@ using NPOI.SS.Util;
 
 namespace LanroVel.Utils
 {
-    [Serializable]
     partial class ExportReport
     {
         /// <summary>

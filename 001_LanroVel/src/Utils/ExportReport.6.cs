@@ -4,15 +4,11 @@ namespace LanroVel.Utils {
     using ICSharpCode.SharpZipLib.Zip;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
-    using LumiSoft.Net.Mail;
-    using LumiSoft.Net.MIME;
-    using MarkControl.Models;
     using NGettext;
     using NPOI.HPSF;
     using NPOI.HSSF.UserModel;
     using NPOI.SS.UserModel;
     using NPOI.SS.Util;
-    using PdfiumViewer;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Windows.Media;
 using LanroVel.Models;
 using iTextSharp.text;
 using iTextSharp.text.pdf;

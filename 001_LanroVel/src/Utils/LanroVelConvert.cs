@@ -3,7 +3,6 @@ using Newtonsoft.Json.Linq;
 using Belsavia.UI.WinForm;
 using System.Windows.Forms;
 using LanroVel.Models;
-using LanroVel.UI;
 using LanroVel.Utils;
 
 namespace LanroVel.Utils

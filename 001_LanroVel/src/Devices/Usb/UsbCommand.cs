@@ -4,7 +4,6 @@ using System.Data;
 using System.Threading;
 using LanroVel.Models;
 using LanroVel.Consts;
-using LanroVel.Db;
 using LanroVel.Utils;
 
 namespace LanroVel.Devices.Usb

@@ -1,4 +1,3 @@
-using LanroVel.Entity;
 using Newtonsoft.Json;
 using System;
 

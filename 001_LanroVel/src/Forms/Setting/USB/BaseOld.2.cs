@@ -1,11 +1,6 @@
 using LanroVel.Consts;
-using LanroVel.Forms.Other;
-using LanroVel.Model;
 using LanroVel.Models;
 using LanroVel.Monitor;
-using LanroVel.Service;
-using LanroVel.Tables;
-using LanroVel.Timers;
 using LanroVel.Utils;
 using Force.Crc32;
 using System;

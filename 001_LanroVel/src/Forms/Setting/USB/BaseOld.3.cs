@@ -1,7 +1,6 @@
 using LanroVel.Consts;
 using LanroVel.Models;
 using LanroVel.Utils;
-using LanroVel.Utils.Language;
 using System;
 using System.Windows.Forms;
 using Message = LanroVel.Utils.Message;

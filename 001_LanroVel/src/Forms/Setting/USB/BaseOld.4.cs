@@ -8,10 +8,8 @@ using System.Windows.Forms;
 
 namespace LanroVel.Forms.Setting.USB
 {
-    public class BaseOld : Form
+    public partial class BaseOld : Form
     {
-        private bool sUser;
-
         #region Form Algorithm
         /// <summary>
         /// 根据模板加载参数
@@ -449,83 +447,6 @@ namespace LanroVel.Forms.Setting.USB
             }
             base.Dispose(disposing);
         }
-        private LanroVel.Controls.LabelComboBox lcbxLanguage;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.RadioButton rbtnInterval;
-        private System.Windows.Forms.Label lbCycel;
-        private System.Windows.Forms.RadioButton rbtnCycle;
-        private System.Windows.Forms.Label label2;
-        private LanroVel.Controls.IntervalHMS intervalHMS1;
-        private System.Windows.Forms.ComboBox cbxCycle;
-        private LanroVel.Controls.LabelTextBox lboxTravelId;
-        private System.Windows.Forms.TextBox txtTravelDesc;
-        private LanroVel.Controls.LabelComboBox lcbxStartMode;
-        private System.Windows.Forms.DateTimePicker dtpStartDelay;
-        private LanroVel.Controls.LabelComboBox lcbxRepeatedly;
-        private LanroVel.Controls.LabelComboBox lcbxTemporaryPdf;
-        private LanroVel.Controls.LabelComboBox lcbxTimeZone;
-        private System.Windows.Forms.DateTimePicker dtpTimingStart;
-        private System.Windows.Forms.TextBox txtPassword;
-        private System.Windows.Forms.CheckBox chkPassword;
-        private System.Windows.Forms.CheckBox chkCSV;
-        private LanroVel.Controls.LabelComboBox lcbxPauseAllow;
-        private LanroVel.Controls.LabelComboBox lcbxAllowCycle;
-        private System.Windows.Forms.CheckBox chkStopBySoftware;
-        private System.Windows.Forms.CheckBox chkStopByButton;
-        private System.Windows.Forms.RadioButton rdbMultipleAlarm;
-        private System.Windows.Forms.RadioButton rdbSinglAlarm;
-        private System.Windows.Forms.RadioButton rdbNoAlarm;
-        private System.Windows.Forms.CheckBox chkTempAlarmL2;
-        private System.Windows.Forms.CheckBox chkTempAlarmL1;
-        private System.Windows.Forms.CheckBox chkTempAlarmH1;
-        private System.Windows.Forms.CheckBox chkTempAlarmH2;
-        private System.Windows.Forms.CheckBox chkTempAlarmH3;
-        private System.Windows.Forms.TextBox txtTempAlarmValueL2;
-        private System.Windows.Forms.TextBox txtTempAlarmValueL1;
-        private System.Windows.Forms.TextBox txtTempAlarmValueH1;
-        private System.Windows.Forms.TextBox txtTempAlarmValueH2;
-        private System.Windows.Forms.TextBox txtTempAlarmValueH3;
-        private System.Windows.Forms.ComboBox cbxTempAlarmL2;
-        private System.Windows.Forms.ComboBox cbxTempAlarmL1;
-        private System.Windows.Forms.ComboBox cbxTempAlarmH1;
-        private System.Windows.Forms.ComboBox cbxTempAlarmH2;
-        private System.Windows.Forms.ComboBox cbxTempAlarmH3;
-        private LanroVel.Controls.AlarmDelayBoxHms adbTempAlarmDelayL2;
-        private LanroVel.Controls.AlarmDelayBoxHms adbTempAlarmDelayL1;
-        private LanroVel.Controls.AlarmDelayBoxHms adbTempAlarmDelayH1;
-        private LanroVel.Controls.AlarmDelayBoxHms adbTempAlarmDelayH2;
-        private LanroVel.Controls.AlarmDelayBoxHms adbTempAlarmDelayH3;
-        private System.Windows.Forms.CheckBox chkHumiAlarmH1;
-        private System.Windows.Forms.CheckBox chkHumiAlarmL1;
-        private System.Windows.Forms.TextBox txtHumiAlarmValueH1;
-        private System.Windows.Forms.TextBox txtHumiAlarmValueL1;
-        private System.Windows.Forms.ComboBox cbxHumiAlarmH1;
-        private System.Windows.Forms.ComboBox cbxHumiAlarmL1;
-        private LanroVel.Controls.AlarmDelayBoxHms adbHumiAlarmDelayH1;
-        private LanroVel.Controls.AlarmDelayBoxHms adbHumiAlarmDelayL1;
-        private LanroVel.Controls.LabelComboBox lcbxProbeMode;
-        private LanroVel.Controls.LabelComboBox lcbxTempUnit;
-        private LanroVel.Controls.labelUpDown ludRegulateSensor1;
-        private LanroVel.Controls.labelUpDown ludRegulateSensor2;
-        private LanroVel.Controls.LabelComboBox lcbxIllumination;
-        private System.Windows.Forms.TextBox txtDeviceName;
-        private LabelComboBox lcbxLEDFlashing;
-        private LabelComboBox lcbxMarkFuncSw;
-        private System.Windows.Forms.CheckBox chkUsbStop;
-
-        /// <summary>
-        /// 参数对象
-        /// </summary>
-        public LanroVel.Models.USBParameters Parameters;
-
-        /// <summary>
-        /// 一切加载完成
-        /// </summary>
-        private bool loadFinish;
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
         #endregion
     }
 }

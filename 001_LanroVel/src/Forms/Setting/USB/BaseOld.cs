@@ -2,15 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LanroVel.Models;
-using LanroVel.Common;
 using LanroVel.Consts;
 using Newtonsoft.Json;
 using LanroVel.Forms;
 using LanroVel.Forms.Setting;
-using LanroVel.Forms.Print;
 using LanroVel.Controls;
-using LanroVel.Util;
-using LumiSoft.Net.MIME;
 using NLog;
 using NLog.Layouts;
 

@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Installs what this machine needs to build, test and run the program (Debian):
+# Mono and libgdiplus for WinForms, Xvfb for windows, the fonts the PDF reports load,
+# and a local SMTP receiver for the mail tests.
+set -euo pipefail
+pkgs="mono-complete libgdiplus xvfb fonts-liberation fonts-droid-fallback python3-aiosmtpd"
+missing=""
+for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
+if [ -n "$missing" ]; then
+  apt-get update -q
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -q $missing
+fi
+# The PDF code loads the Windows fonts arialbd.ttf (system fonts folder: ~/.fonts on Mono)
+# and simhei.ttf (Resource/Fonts/, then the system folder).
+mkdir -p "$HOME/.fonts"
+ln -sf /usr/share/fonts/truetype/liberation/LiberationSans-Bold.ttf "$HOME/.fonts/arialbd.ttf"
+ln -sf /usr/share/fonts/truetype/droid/DroidSansFallbackFull.ttf "$HOME/.fonts/simhei.ttf"
