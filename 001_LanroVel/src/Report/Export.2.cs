@@ -21,11 +21,11 @@ namespace LanroVel.Report
     {
         private PdfPTable DataTablePDF(Parameters p, Font _fontTime, int pagingIndex)
         {
-            Font fontDataDefault = FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-            Font fontDataAlarmOut = FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, BaseColor.RED);
-            Font fontDataAlarmIn = FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, BaseColor.BLUE);
+            Font fontDataDefault = FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+            Font fontDataAlarmOut = FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, BaseColor.Red);
+            Font fontDataAlarmIn = FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, BaseColor.Blue);
             Font fontDataSignature = FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, new BaseColor(34, 139, 34));
-            Font fontDataStop = FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, BaseColor.GRAY);
+            Font fontDataStop = FontFactory.GetFont("Arial", 5, iTextSharp.text.Font.NORMAL, BaseColor.Gray);
 
             Font fontData1 = fontDataDefault;
             Font fontData2 = fontDataDefault;
@@ -516,7 +516,7 @@ namespace LanroVel.Report
                             {
                                 headerPdfCell = new PdfPCell(new Paragraph(string.Empty, fontDataDefault));
                                 headerPdfCell.BorderWidth = cellBorderWidth;
-                                headerPdfCell.BackgroundColor = l == 0 ? new BaseColor(230, 230, 230) : BaseColor.WHITE;
+                                headerPdfCell.BackgroundColor = l == 0 ? new BaseColor(230, 230, 230) : BaseColor.White;
                                 headerPdfCell.FixedHeight = rowHeitht;
                                 headerPdfCell.Padding = cellPadding;
                                 if (j == 0)

@@ -65,23 +65,23 @@ namespace LanroVel.Report
                     logger.Debug(Actions.SYSTEM_EVENT, exp.ToString());
                 }
 
-                iTextFont GetFontTitle = new iTextFont(bfChinese, 12, iTextFont.NORMAL, BaseColor.BLACK);
-                iTextFont GetFontHeader = new iTextFont(bfChinese, 10, iTextFont.NORMAL, BaseColor.BLACK);
-                iTextFont GetFontCell = new iTextFont(bfChinese, 10, iTextFont.NORMAL, BaseColor.BLACK);
-                iTextFont GetFontCellRed = new iTextFont(bfChinese, 10, iTextFont.NORMAL, BaseColor.RED);
-                iTextFont GetFontCellBlue = new iTextFont(bfChinese, 10, iTextFont.NORMAL, BaseColor.BLUE);
+                iTextFont GetFontTitle = new iTextFont(bfChinese, 12, iTextFont.NORMAL, BaseColor.Black);
+                iTextFont GetFontHeader = new iTextFont(bfChinese, 10, iTextFont.NORMAL, BaseColor.Black);
+                iTextFont GetFontCell = new iTextFont(bfChinese, 10, iTextFont.NORMAL, BaseColor.Black);
+                iTextFont GetFontCellRed = new iTextFont(bfChinese, 10, iTextFont.NORMAL, BaseColor.Red);
+                iTextFont GetFontCellBlue = new iTextFont(bfChinese, 10, iTextFont.NORMAL, BaseColor.Blue);
                 iTextFont GetFontCellGreen = new iTextFont(bfChinese, 8, iTextFont.NORMAL, new BaseColor(34, 139, 34));
-                iTextFont GetFontTime = new iTextFont(bfChinese, 8, iTextFont.NORMAL, BaseColor.BLACK);
+                iTextFont GetFontTime = new iTextFont(bfChinese, 8, iTextFont.NORMAL, BaseColor.Black);
                 //英语只能用原始字库，不然会显示英文边框字体
                 if (!currLangIsCJK)
                 {
-                    GetFontTitle = FontFactory.GetFont("Arial", 12, iTextFont.BOLD, BaseColor.BLACK);
-                    GetFontHeader = FontFactory.GetFont("Arial", 10, iTextFont.BOLD, BaseColor.BLACK);
-                    GetFontCell = FontFactory.GetFont("Arial", 10, iTextFont.NORMAL, BaseColor.BLACK);
-                    GetFontCellRed = FontFactory.GetFont("Arial", 10, iTextFont.NORMAL, BaseColor.RED);
-                    GetFontCellBlue = FontFactory.GetFont("Arial", 10, iTextFont.NORMAL, BaseColor.BLUE);
+                    GetFontTitle = FontFactory.GetFont("Arial", 12, iTextFont.BOLD, BaseColor.Black);
+                    GetFontHeader = FontFactory.GetFont("Arial", 10, iTextFont.BOLD, BaseColor.Black);
+                    GetFontCell = FontFactory.GetFont("Arial", 10, iTextFont.NORMAL, BaseColor.Black);
+                    GetFontCellRed = FontFactory.GetFont("Arial", 10, iTextFont.NORMAL, BaseColor.Red);
+                    GetFontCellBlue = FontFactory.GetFont("Arial", 10, iTextFont.NORMAL, BaseColor.Blue);
                     GetFontCellGreen = FontFactory.GetFont("Arial", 8, iTextFont.NORMAL, new BaseColor(34, 139, 34));
-                    GetFontTime = FontFactory.GetFont("Arial", 8, iTextFont.NORMAL, BaseColor.BLACK);
+                    GetFontTime = FontFactory.GetFont("Arial", 8, iTextFont.NORMAL, BaseColor.Black);
                 }
                 //创建pdf
                 Document document = new Document(PageSize.A4.Rotate(), 0, 0, 65, 65);
@@ -291,12 +291,12 @@ namespace LanroVel.Report
         private PdfPTable MultipleDataTablePDF(Report report, List<DateTime> dates, iTextFont _fontTime, int pagingIndex, ref Dictionary<int, int> deviceRowIndex)
         {
             var backgroundColor = new BaseColor(204, 204, 204);
-            var fontColumn = FontFactory.GetFont("Arial", 7, iTextFont.BOLD, BaseColor.BLACK);
-            var fontSN = FontFactory.GetFont("Arial", 8, iTextFont.NORMAL, BaseColor.BLACK);
-            var fontCellRed = FontFactory.GetFont("Arial", 5, iTextFont.NORMAL, BaseColor.RED);
-            var fontCellBlue = FontFactory.GetFont("Arial", 5, iTextFont.NORMAL, BaseColor.BLUE);
+            var fontColumn = FontFactory.GetFont("Arial", 7, iTextFont.BOLD, BaseColor.Black);
+            var fontSN = FontFactory.GetFont("Arial", 8, iTextFont.NORMAL, BaseColor.Black);
+            var fontCellRed = FontFactory.GetFont("Arial", 5, iTextFont.NORMAL, BaseColor.Red);
+            var fontCellBlue = FontFactory.GetFont("Arial", 5, iTextFont.NORMAL, BaseColor.Blue);
             var fontCellGreen = FontFactory.GetFont("Arial", 5, iTextFont.NORMAL, new BaseColor(34, 139, 34));
-            var fontCellGray = FontFactory.GetFont("Arial", 5, iTextFont.NORMAL, BaseColor.GRAY);
+            var fontCellGray = FontFactory.GetFont("Arial", 5, iTextFont.NORMAL, BaseColor.Gray);
             iTextFont fontTime = _fontTime;
             bool currLangIsCJK = T.CurrLang == "zh" || T.CurrLang == "zh-TW" || T.CurrLang == "ja";
             int timeColWidth = 12;

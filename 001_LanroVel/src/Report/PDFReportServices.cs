@@ -25,7 +25,7 @@ namespace LanroVel.Report
         private DateTime CreateTime = DateTime.Now;
         string fileName;
         string websiteURL;
-        Font fontArialBS8Black = FontFactory.GetFont("Arial", 10, Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+        Font fontArialBS8Black = FontFactory.GetFont("Arial", 10, Font.BOLD, iTextSharp.text.BaseColor.Black);
         Font fontSimHeiS8Black;
         Font FileReportFont;
         Font FileTimeFont;
@@ -48,10 +48,10 @@ namespace LanroVel.Report
             FileTimeFontArialFont = FontFactory.GetFont("Arial", 8, Font.BOLD, new iTextSharp.text.BaseColor(System.Drawing.Color.Black));
             if (!isAsiaFont)
             {
-                fontSimHeiS8Black = (iTextSharp.text.FontFactory.GetFont("Arial", 10, Font.BOLD, iTextSharp.text.BaseColor.BLACK));
-                FileReportFont = (iTextSharp.text.FontFactory.GetFont("Arial", 24, Font.BOLD, iTextSharp.text.BaseColor.BLACK));
-                FileTimeFont = (iTextSharp.text.FontFactory.GetFont("Arial", 10, Font.BOLD, iTextSharp.text.BaseColor.BLACK));
-                FileTimeFontArialFont = (iTextSharp.text.FontFactory.GetFont("Arial", 10, Font.NORMAL, iTextSharp.text.BaseColor.BLACK));
+                fontSimHeiS8Black = (iTextSharp.text.FontFactory.GetFont("Arial", 10, Font.BOLD, iTextSharp.text.BaseColor.Black));
+                FileReportFont = (iTextSharp.text.FontFactory.GetFont("Arial", 24, Font.BOLD, iTextSharp.text.BaseColor.Black));
+                FileTimeFont = (iTextSharp.text.FontFactory.GetFont("Arial", 10, Font.BOLD, iTextSharp.text.BaseColor.Black));
+                FileTimeFontArialFont = (iTextSharp.text.FontFactory.GetFont("Arial", 10, Font.NORMAL, iTextSharp.text.BaseColor.Black));
             }
         }
         public override void OnEndPage(PdfWriter writer, Document document)
@@ -156,7 +156,7 @@ namespace LanroVel.Report
         string fileNameStr;
         string websiteURL;
         System.Data.DataTable RC12DT;
-        Font fontArialBS8Black = FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+        Font fontArialBS8Black = FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.Black);
         Font fontSimHeiS8Black;
         Font FileReportFont;
         Font FileTimeFont;
@@ -181,10 +181,10 @@ namespace LanroVel.Report
              FileTimeFontArialFont = FontFactory.GetFont("Arial", 8, Font.BOLD, new iTextSharp.text.BaseColor(System.Drawing.Color.Black));
             if (!isAsiaFont)
             {
-                fontSimHeiS8Black = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.BLACK));
-                FileReportFont = (iTextSharp.text.FontFactory.GetFont("Arial", 24, Font.BOLD, iTextSharp.text.BaseColor.BLUE));
-                FileTimeFont = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.BLACK));
-                FileTimeFontArialFont = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, iTextSharp.text.BaseColor.BLACK));
+                fontSimHeiS8Black = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.Black));
+                FileReportFont = (iTextSharp.text.FontFactory.GetFont("Arial", 24, Font.BOLD, iTextSharp.text.BaseColor.Blue));
+                FileTimeFont = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.Black));
+                FileTimeFontArialFont = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, iTextSharp.text.BaseColor.Black));
             }
         }
 
@@ -204,10 +204,10 @@ namespace LanroVel.Report
             FileTimeFontArialFont = FontFactory.GetFont("Arial", 8, Font.BOLD, new iTextSharp.text.BaseColor(System.Drawing.Color.Black));
             if (!isAsiaFont)
             {
-                fontSimHeiS8Black = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.BLACK));
-                FileReportFont = (iTextSharp.text.FontFactory.GetFont("Arial", 24, Font.BOLD, iTextSharp.text.BaseColor.BLUE));
-                FileTimeFont = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.BLACK));
-                FileTimeFontArialFont = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, iTextSharp.text.BaseColor.BLACK));
+                fontSimHeiS8Black = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.Black));
+                FileReportFont = (iTextSharp.text.FontFactory.GetFont("Arial", 24, Font.BOLD, iTextSharp.text.BaseColor.Blue));
+                FileTimeFont = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.BOLD, iTextSharp.text.BaseColor.Black));
+                FileTimeFontArialFont = (iTextSharp.text.FontFactory.GetFont("Arial", 8, Font.NORMAL, iTextSharp.text.BaseColor.Black));
             }
         }
         public override void OnEndPage(PdfWriter writer, Document document)

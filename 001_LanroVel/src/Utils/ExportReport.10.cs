@@ -28,11 +28,11 @@ namespace LanroVel.Utils
             #region 基础变量
 
             Font fontHeader = fontNormal;
-            Font fontBlack = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.BLACK);
-            Font fontGray = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.GRAY);
-            Font fontGreen = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.GREEN);
-            Font fontBlue = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.BLUE);
-            Font fontRed = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.RED);
+            Font fontBlack = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Black);
+            Font fontGray = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Gray);
+            Font fontGreen = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Green);
+            Font fontBlue = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Blue);
+            Font fontRed = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Red);
 
             fontNormal = fontBlack;
             fontPause = fontGray;
@@ -253,7 +253,7 @@ namespace LanroVel.Utils
                             if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == -1002f)
                             {
                                 str_pl = "  " + T._("低电压");
-                                fL.Color = BaseColor.RED;
+                                fL.Color = BaseColor.Red;
                             }
 
                             #region AddTimeCell
@@ -550,7 +550,7 @@ namespace LanroVel.Utils
                                 cell = new PdfPCell(new Paragraph(string.Empty, fontNormal));
                                 cell.BorderWidth = 1.2f;
 
-                                cell.BackgroundColor = spaceCell == 0 ? new BaseColor(230, 230, 230) : BaseColor.WHITE; ;
+                                cell.BackgroundColor = spaceCell == 0 ? new BaseColor(230, 230, 230) : BaseColor.White; ;
                                 cell.FixedHeight = dataRowHeight;
                                 cell.Padding = dataCellPadding;
 

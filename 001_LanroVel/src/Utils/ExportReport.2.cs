@@ -84,31 +84,31 @@ namespace LanroVel.Utils
                 tf7 = new iTextSharp.text.Font(bf, 15);
                 ft = new iTextSharp.text.Font(bf, 24, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 255));
                 tf9 = new iTextSharp.text.Font(bf, 8, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
-                tsCompany = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                tfRSenor = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                tfSerial = new iTextSharp.text.Font(bf, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                tsCompany = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                tfRSenor = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                tfSerial = new iTextSharp.text.Font(bf, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
                 tff = new iTextSharp.text.Font(bf, 10);
                 tf1_Tab = tff;
                 tf6666 = new iTextSharp.text.Font(bf, 9);
                 tfActions = new iTextSharp.text.Font(bf, 8);
                 tfActionsBold = new iTextSharp.text.Font(bf, 8, 1);
-                tfAct = new iTextSharp.text.Font(bf, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.RED);
-                tfValue = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                tfNormal = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
+                tfAct = new iTextSharp.text.Font(bf, 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Red);
+                tfValue = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                tfNormal = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
                 tfHK = iTextSharp.text.FontFactory.GetFont("Arial", 5.5f, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(0, 184, 46));
-                tfBottomSign = iTextSharp.text.FontFactory.GetFont("Arial", 7f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                tfAlarmValue = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.RED);
+                tfBottomSign = iTextSharp.text.FontFactory.GetFont("Arial", 7f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                tfAlarmValue = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Red);
                 if (!cnFlag)
                 {
-                    tf1_Tab = iTextSharp.text.FontFactory.GetFont("Arial", 10, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                    tfBlod8 = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                    tfRSenor = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                    tfSerial = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                    tf6666 = iTextSharp.text.FontFactory.GetFont("Arial", 9, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-                    tfActions = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                    tfValue = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                    tfAct = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.RED);
-                    tfAlarmValue = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.RED);
+                    tf1_Tab = iTextSharp.text.FontFactory.GetFont("Arial", 10, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                    tfBlod8 = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                    tfRSenor = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    tfSerial = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    tf6666 = iTextSharp.text.FontFactory.GetFont("Arial", 9, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+                    tfActions = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    tfValue = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                    tfAct = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Red);
+                    tfAlarmValue = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.NORMAL, iTextSharp.text.BaseColor.Red);
                 }
                 string tempUnit = " ";
                 Image gif = Image.GetInstance(picPath);
@@ -147,7 +147,7 @@ namespace LanroVel.Utils
                 PdfPTable imageTitle = new PdfPTable(10);
                 imageTitle.SetWidths(new int[] { 10, 10, 10, 10, 10, 10, 10, 10, 10, 10 });
                 imageTitle.DefaultCell.Border = 0;
-                imageTitle.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
+                imageTitle.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
                 //表格头部
                 PdfPTable tableBodyTab = new PdfPTable(6);
                 tableBodyTab.SetWidths(new int[] { 16, 16, 16, 16, 16, 20 });
@@ -369,7 +369,7 @@ namespace LanroVel.Utils
                 tableBody.AddCell(new Paragraph(" ", tf7));
 
                 tableBody.DefaultCell.Colspan = 2;
-                tableBody.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
+                tableBody.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.White;
 
                 tableBody.DefaultCell.Border = 2;
                 tableBody.DefaultCell.Padding = fixedPadding;

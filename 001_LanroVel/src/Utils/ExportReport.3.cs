@@ -90,9 +90,9 @@ namespace LanroVel.Utils
 
                 var fontMinBlack_small = FontFactory.GetFont("Arial", 8, Font.BOLD, new BaseColor(0, 0, 0));
 
-                var fontMin_HR = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
+                var fontMin_HR = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
 
-                var fonLittleNotBlodBlack = new Font(bf58, 8, Font.NORMAL, BaseColor.BLACK);
+                var fonLittleNotBlodBlack = new Font(bf58, 8, Font.NORMAL, BaseColor.Black);
 
                 var fontblack = new Font(bf58, 10);
                 var fontblackBigger = fontblack;
@@ -100,27 +100,27 @@ namespace LanroVel.Utils
 
                 var fonLittlejBlack = new Font(bf58, 8);
                 var fontLittleBlack = new Font(bf58, 8, Font.BOLD);
-                var fontSmallRed = new Font(bf58, 8, Font.NORMAL, BaseColor.RED);
+                var fontSmallRed = new Font(bf58, 8, Font.NORMAL, BaseColor.Red);
 
 
-                var fonLittlejBlack_small = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-                var fonLittlejBlack_nor = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
+                var fonLittlejBlack_small = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+                var fonLittlejBlack_nor = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
                 var fonMiniBlack = FontFactory.GetFont("Arial", 6, Font.BOLD, new BaseColor(0, 184, 46));
-                var fonMiniBlack_nor = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.BLACK);
-                var fonMiniRed = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.RED);
+                var fonMiniBlack_nor = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.Black);
+                var fonMiniRed = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Red);
 
 
                 if (!isLanguage)
                 {
-                    fontblackBigger = FontFactory.GetFont("Arial", 10, Font.BOLD, BaseColor.BLACK);
-                    fontminiHeader_Black = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.BLACK);
-                    fontMin_HR = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    fonLittleNotBlodBlack = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    fontminiHeader_black2 = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.BLACK);
-                    fonLittlejBlack = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    fonLittlejBlack_small = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.BLACK);
-                    fontSmallRed = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.RED);
-                    fonMiniRed = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.RED);
+                    fontblackBigger = FontFactory.GetFont("Arial", 10, Font.BOLD, BaseColor.Black);
+                    fontminiHeader_Black = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
+                    fontMin_HR = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    fonLittleNotBlodBlack = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    fontminiHeader_black2 = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
+                    fonLittlejBlack = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    fonLittlejBlack_small = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Black);
+                    fontSmallRed = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Red);
+                    fonMiniRed = FontFactory.GetFont("Arial", 8, Font.NORMAL, BaseColor.Red);
                 }
                 #endregion
 
@@ -153,7 +153,7 @@ namespace LanroVel.Utils
                 PdfPTable tAlarm = new PdfPTable(10);
                 tAlarm.SetWidths(new int[] { 10, 10, 10, 10, 10, 10, 10, 10, 10, 10 });
                 tAlarm.DefaultCell.Border = 0;
-                tAlarm.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.RED;
+                tAlarm.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
                 Image imageAlarm = Image.GetInstance(Application.StartupPath + "\\Resource\\noAlarm.png");
                 if (ListPar[0].DeviceAlarmStatusValue == 1)
                 {
@@ -370,8 +370,8 @@ namespace LanroVel.Utils
 
                 t1.DefaultCell.Colspan = 2;
 
-                t1.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
-                t1.DefaultCell.Border = Rectangle.BOTTOM;
+                t1.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.White;
+                t1.DefaultCell.Border = Rectangle.BOTTOM_BORDER;
                 t1.DefaultCell.Padding = padddingType2;
                 t1.DefaultCell.PaddingBottom = 3.5f;
                 t1.DefaultCell.BorderWidth = 1.5f;
