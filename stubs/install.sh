@@ -3,7 +3,7 @@
 # Mono and libgdiplus for WinForms, Xvfb for windows, the fonts the PDF reports load,
 # and a local SMTP receiver for the mail tests.
 set -euo pipefail
-pkgs="mono-complete libgdiplus xvfb fonts-liberation fonts-droid-fallback python3-aiosmtpd"
+pkgs="mono-complete libgdiplus xvfb fonts-liberation fonts-droid-fallback python3-aiosmtpd gettext"
 missing=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then

@@ -38,7 +38,7 @@ namespace LanroVel
         {
             XmlLoggingConfiguration config = new XmlLoggingConfiguration(Public.BasePath + "/Log/NLog.config", true);
             DatabaseTarget target = config.FindTargetByName("db") as DatabaseTarget;
-            string newConnStr = "Data Source=" + Consts.Public.DBFilePath + "; Password=" + dbPassword;
+            string newConnStr = "Data Source=" + Db.FilePath + (string.IsNullOrEmpty(dbPassword) ? "" : "; Password=" + dbPassword);
             target.ConnectionString = newConnStr;
             config.RemoveTarget("db");
             config.AddTarget(target);

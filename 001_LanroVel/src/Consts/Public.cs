@@ -862,7 +862,7 @@ namespace LanroVel.Consts
             }
             catch (Exception ex)
             {
-                Consts.Public.logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
+                LanroVel.logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
                 return false;
             }
         }
@@ -935,7 +935,7 @@ namespace LanroVel.Consts
         {
             try
             {
-                _cloudSupportDeviceSN = Public.USB.DeviceList.Select(s => s.Initial).ToList();
+                _cloudSupportDeviceSN = Consts.USB.DeviceList.Select(s => s.Initial).ToList();
                 XmlDocument xml = new XmlDocument();
                 xml.Load(SysConfigPath);
                 List<string> cloudSupportDeviceSN = xml.SelectNodes("System/hardSerial/Version").Cast<XmlNode>().Select(s => s.Attributes["softwareSerial"].Value).ToList();
