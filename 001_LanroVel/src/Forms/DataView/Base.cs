@@ -518,7 +518,7 @@ namespace LanroVel.Forms.DataView
             }
 
             this.refreshParametersList(cloneParameters);
-            EFilterResult(cloneParameters);         
+            EFilterResult?.Invoke(cloneParameters);         
             this.Cursor = Cursors.Default;
         }
 
