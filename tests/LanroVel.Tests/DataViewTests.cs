@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LanroVel.Controls2;
+using LanroVel.Models;
+using Xunit;
+
+namespace LanroVel.Tests
+{
+    public class DataViewTests
+    {
+        private static readonly DateTime T0 = new DateTime(2024, 3, 1, 8, 0, 0);
+
+        /// <summary>records every minute from T0 with these temperatures (humidity 50)</summary>
+        private static Parameters records(params float[] temps)
+        {
+            Parameters p = new Parameters { SerialNum = "T0001", DataName = "trip", IntervalValue = 60, SensorNumberValue = 1 };
+            foreach (float t in temps)
+            {
+                DataRow dr = p.RecordDT.NewRow();
+                dr["num"] = p.RecordDT.Rows.Count + 1;
+                dr["Time"] = T0.AddMinutes(p.RecordDT.Rows.Count);
+                dr["Value1"] = t;
+                dr["Value2"] = 50f;
+                dr["Mark"] = false;
+                dr["Pause"] = false;
+                dr["Stop"] = false;
+                p.RecordDT.Rows.Add(dr);
+            }
+            p.MaxTemValue = temps.Max();
+            p.MinTemValue = temps.Min();
+            p.MaxHumiValue = 50f;
+            p.MinHumiValue = 50f;
+            return p;
+        }
+
+        private static T field<T>(object o, string name)
+        {
+            Type t = o.GetType();
+            while (t != null)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(o);
+                PropertyInfo pi = t.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (pi != null) return (T)pi.GetValue(o);
+                t = t.BaseType;
+            }
+            throw new MissingMemberException(o.GetType().Name, name);
+        }
+
+        private static object call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        /// <summary>the data view as the main window shows it: embedded in a panel of a shown form</summary>
+        private static Forms.DataView.Base showDataView(Form host, List<Parameters> list)
+        {
+            host.Size = new Size(1100, 700);
+            Forms.DataView.Base view = new Forms.DataView.Base(list, 0);
+            view.FormBorderStyle = FormBorderStyle.None;
+            view.Dock = DockStyle.Fill;
+            host.Controls.Add(view);
+            host.Show();
+            view.Show();
+            Application.DoEvents();
+            return view;
+        }
+
+        private static DataGridView recordsGrid(Forms.DataView.Base view)
+        {
+            Control table = field<FlowLayoutPanel>(view, "flpnlRecords").Controls[0];
+            return table.Controls.OfType<DataGridView>().Single();
+        }
+
+        [Fact]
+        public void CurveIsDrawnThroughTheRecordsPoints()
+        {
+            float[] temps = { 10, 30, 15, 25, 20 };
+            using (Form host = new Form())
+            {
+                Forms.DataView.Base view = showDataView(host, new List<Parameters> { records(temps) });
+                ECurve curve = field<ECurve>(view, "chartCruve");
+                Bitmap bmp = field<Bitmap>(curve, "bmpCurve");
+                // the curve layer holds only the curve: find its pixels in the column of each record
+                List<double> ys = new List<double>();
+                for (int i = 0; i < temps.Length; i++)
+                {
+                    int x = (int)(bmp.Width * (0.05 + 0.9 * i / (temps.Length - 1)));
+                    List<int> col = Enumerable.Range(0, bmp.Height).Where(y => bmp.GetPixel(Math.Min(x, bmp.Width - 2), y).A > 0).ToList();
+                    Assert.NotEmpty(col);
+                    ys.Add(col.Average());
+                }
+                // higher value, higher on screen (smaller y)
+                int[] byValue = Enumerable.Range(0, temps.Length).OrderBy(i => temps[i]).ToArray();
+                int[] byHeight = Enumerable.Range(0, temps.Length).OrderByDescending(i => ys[i]).ToArray();
+                Assert.Equal(byValue, byHeight);
+                Assert.True(File.Exists(Report.Define.GraphFileName));
+            }
+        }
+
+        [Fact]
+        public void DataTableRowsAreTheRecords()
+        {
+            Parameters p = records(1, 2, 3);
+            using (Form host = new Form())
+            {
+                DataGridView grid = recordsGrid(showDataView(host, new List<Parameters> { p }));
+                Assert.Equal(3, grid.Rows.Count);
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.Equal(p.RecordDT.Rows[i]["Time"], grid.Rows[i].Cells["Time"].Value);
+                    Assert.Equal(p.RecordDT.Rows[i]["Value1"], grid.Rows[i].Cells["Value1"].Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void FilterKeepsOnlyTheRangeAndClearRestores()
+        {
+            using (Form host = new Form())
+            {
+                Forms.DataView.Base view = showDataView(host, new List<Parameters> { records(1, 2, 3, 4, 5, 6) });
+                List<Parameters> result = null;
+                view.EFilterResult += r => result = r;
+                // the Filter dialog opened by the button: set the range and press OK
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Forms.Misc.Filter f = Application.OpenForms.OfType<Forms.Misc.Filter>().FirstOrDefault();
+                    if (f == null) return;
+                    timer.Stop();
+                    field<DateTimePicker>(f, "dtpStart").Value = T0.AddMinutes(1);
+                    field<DateTimePicker>(f, "dtpEnd").Value = T0.AddMinutes(3);
+                    field<Button>(f, "btnOK").PerformClick();
+                };
+                timer.Start();
+                field<Button>(view, "btnFilter").PerformClick();
+
+                DataGridView grid = recordsGrid(view);
+                Assert.Equal(new float[] { 2, 3, 4 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells["Value1"].Value));
+                Assert.Equal(3, result.Single().RecordsNumberRead);
+
+                field<Button>(view, "btnClearFilter").PerformClick();
+                Assert.Equal(6, grid.Rows.Count);
+            }
+        }
+    }
+}
