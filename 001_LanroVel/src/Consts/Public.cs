@@ -756,7 +756,7 @@ namespace LanroVel.Consts
         {
             try
             {
-                Curve cc = new Curve();
+                Controls2.ECurve cc = new Controls2.ECurve();
                 List<bool> callSelected = new List<bool>();
                 for (int i = 0; i < listPar.Count; i++)
                 {

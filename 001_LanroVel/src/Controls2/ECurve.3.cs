@@ -18,10 +18,19 @@ namespace LanroVel.Controls2
         /// </summary>
         private void DrawFrame(int XStyle)
         {
+            drawFrame();
+            drawLegend();
+            drawYScale();
+            drawXScale(XStyle);
+        }
+
+        /// <summary>
+        /// 绘制Y轴刻度
+        /// </summary>
+        private void drawYScale()
+        {
             try
             {
-                drawFrame();
-                drawLegend();
                 double yT;
                 double yH;
                 float rightT = 0.0f;
@@ -140,7 +149,19 @@ namespace LanroVel.Controls2
                     resultH = (yAxisCentralH + 40 * yAxisPracticalScaleH - subHPerSection * (YAxisSeparateNumbre + 1)).ToString("0.0");
                     graphFrame.DrawString(resultH, FrameFont, FramePen.Brush, (int)(picGraph.Width * 0.04) + 8, (int)(picGraph.Height * 0.9) - 3, FrameDescFormat);
                 }
+            }
+            catch (Exception)
+            {
+            }
+        }
 
+        /// <summary>
+        /// 绘制X轴刻度（时间或编号）
+        /// </summary>
+        private void drawXScale(int XStyle)
+        {
+            try
+            {
                 if (XStyle == 0) /*时间为横坐标*/
                 {
                     DateTime earliestTime = xAxisCentreTime.AddSeconds(-(int)(XScaleValue * xAxisOnePerCent / 2));

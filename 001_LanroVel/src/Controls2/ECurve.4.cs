@@ -463,7 +463,7 @@ namespace LanroVel.Controls2
                 }
                 else if (ID >= 1000)
                 {
-                    return oldAxis - this.YAxisGridNumber;
+                    return oldAxis - YAxisGridNumber;
                 }
                 else if (ID >= 100)
                 {
@@ -770,6 +770,10 @@ namespace LanroVel.Controls2
                 if (e.Button == System.Windows.Forms.MouseButtons.Left)
                 {
                     if (e_mouse_down == (new System.Drawing.Point(0, 0)))
+                    {
+                        return;
+                    }
+                    if (this.thresholdEdit && this.moveThreshold(this.e_mouse_down.Y, e.Y))
                     {
                         return;
                     }

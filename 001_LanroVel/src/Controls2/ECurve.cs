@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
+using System.Linq;
 using MarkControl;
 using Belsavia.UI.WinForm.Controls;
 using LanroVel.Models;
-using Lang = LanroVel.Lang.Chang;
 
 namespace LanroVel.Controls2
 {
@@ -210,6 +210,9 @@ namespace LanroVel.Controls2
 
         /// <summary>曲线的画笔</summary>
         public List<Pen> CurvePenList { get; set; }
+
+        /// <summary>各设备曲线是否显示（为 null 时全部显示）</summary>
+        public List<bool> CurveDisplayState { get; set; }
         #endregion
 
         /// <summary>温度上限限定画笔</summary>
@@ -490,6 +493,8 @@ namespace LanroVel.Controls2
 
             DeleteCloneFiles();
             List<Parameters> dltemp = new List<Parameters>();
+            if (CurveDisplayState != null && CurveDisplayState.Count == srcUSBDataList.Count)
+                srcUSBDataList = srcUSBDataList.Where((p, i) => CurveDisplayState[i]).ToList();
             foreach (var item in srcUSBDataList)
             {
                 if (item.IsRC4Pro())

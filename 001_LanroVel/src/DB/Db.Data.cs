@@ -90,5 +90,21 @@ namespace LanroVel
             }
             return list;
         }
+
+        /// <summary>
+        /// 设置存储记录的全局编号（上传云平台用）
+        /// </summary>
+        public void UpdateStoreGuid(int sid, string guid)
+        {
+            ExecuteNonQuery("UPDATE store SET guid = @guid WHERE id = @id", new SQLiteParameter("@guid", guid), new SQLiteParameter("@id", sid));
+        }
+
+        /// <summary>
+        /// 设置存储记录的设备型号名称
+        /// </summary>
+        public void UpdateStoreDeviceTypeName(int sid, string deviceTypeName)
+        {
+            ExecuteNonQuery("UPDATE store SET device_type_name = @name WHERE id = @id", new SQLiteParameter("@name", deviceTypeName), new SQLiteParameter("@id", sid));
+        }
     }
 }

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using LanroVel.Conf;
-using LanroVel.Helpers;
 using LanroVel.Models;
 using LanroVel.Utils;
 using Newtonsoft.Json;

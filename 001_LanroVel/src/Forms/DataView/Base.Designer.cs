@@ -38,7 +38,7 @@ namespace LanroVel.Forms.DataView
             this.columnHeader4 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.columnHeader5 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.btnSignData = new System.Windows.Forms.Button();
-            this.chartCruve = new LanroVel.Controls.Curve();
+            this.chartCruve = new LanroVel.Controls2.ECurve();
             this.tabcDataView = new System.Windows.Forms.TabControl();
             this.tabpChart = new System.Windows.Forms.TabPage();
             this.tabpRecordsList = new System.Windows.Forms.TabPage();
@@ -155,16 +155,7 @@ namespace LanroVel.Forms.DataView
             this.chartCruve.BreakLine = null;
             this.chartCruve.ContinuousWork = 0;
             this.chartCruve.CurveDisplayState = null;
-            this.chartCruve.CurvePen0 = null;
-            this.chartCruve.CurvePen1 = null;
-            this.chartCruve.CurvePen2 = null;
-            this.chartCruve.CurvePen3 = null;
-            this.chartCruve.CurvePen4 = null;
-            this.chartCruve.CurvePen5 = null;
-            this.chartCruve.CurvePen6 = null;
-            this.chartCruve.CurvePen7 = null;
-            this.chartCruve.CurvePen8 = null;
-            this.chartCruve.CurvePen9 = null;
+            this.chartCruve.CurvePenList = null;
             this.chartCruve.DateFormat = null;
             this.chartCruve.DottedLineYAxis = null;
             this.chartCruve.DownRangeHum = ((float)(0));
@@ -463,7 +454,7 @@ namespace LanroVel.Forms.DataView
         private System.Windows.Forms.ColumnHeader columnHeader4;
         private System.Windows.Forms.ColumnHeader columnHeader5;
         private System.Windows.Forms.Button btnSignData;
-        private LanroVel.Controls.Curve chartCruve;
+        private LanroVel.Controls2.ECurve chartCruve;
 
         private System.Windows.Forms.TabControl tabcDataView;
         private System.Windows.Forms.TabPage tabpRecordsList;

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Win32;
 
-namespace LanroVel.Helpers
+namespace LanroVel.Utils
 {
     /// <summary>
     /// 注册表操作（HKEY_LOCAL_MACHINE\SOFTWARE 下的软件项）
