@@ -396,7 +396,7 @@ namespace LanroVel.Controls2
             drawFrame();
             drawLegend();
             drawXScale(XStyle);
-            drawYScale();
+            drawYScaleLmitLine();
             drawLimitLine();
         }
     }

@@ -47,22 +47,81 @@ namespace LanroVel.Controls2
         }
 
         /// <summary>
-        /// 绘制报警限值线（单个设备）
+        /// 绘制报警限值线（单个设备）：报警线模式的纵坐标与曲线点相同（loggerValueToPointY）
         /// </summary>
         private void drawLimitLine()
         {
-            if (DataLoggerEntityList == null || DataLoggerEntityList.Count != 1)
+            if (DataLoggerEntityList == null || DataLoggerEntityList.Count != 1 || TempUpperLimit == null)
             {
                 return;
             }
-            Parameters p = DataLoggerEntityList[0];
-            if (CurveShowType != 2 && p.UpperLimitTempValue != null && p.LowerLimitTempValue != null)
+            if (CurveShowType != 2)
             {
-                drawLmitLine(p, p.UpperLimitTempValue, p.LowerLimitTempValue, yAxisCentralT, yAxisPracticalScaleT, AlarmLineUPPen, AlarmLineDownPen, 0);
+                TempUpperLimit.ForEach(v => drawLimitModeLine(v, false, AlarmLineUPPen));
+                TempLowerLimit.ForEach(v => drawLimitModeLine(v, false, AlarmLineDownPen));
             }
-            if ((CurveShowType == 0 || CurveShowType == 2) && p.Sensor2AlarmAviable && p.UpperLimitHumiValue != null && p.LowerLimitHumiValue != null)
+            if (CurveShowType == 0 || CurveShowType == 2)
             {
-                drawLmitLine(p, p.UpperLimitHumiValue, p.LowerLimitHumiValue, yAxisCentralH, yAxisPracticalScaleH, AlarmLineUPPen, AlarmLineDownPen, 0);
+                HumiUpperLimit.ForEach(v => drawLimitModeLine(v, true, AlarmLineUPPen));
+                HumiLowerLimit.ForEach(v => drawLimitModeLine(v, true, AlarmLineDownPen));
+            }
+        }
+
+        /// <summary>
+        /// 报警线模式：值对应的纵坐标
+        /// </summary>
+        private int limitModeY(float value, bool humi)
+        {
+            return humi ? (int)(YFirstPointHumi - (value - YAxisMinValueHumi) / 0.1f * YAxisOneTenthHumi)
+                : (int)(YFirstPointTemp - (value - YAxisMinValueTemp) / 0.1f * YAxisOneTenthTemp);
+        }
+
+        private bool inFrame(int y)
+        {
+            return y >= (int)(picGraph.Height * 0.1) - 5 && y <= (int)(picGraph.Height * 0.9) + 5;
+        }
+
+        private void drawLimitModeLine(float value, bool humi, Pen pen)
+        {
+            int y = limitModeY(value, humi);
+            if (inFrame(y))
+            {
+                graphFrame.DrawLine(pen, (int)(picGraph.Width * 0.05), y, (int)(picGraph.Width * 0.95), y);
+                graphFrame.DrawString(value.ToString("0.0"), FrameFont, pen.Brush, (int)(picGraph.Width * 0.95) + 40, y - 5, FrameDescFormat);
+            }
+        }
+
+        /// <summary>
+        /// 报警线模式的Y轴刻度：最小值到最大值分 11 格；温湿度曲线的湿度刻度在右侧
+        /// </summary>
+        private void drawYScaleLmitLine()
+        {
+            drawLimitModeScale(CurveShowType == 2, false);
+            if (CurveShowType == 0)
+            {
+                drawLimitModeScale(true, true);
+            }
+        }
+
+        private void drawLimitModeScale(bool humi, bool right)
+        {
+            float min = humi ? YAxisMinValueHumi : YAxisMinValueTemp;
+            float step = ((humi ? YAxisMaxValueHumi : YAxisMaxValueTemp) - min) / 11f;
+            for (int i = 0; i <= 11; i++)
+            {
+                float v = min + step * i;
+                int y = limitModeY(v, humi);
+                if (!inFrame(y))
+                {
+                    continue;
+                }
+                if (!right && i > 0)
+                {
+                    graphFrame.DrawLine(DottedLineYAxis, (int)(picGraph.Width * 0.05), y, (int)(picGraph.Width * 0.95), y);
+                }
+                string text = v.ToString("0.0");
+                float x = right ? (int)(picGraph.Width * 0.95) + graphFrame.MeasureString(text, FrameFont).Width + 3 : (int)(picGraph.Width * 0.04) + 8;
+                graphFrame.DrawString(text, FrameFont, FramePen.Brush, x, y - 6, FrameDescFormat);
             }
         }
 
@@ -185,6 +244,12 @@ namespace LanroVel.Controls2
             float middle = humi ? yAxisCentralH : yAxisCentralT;
             float interval = humi ? yAxisPracticalScaleH : yAxisPracticalScaleT;
             Func<int, float> valueAt = y => middle - (y * 100f / bmpFrame.Height - 50f) * interval;
+            if (Public.showLimitLines)
+            {
+                // 报警线模式：与 limitModeY 相反的换算
+                valueAt = y => humi ? YAxisMinValueHumi + (YFirstPointHumi - y) * 0.1f / YAxisOneTenthHumi
+                    : YAxisMinValueTemp + (YFirstPointTemp - y) * 0.1f / YAxisOneTenthTemp;
+            }
             float from = valueAt(fromY);
             float[][] limits = humi ? new[] { p.UpperLimitHumiValue, p.LowerLimitHumiValue } : new[] { p.UpperLimitTempValue, p.LowerLimitTempValue };
             float[] nearest = null;
@@ -200,7 +265,7 @@ namespace LanroVel.Controls2
                     }
                 }
             }
-            if (index < 0 || Math.Abs(nearest[index] - from) > 4 * interval)
+            if (index < 0 || Math.Abs(nearest[index] - from) > Math.Abs(valueAt(fromY + (int)(picGraph.Height * 0.04)) - from))
             {
                 return false;
             }
