@@ -1,4 +1,5 @@
 using LanroVel.Consts;
+using Newtonsoft.Json;
 
 namespace LanroVel.icold2
 {
@@ -10,8 +11,28 @@ namespace LanroVel.icold2
     public const string CnPlatformTest = "http://test.cloud-platform.example:10023"; //国内云平台测试服务器
     public const string EnPlatformTest = "http://test.cloud-platform.example:10024"; //外贸云平台测试服务器
 
+    /// <summary>
+    /// 当前的云设置：系统设置保存的 Consts.Default.CloudSetting，未加载时从数据库读取
+    /// </summary>
+    public static Conf.CloudSetting GetCloudSetting()
+    {
+      if (LanroVel.Consts.Default.CloudSetting == null)
+      {
+        string json = Db.GetDb().ReadConfig("CloudSetting");
+        LanroVel.Consts.Default.CloudSetting = json == null ? Public.CloudSetting : JsonConvert.DeserializeObject<Conf.CloudSetting>(json);
+      }
+      return LanroVel.Consts.Default.CloudSetting;
+    }
+
     public static string GetRemoteHost()
     {
+      //手动设置的服务器
+      Conf.CloudSetting conf = GetCloudSetting();
+      if (conf.ManualSetServer == 1 && !string.IsNullOrEmpty(conf.Address))
+      {
+        string address = conf.Address.Contains("://") ? conf.Address : "http://" + conf.Address;
+        return $"{address.TrimEnd('/')}:{conf.Port}";
+      }
       if (Segment.IsPrivaRo())
       {
         return CnPlatform;

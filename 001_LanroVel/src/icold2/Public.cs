@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Net;
 using LanroVel.icold2.Models;
 
 namespace LanroVel.icold2
@@ -15,6 +16,11 @@ namespace LanroVel.icold2
     /// </summary>
     public static string RemoteServer = Default.RemoteServer;
     public static int RemoteServerPort = Default.RemoteServerPort;
+
+    /// <summary>
+    /// 云平台登录的Cookie
+    /// </summary>
+    public static CookieContainer cookies = new CookieContainer();
 
     /// <summary>
     /// 小数点位数
