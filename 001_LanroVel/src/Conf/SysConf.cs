@@ -44,5 +44,28 @@ namespace LanroVel.Conf
             Consts.Public.securityEmail = conf.SecurityEmail ?? new Email();
             Consts.Public.OTAServers = conf.OTAServers ?? new List<OTAServer>();
         }
+
+        /// <summary>
+        /// 保存系统配置（安全策略或安全邮件修改后）
+        /// </summary>
+        public static bool Save()
+        {
+            try
+            {
+                SysConf conf = new SysConf
+                {
+                    SecurityPolicy = Consts.Default.SecurityPolicy,
+                    UploadConf = Consts.Public.uploadConf,
+                    SecurityEmail = Consts.Public.securityEmail,
+                    OTAServers = Consts.Public.OTAServers,
+                };
+                File.WriteAllText(FilePath, JsonConvert.SerializeObject(conf, Formatting.Indented));
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
     }
 }

@@ -62,6 +62,8 @@ namespace LanroVel.Forms.DataView
 
             tpageSignData.Enter += tpageSignData_Enter;
             tabpLog.Enter += tabpLog_Enter;
+            lvLogs.ContextMenuStrip = new ContextMenuStrip();
+            lvLogs.ContextMenuStrip.Items.Add(T._("导出 PDF"), null, (s, e) => exportLogs());
 
             init();
         }
@@ -708,7 +710,7 @@ namespace LanroVel.Forms.DataView
             {
                 desc = string.Format(T._("用户 {0} 签名数据失败"), user.Username);
             }
-            logger.Info(Actions.SIGN_DATA, desc);
+            logger.Info(Actions.SIGN_DATA, desc, currParametersID);
         }
 
         /// <summary>
@@ -778,6 +780,36 @@ namespace LanroVel.Forms.DataView
                 }
             }
             catch (Exception) { }
+        }
+
+        /// <summary>
+        /// 导出日志（审计）为 PDF
+        /// </summary>
+        private void exportLogs()
+        {
+            SaveFileDialog dialog = new SaveFileDialog { Filter = "PDF|*.pdf", FileName = "AuditLog.pdf" };
+            if (dialog.ShowDialog() != DialogResult.OK)
+                return;
+            using (DataGridView dgv = new DataGridView { AllowUserToAddRows = false })
+            {
+                dgv.Columns.Add("Time", "");
+                dgv.Columns.Add("Username", "");
+                dgv.Columns.Add("Action", "");
+                dgv.Columns.Add("Details", "");
+                foreach (ListViewItem item in lvLogs.Items)
+                {
+                    dgv.Rows.Add(item.Text, item.SubItems[1].Text, item.SubItems[2].Text, item.SubItems[3].Text);
+                }
+                List<DataGridViewRow> rows = new List<DataGridViewRow>();
+                foreach (DataGridViewRow row in dgv.Rows)
+                {
+                    rows.Add(row);
+                }
+                if (Report.Print.ExportAuditLog(dialog.FileName, rows))
+                    Message.ShowInfo(T._("导出成功"));
+                else
+                    Message.ShowError(T._("导出失败"));
+            }
         }
 
         /// <summary>

@@ -122,6 +122,13 @@ namespace LanroVel.Forms.FDA
                 Utils.Message.ShowError(T._("新密码与原密码不能相同"));
                 return false;
             }
+            else if (!Utils.FdaUtil.CheckPasswordStrength(txtNewPwd.Text))
+            {
+                txtNewPwd.Focus();
+                txtNewPwd.SelectAll();
+                Utils.Message.ShowError(T._("密码至少 {0} 位，不能全是同一字符，不能全是数字或全是字母", DB.Const.PASSOWRD_MIN_LENGTH));
+                return false;
+            }
             else if (!db.CheckUserPassword(Consts.Public.LoginUser.Username, txtOldPwd.Text))
             {
                 txtOldPwd.Focus();
