@@ -29,8 +29,8 @@ namespace LanroVel.Controls2 {
             Pen descPen = new Pen(Color.Red, 2f);
             descPen.CustomEndCap = bigArrow;
             //探头折线图区域
-            bmpFrame.Save(Appliance.StartupPath + @"\tmp.bmp", System.Drawing.Imaging.ImageFormat.Jpeg);
-            Image image = Image.FromFile(Appliance.StartupPath + @"\tmp.bmp");
+            bmpFrame.Save(LanroVel.Report.Define.GraphFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+            Image image = Image.FromFile(LanroVel.Report.Define.GraphFileName);
             Bitmap bitmap = new Bitmap(image, (int)this.pnl_MarkFrom.Width, (int)this.pnl_MarkFrom.Height);
             Graphics graphics = Graphics.FromImage(bitmap);
             graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -134,7 +134,7 @@ namespace LanroVel.Controls2 {
                 }
             }
             image.Dispose();
-            bitmap.Save(Appliance.StartupPath + @"\tmp.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+            bitmap.Save(LanroVel.Report.Define.GraphFileName, System.Drawing.Imaging.ImageFormat.Bmp);
             bitmap.Dispose();
             graphics.Dispose();
             return true;

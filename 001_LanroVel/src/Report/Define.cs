@@ -10,7 +10,7 @@ namespace LanroVel.Report
         /// </summary>
         public static string GraphFileName
         {
-            get { return Appliance.StartupPath + "\\tmp.bmp"; }
+            get { return System.IO.Path.Combine(Appliance.StartupPath, "tmp.bmp"); }
         }
     }
 }

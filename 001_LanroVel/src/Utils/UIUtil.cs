@@ -9,9 +9,9 @@ namespace LanroVel.Utils
 {
     public static class UIUtil
     {
-        public static Image ErrorImg => Image.FromFile(Public.BasePath + "\\Images\\UI\\Brand\\Default\\img-not-found.png");
-        public static Image UnknowDeviceImg => Image.FromFile(Public.BasePath + "\\Images\\UI\\Brand\\Default\\unknown.png");
-        public static Image DisconnectDeviceImg => Image.FromFile(Public.BasePath + "\\Images\\UI\\Brand\\Default\\disconnect.png");
+        public static Image ErrorImg => fromFile(Public.BasePath + "\\Images\\UI\\Brand\\Default\\img-not-found.png");
+        public static Image UnknowDeviceImg => fromFile(Public.BasePath + "\\Images\\UI\\Brand\\Default\\unknown.png");
+        public static Image DisconnectDeviceImg => fromFile(Public.BasePath + "\\Images\\UI\\Brand\\Default\\disconnect.png");
         
 
         private static string BrandImageFolder = null;
@@ -142,13 +142,21 @@ namespace LanroVel.Utils
 
         }
 
+        /// <summary>
+        /// 从文件加载图片（经文件流读取，Mono 下反斜杠路径也能找到）
+        /// </summary>
+        private static Image fromFile(string filename)
+        {
+            return Image.FromStream(new MemoryStream(File.ReadAllBytes(filename)));
+        }
+
         private static Image GetImageFromFile(string filename, Image defaultImg)
         {
             try
             {
                 if (File.Exists(filename))
                 {
-                    return Image.FromFile(filename);
+                    return fromFile(filename);
                 }
                 else
                 {
