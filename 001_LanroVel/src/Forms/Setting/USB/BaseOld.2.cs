@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using Message = LanroVel.Utils.Message;
 namespace LanroVel.Forms.Setting.USB
 {
     public partial class BaseOld : Form
@@ -643,7 +644,7 @@ namespace LanroVel.Forms.Setting.USB
                     byte b2 = 128;
                     for (int i = validIndex; i < source.Length; i++)
                     {
-                        data[i] = Misc.DecryptionEncryption1(source[i], b2);
+                        data[i] = Utils.EncryptUtil.DecryptionEncryption1(source[i], b2);
                     }
                 }
                 uint num3 = Crc32Algorithm.Compute(data, validIndex, data.Length - validIndex);

@@ -5,6 +5,7 @@ using LanroVel.Utils;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Message = LanroVel.Utils.Message;
 
 namespace LanroVel.Forms.Setting.USB
 {
@@ -316,6 +317,7 @@ namespace LanroVel.Forms.Setting.USB
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            if (ValidateParameters()) SaveParameters();
         }
 
         private void tlpPar_Paint(object sender, PaintEventArgs e)
