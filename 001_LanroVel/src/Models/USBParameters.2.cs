@@ -18,6 +18,7 @@ namespace LanroVel.Models {
       TravelDesc = "";
       DeviceName = "";
       Password = "";
+      TimingStart = Default.ZeroDateTime1;
       SensorTempUnitVAL = TempUnitC;
       SensorNumberValue = 1;
     }
@@ -320,6 +321,9 @@ namespace LanroVel.Models {
     }
 
     public override string TimeZoneDesc => timeZoneDesc(TimeZoneOffsetMinutes);
+
+    /// <summary>定时启动时间（UTC）</summary>
+    public override DateTime TimingStartUniversal => TimingStart.AddMinutes(-TimeZoneOffsetMinutes);
 
     public int timeZoneSectionHour(string desc) {
       int minutes = Convert.ToInt32(GetTimeZoneValueOrDSC(0, desc));

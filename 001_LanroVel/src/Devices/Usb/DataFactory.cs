@@ -301,7 +301,6 @@ namespace LanroVel.Devices.Usb
             p.StartModelValue = block[O_START_MODE];
             p.DelayTimeValue = getU16(block, O_DELAY);
             p.TimingStart = getTime(block, O_TIMING_START);
-            p.TimingStartUniversal = p.TimingStart.AddMinutes(-p.TimeZoneOffsetMinutes);
             p.DeviceCapacityActual = (int)getU32(block, O_CAPACITY);
             p.AllowCycleValue = block[O_ALLOW_CYCLE];
             p.PauseAllowValue = block[O_PAUSE];

@@ -461,7 +461,7 @@ namespace LanroVel.Forms.Setting.USB
                 lcbxProbeMode.Caption = T._("传感器类型");
                 lcbxTempUnit.Caption = T._("温度单位");
                 lcbxLanguage.Caption = T._("PDF 语言");
-                lcbxTimeZone.Caption = T._("时区") + " (" + T._("电脑时区:") + TimeZoneInfo.Local.DisplayName.Substring(TimeZoneInfo.Local.DisplayName.IndexOf("(") + 1, TimeZoneInfo.Local.DisplayName.IndexOf(")") - 1) + ")";
+                lcbxTimeZone.Caption = T._("时区") + " (" + T._("电脑时区:") + "UTC" + (TimeZoneInfo.Local.BaseUtcOffset < TimeSpan.Zero ? "-" : "+") + TimeZoneInfo.Local.BaseUtcOffset.ToString(@"hh\:mm") + ")";
                 ludRegulateSensor1.Caption = T._("校正") + " (" + Public.Sensor1Name + ")";
                 lableProcessBar1.Caption = T._("设备电量");
                 lcbxAllowCycle.Caption = T._("循环存储");
