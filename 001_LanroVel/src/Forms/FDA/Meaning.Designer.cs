@@ -28,7 +28,6 @@ namespace LanroVel.Forms.FDA
             this.lstMeanings.Name = "lstMeanings";
             this.lstMeanings.Size = new System.Drawing.Size(260, 280);
             this.lstMeanings.TabIndex = 0;
-            this.lstMeanings.ItemHeight = 12;
             this.lstMeanings.SelectedIndexChanged += new System.EventHandler(this.lstMeanings_SelectedIndexChanged);
             // 
             // txtMeaning

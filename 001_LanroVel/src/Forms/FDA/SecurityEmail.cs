@@ -93,6 +93,7 @@ namespace LanroVel.Forms.FDA
             {
                 em.ReceiverAddressList.Add(new EmailReceivedAddress { Addreess = clstReceivers.Items[i].ToString(), Selected = clstReceivers.GetItemChecked(i) });
             }
+            em.Topic = "SecurityEmail";
             em.GeneralOrSecurity = false;
             em.IsInitialized = true;
             if (!Conf.SysConf.Save())
