@@ -3,7 +3,7 @@
 # Mono and libgdiplus for WinForms, Xvfb for windows, the fonts the PDF reports load,
 # and a local SMTP receiver for the mail tests.
 set -euo pipefail
-pkgs="mono-complete libgdiplus xvfb fonts-liberation fonts-droid-fallback python3-aiosmtpd gettext"
+pkgs="mono-complete libgdiplus xvfb fonts-liberation fonts-droid-fallback fonts-arphic-gbsn00lp python3-aiosmtpd gettext"
 missing=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then
@@ -14,4 +14,4 @@ fi
 # and simhei.ttf (Resource/Fonts/, then the system folder).
 mkdir -p "$HOME/.fonts"
 ln -sf /usr/share/fonts/truetype/liberation/LiberationSans-Bold.ttf "$HOME/.fonts/arialbd.ttf"
-ln -sf /usr/share/fonts/truetype/droid/DroidSansFallbackFull.ttf "$HOME/.fonts/simhei.ttf"
+ln -sf /usr/share/fonts/truetype/arphic-gbsn00lp/gbsn00lp.ttf "$HOME/.fonts/simhei.ttf"
