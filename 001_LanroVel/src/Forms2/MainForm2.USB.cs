@@ -89,6 +89,7 @@ namespace LanroVel.Forms2
                 logger.Info(Actions.DOWNLOAD_DATA, T._("下载数据") + " " + p.SerialNum);
                 Db.GetDb().SaveData(p);
                 ShowDataView(new List<Parameters> { p }, p.ParameterId);
+                uploadAfterSave(p.ParameterId);
             });
         }
     }
