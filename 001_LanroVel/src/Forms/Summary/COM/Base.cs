@@ -296,7 +296,7 @@ namespace LanroVel.Forms.Summary.COM
             try
             {
                 clock = clock.AddSeconds(1);
-                ltxtClock.Value = CCOM.DeviceTime.ToString(Default.DateTimeFormat);
+                ltxtClock.Value = Public.DeviceTime.ToString(Default.DateTimeFormat);
             }
             catch (Exception)
             {
@@ -305,7 +305,7 @@ namespace LanroVel.Forms.Summary.COM
 
         private void Base_Load(object sender, EventArgs e)
         {
-            ltxtClock.Value = CCOM.DeviceTime.ToString(Default.DateTimeFormat);
+            ltxtClock.Value = Public.DeviceTime.ToString(Default.DateTimeFormat);
         }
 
         private void btnStop_Click(object sender, EventArgs e)
