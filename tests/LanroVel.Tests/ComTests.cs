@@ -22,6 +22,17 @@ namespace LanroVel.Tests
         private static bool started;
         private readonly string stateFile = Path.Combine(Path.GetTempPath(), "com-logger-" + Guid.NewGuid().ToString("N") + ".json");
 
+        static ComTests()
+        {
+            //xunit loads a shadow copy of DL.dll (with its DL.dll.config): put the stand-in driver libCH341PT.so beside it
+            string shadow = Path.GetDirectoryName(typeof(CCOM).Assembly.Location);
+            string so = Path.Combine(shadow, "libCH341PT.so");
+            if (!File.Exists(so))
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libCH341PT.so"), so);
+            }
+        }
+
         public ComTests()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
@@ -72,10 +83,10 @@ namespace LanroVel.Tests
             while (events.TryTake(out _))
             {
             }
-            c.RefreshParameter();
             COMParameters p;
             do
             {
+                c.RefreshParameter();
                 p = next<COMParameters>("loaded");
             }
             while (p.ModelValue != (int)state()["model"]);
