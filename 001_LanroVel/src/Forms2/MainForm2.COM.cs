@@ -40,6 +40,8 @@ namespace LanroVel.Forms2
 
         private void bindSummaryCom()
         {
+            //没有设备时概要界面不可操作
+            summaryCom.Enabled = false;
             summaryCom.ESetStop += p => CCOM.GetInstance().SetStop(p);
             summaryCom.EShowSetParameter += p => CCOM.GetInstance().SetParameters(p, 0);
             summaryCom.QuickFormat += (p, mode) => CCOM.GetInstance().SetParameters(p, mode);
@@ -47,6 +49,7 @@ namespace LanroVel.Forms2
 
         private void comParametersLoaded(COMParameters p, string dsn)
         {
+            summaryCom.Enabled = true;
             summaryCom.LoadParameters(p);
             if (dsn == comDsn)
             {
