@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using LanroVel.Controls2;
+using LanroVel.Forms2;
 using LanroVel.Models;
 using Xunit;
 
@@ -16,26 +17,26 @@ namespace LanroVel.Tests
     {
         private static readonly DateTime T0 = new DateTime(2024, 3, 1, 8, 0, 0);
 
-        /// <summary>records every minute from T0 with these temperatures (humidity 50)</summary>
-        private static Parameters records(params float[] temps)
+        /// <summary>a temperature logger's records, one a minute from T0; alarm limits 5 and 35 (the others unused)</summary>
+        private static USBParameters records(params float[] temps)
         {
-            Parameters p = new Parameters { SerialNum = "T0001", DataName = "trip", IntervalValue = 60, SensorNumberValue = 1 };
+            USBParameters p = new USBParameters { SerialNum = "T0001", DataName = "trip", IntervalValue = 60 };
+            p.UpperLimitTempValue = new float[] { 35, 300, 300 };
+            p.LowerLimitTempValue = new float[] { 5, -300, -300 };
+            p.UpperLimitHumiValue = new float[] { 300, 300, 300 };
+            p.LowerLimitHumiValue = new float[] { -300, -300, -300 };
             foreach (float t in temps)
             {
                 DataRow dr = p.RecordDT.NewRow();
                 dr["num"] = p.RecordDT.Rows.Count + 1;
                 dr["Time"] = T0.AddMinutes(p.RecordDT.Rows.Count);
                 dr["Value1"] = t;
-                dr["Value2"] = 50f;
                 dr["Mark"] = false;
                 dr["Pause"] = false;
                 dr["Stop"] = false;
                 p.RecordDT.Rows.Add(dr);
             }
-            p.MaxTemValue = temps.Max();
-            p.MinTemValue = temps.Min();
-            p.MaxHumiValue = 50f;
-            p.MinHumiValue = 50f;
+            p.CalculateParameters();
             return p;
         }
 
@@ -74,6 +75,9 @@ namespace LanroVel.Tests
 
         private static DataGridView recordsGrid(Forms.DataView.Base view)
         {
+            // the data table tab, as the user opens it
+            field<TabControl>(view, "tabcDataView").SelectedTab = field<TabPage>(view, "tabpRecordsList");
+            Application.DoEvents();
             Control table = field<FlowLayoutPanel>(view, "flpnlRecords").Controls[0];
             return table.Controls.OfType<DataGridView>().Single();
         }
@@ -149,6 +153,91 @@ namespace LanroVel.Tests
                 field<Button>(view, "btnClearFilter").PerformClick();
                 Assert.Equal(6, grid.Rows.Count);
             }
+        }
+
+        [Fact]
+        public void StoredRecordsOpenFromTheHistoryList()
+        {
+            string dbFile = Path.Combine(Path.GetTempPath(), "dataview-" + Guid.NewGuid().ToString("N") + ".db3");
+            Consts.Public.DBFilePath = dbFile;
+            Db.Close();
+            Db.Upgrade();
+            logger.GetLogger("");
+            try
+            {
+                Assert.Equal(1, Db.GetDb().SaveData(records(4, 5, 6)));
+                using (MainForm2 main = new MainForm2())
+                using (Form host = new Form())
+                {
+                    // after start-up (login, devices) a screen is already showing
+                    typeof(MainForm2).GetField("currScreen", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new Form());
+                    main.ShowMenu(EMenuType.History);
+                    ListView list = field<Panel>(main, "pnlContent").Controls[0].Controls.OfType<ListView>().Single();
+                    Assert.Equal("trip", list.Items.Cast<ListViewItem>().Single().Text);
+                    // what a double-click on the row opens (Mono's ListView selects nothing off screen)
+                    int id = (int)list.Items[0].Tag;
+                    Forms.DataView.Base view = showDataView(host, Db.GetDb().GetParametersByIds(new List<int> { id }));
+                    Assert.Equal(new float[] { 4, 5, 6 }, recordsGrid(view).Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells["Value1"].Value));
+                }
+            }
+            finally
+            {
+                Db.Close();
+                File.Delete(dbFile);
+            }
+        }
+
+        /// <summary>the curve drawn for these records as temperature, as the data view draws it</summary>
+        private static ECurve curveOf(Parameters p)
+        {
+            ECurve curve = new ECurve();
+            curve.SetShowType(1);
+            curve.GetGraph(new List<Parameters> { p });
+            return curve;
+        }
+
+        [Fact]
+        public void ScaleOfOnePointPutsItInTheMiddle()
+        {
+            ECurve curve = curveOf(records(20));
+            // X: one division = 0.1 s around the record's time, so the point is in the middle of the width
+            Assert.Equal(T0, field<DateTime>(curve, "xAxisCentreTime"));
+            Assert.Equal(100f, field<float>(curve, "XWidthDivision"));
+            Assert.Equal("ID 0", curve.ImmediateData(curve.Width / 2)["ID"]);
+        }
+
+        [Fact]
+        public void ScaleOfAFlatSeriesIsNotZero()
+        {
+            ECurve curve = curveOf(records(20, 20, 20, 20));
+            Assert.Equal(0.025f, field<float>(curve, "yAxisPracticalScaleT"));
+            Assert.True(field<float>(curve, "YAxisMinValueTemp") < 20 && field<float>(curve, "YAxisMaxValueTemp") > 20);
+            Assert.True(field<float>(curve, "YAxisOneTenthTemp") > 0);
+        }
+
+        [Fact]
+        public void ScaleOfFahrenheitValuesAbove100()
+        {
+            USBParameters p = records(104, 106, 110, 108);
+            p.SensorTempUnitVAL = USBParameters.TempUnitF;
+            ECurve curve = curveOf(p);
+            Assert.Equal(104f, field<float>(curve, "yMinVT"));
+            Assert.Equal(110f, field<float>(curve, "yMaxVT"));
+        }
+
+        [Fact]
+        public void ImmediateDataFindsTheRecordUnderTheCursor()
+        {
+            ECurve curve = curveOf(records(1, 2, 3, 4, 5));
+            int width = field<PictureBox>(curve, "picGraph").Width;
+            for (int i = 0; i < 5; i++)
+            {
+                int x = (int)Math.Ceiling(width * (0.05 + 0.9 * i / 4));
+                Assert.Equal("ID " + i, curve.ImmediateData(x)["ID"]);
+            }
+            // outside the records: nothing
+            Assert.Empty(curve.ImmediateData(2));
+            Assert.Empty(curve.ImmediateData(width - 2));
         }
     }
 }

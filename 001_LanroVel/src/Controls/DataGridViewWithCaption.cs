@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using LanroVel.Consts;
@@ -44,7 +45,7 @@ namespace LanroVel.Controls
 
             Controls.Add(dgvRecords);
             Controls.Add(lblCaption);
-            Width = dgvRecords.Columns.GetColumnsWidth(DataGridViewElementStates.None) + SystemInformation.VerticalScrollBarWidth + 4;
+            Width = dgvRecords.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) + SystemInformation.VerticalScrollBarWidth + 4;
         }
 
         private void addColumn(string name, string header, string format, int width)

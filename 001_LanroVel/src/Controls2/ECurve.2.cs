@@ -30,8 +30,8 @@ namespace LanroVel.Controls2
                 if (DataLoggerEntityList[0].RecordDT.Rows.Count > 0)
                 {
                     // 来点生气，加上两个变量，用来统计最高温度和最低温度
-                    var yAxisMaxValue = -100.0F;
-                    var yAxisMinValue = 100.0F;
+                    var yAxisMaxValue = -400.0F; // 华氏度的值可以超过 ±100
+                    var yAxisMinValue = 400.0F;
                     // 算平均值
                     var sum = 0f;
                     var count = 0;
@@ -55,6 +55,8 @@ namespace LanroVel.Controls2
                             // 计算出来的结果为0时
                             xAxisCentreTime = xAxisTimeEarliest;
                             xAxisOnePerCent = 0.1F;
+                            this.XScaleValue = 90;
+                            this.XWidthDivision = 100;
                         }
                         else
                         {
