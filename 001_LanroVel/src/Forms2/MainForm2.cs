@@ -178,7 +178,7 @@ namespace LanroVel.Forms2
             pnlContent.Controls.Clear();
             if (currScreen == summaryCom || currScreen == settingUsb)
             {
-                currScreen.Hide();
+                currScreen?.Hide();
             }
             else
             {
