@@ -45,7 +45,7 @@ namespace LanroVel
                     {
                         try
                         {
-                            if (!string.IsNullOrEmpty(p.MainWindowTitle))
+                            if (p.Id != Process.GetCurrentProcess().Id && !string.IsNullOrEmpty(p.MainWindowTitle))
                             {
                                 p.Kill();
                                 p.WaitForExit();
