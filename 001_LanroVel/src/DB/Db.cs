@@ -187,7 +187,7 @@ namespace LanroVel
         public static General ReadGeneralConf()
         {
             string json = GetDb().ReadConfig("General");
-            return json == null ? new General { UILanguage = T.CurrLang, DateFormat = Consts.Default.DateType, TimeFormat = Consts.Default.TimeType }
+            return json == null ? new General { DateFormat = Consts.Default.DateType, TimeFormat = Consts.Default.TimeType }
                 : JsonConvert.DeserializeObject<General>(json);
         }
 
