@@ -581,7 +581,7 @@ namespace LanroVel.Report
         /// <param name="baseFont">报告中文字体</param>
         /// <param name="par">待导出的数据参数</param>
         /// <returns>签名信息的表格</returns>
-        private PdfPTable SignTablePdf(BaseFont baseFont, Parameters par)
+        internal static PdfPTable SignTablePdf(BaseFont baseFont, Parameters par)
         {
             // 创建一个PdfPTable对象，指定列数
             PdfPTable table = new PdfPTable(5);
@@ -631,7 +631,7 @@ namespace LanroVel.Report
         /// <param name="par">待导出的数据参数</param>
         /// <returns>审计日志信息的表格</returns>
 
-        private PdfPTable RecentLogsTablePDF(Parameters par)
+        internal static PdfPTable RecentLogsTablePDF(Parameters par)
         {
             // 字体获取失败则默认 Helvetica
             BaseFont baseFont;

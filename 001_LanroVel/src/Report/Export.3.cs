@@ -342,9 +342,9 @@ namespace LanroVel.Report
             ISheet picSheet = workbook.CreateSheet(T._("曲线图"));
             byte[] bt = File.ReadAllBytes(report.PicPath);
             int pictureIndex = workbook.AddPicture(bt, NPOI.SS.UserModel.PictureType.JPEG);
-            XSSFDrawing patriarch = (XSSFDrawing)picSheet.CreateDrawingPatriarch();
+            var patriarch = picSheet.CreateDrawingPatriarch();
             XSSFClientAnchor anchor = new XSSFClientAnchor(0, 0, 1023, 0, 0, 0, 1, 3);
-            XSSFPicture pict = (XSSFPicture)patriarch.CreatePicture(anchor, pictureIndex);
+            IPicture pict = patriarch.CreatePicture(anchor, pictureIndex);
             pict.Resize();
             if (Public.EnableFDAModule)
             {

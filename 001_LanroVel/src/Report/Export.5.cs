@@ -531,7 +531,7 @@ namespace LanroVel.Report
         /// <param name="sheet"></param>
         /// <param name="style"></param>
         /// <param name="signInfos"></param>
-        private void SignTableExcel(ISheet sheet, XSSFCellStyle style, List<SignInfo> signInfos)
+        internal static void SignTableExcel(ISheet sheet, ICellStyle style, List<SignInfo> signInfos)
         {
             try
             {
@@ -590,7 +590,7 @@ namespace LanroVel.Report
         /// <param name="sheet"></param>
         /// <param name="style"></param>
         /// <param name="logs"></param>
-        private void RecentLogsTableEXCEL(ISheet sheet, XSSFCellStyle style, List<UserLog> logs)
+        internal static void RecentLogsTableEXCEL(ISheet sheet, ICellStyle style, List<UserLog> logs)
         {
             try
             {

@@ -173,7 +173,7 @@ namespace LanroVel.Report
             return sb.ToString();
         }
 
-        private string formateParStr(string name, string value)
+        internal static string formateParStr(string name, string value)
         {
             return string.Format("{0} : {1}", name, value);
         }

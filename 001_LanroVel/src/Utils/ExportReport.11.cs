@@ -8,6 +8,7 @@ using NPOI.HSSF.Util;
 using LanroVel.Consts;
 using NPOI.HSSF.UserModel;
 using LanroVel.Models;
+using static LanroVel.Report.Export;
 
 namespace LanroVel.Utils
 {
@@ -44,7 +45,7 @@ namespace LanroVel.Utils
                     var MarkTime = LanroVelar.MarkRecord[i];
                     if (LanroVelar is USBParameters)
                     {
-                        MarkTime = GetMarkRecord((USBParameters)LanroVelar, LanroVelar.MarkRecord[i]);
+                        MarkTime = Report.Helper.GetMarkRecord((USBParameters)LanroVelar, LanroVelar.MarkRecord[i]);
                     }
                     mystring.Append("\r\n" + MarkTime);
                 }

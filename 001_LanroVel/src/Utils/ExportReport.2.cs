@@ -277,7 +277,7 @@ namespace LanroVel.Utils
                 {
                     for (int i = 0; i < usbPar.MarkRecord.Count; i++)
                     {
-                        string markR = GetMarkRecord(usbPar, usbPar.MarkRecord[i].Replace("RH", ""));
+                        string markR = Report.Helper.GetMarkRecord(usbPar, usbPar.MarkRecord[i].Replace("RH", ""));
                         list.Add(new Paragraph(markR, tfHK));
                     }
                     for (int i = 0; i < 10 - usbPar.MarkRecord.Count; i++)
@@ -978,11 +978,11 @@ namespace LanroVel.Utils
 
                 PdfPTable tableBody2 = DataTablePDF4Post(tf1, tf, tfAlarm, tfBlue, titleSource, tfBlod6, usbPar);
 
-                PdfPTable tableBody3 = signTablePdf(bf, usbPar);
+                PdfPTable tableBody3 = Report.Export.SignTablePdf(bf, usbPar);
 
                 PdfPTable tableBody4 = new PdfPTable(4);
                 
-                tableBody4 = recentLogsTablePDF(bf, usbPar);
+                tableBody4 = Report.Export.RecentLogsTablePDF(usbPar);
                 
 
                 //图片加到pdf中

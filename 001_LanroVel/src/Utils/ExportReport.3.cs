@@ -847,11 +847,11 @@ namespace LanroVel.Utils
                 t1.AddCell(new Paragraph(string.Empty, _2Font_));
 
                 PdfPTable t2 = DataTablePDF4Post(fonBlacjMiddle, fontTextGray, fontTextRB, fontTextBlue, fontTitle, fontminiText, par);
-                PdfPTable signReport = signTablePdf(bf58, par);
+                PdfPTable signReport = Report.Export.SignTablePdf(bf58, par);
 
 
                 PdfPTable recentLogsReport = new PdfPTable(4);
-                recentLogsReport = recentLogsTablePDF(bf58, par);
+                recentLogsReport = Report.Export.RecentLogsTablePDF(par);
                 image.ScaleAbsolute(PdfCurveWidth, PdfCurveHeight);
 
                 document.Add(tAlarm);

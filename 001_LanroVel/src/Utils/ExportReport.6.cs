@@ -17,7 +17,7 @@ namespace LanroVel.Utils {
     using System.IO;
 
     internal partial class ExportReport {
-        private MemoryStream ExportExcelSingleUsb(USBParameters LanroVelar, string time, string picPath) {
+        internal MemoryStream ExportExcelSingleUsb(USBParameters LanroVelar, string time, string picPath) {
             string temp = string.Empty;
             HSSFWorkbook workbook = new HSSFWorkbook();
             HSSFSheet sheet = null;
@@ -352,7 +352,7 @@ namespace LanroVel.Utils {
             markTimeContenRow2.HeightInPoints = 25;
             if (LanroVelar.MarkRecord.Count > 0) {
                 for (int markTimeIndex = 0; markTimeIndex < LanroVelar.MarkRecord.Count; markTimeIndex++) {
-                    string markTimeContent = GetMarkRecord(LanroVelar, LanroVelar.MarkRecord[markTimeIndex]);
+                    string markTimeContent = Report.Helper.GetMarkRecord(LanroVelar, LanroVelar.MarkRecord[markTimeIndex]);
                     HSSFCellStyle markTimeStyle = cellStyle1_brightgreen;
                     if (markTimeIndex < 5) {
                         markTimeContenRow1.CreateCell(markTimeIndex).SetCellValue(markTimeContent);
@@ -977,16 +977,16 @@ namespace LanroVel.Utils {
             }
 
             // 这里添加签名信息
-            List<SignInfo> signInfos = getSignInfos(LanroVelar);
+            List<SignInfo> signInfos = Report.Helper.GetSignInfos(LanroVelar);
             if (signInfos.Count > 0) {
                 HSSFSheet signSheet = (HSSFSheet)workbook.CreateSheet(T._("签名信息"));
-                signTableExcel(signSheet, cellStyle1_black, signInfos);
+                Report.Export.SignTableExcel(signSheet, cellStyle1_black, signInfos);
             }
             // 审计信息
-            List<UserLog> LogInfos = getLogInfos(LanroVelar);
+            List<UserLog> LogInfos = Report.Helper.GetLogInfos(LanroVelar);
             if (LogInfos.Count > 0) {
                 HSSFSheet LogSheet = (HSSFSheet)workbook.CreateSheet(T._("审计信息"));
-                recentLogsTableEXCEL(LogSheet, cellStyle1_black, LogInfos);
+                Report.Export.RecentLogsTableEXCEL(LogSheet, cellStyle1_black, LogInfos);
             }
 
             using (MemoryStream ms = new MemoryStream()) {

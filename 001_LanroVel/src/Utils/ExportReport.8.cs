@@ -873,19 +873,19 @@ namespace LanroVel.Utils
             }
 
             //导出签注数据
-            List<SignInfo> signInfos = getSignInfos(LanroVelar);
+            List<SignInfo> signInfos = Report.Helper.GetSignInfos(LanroVelar);
             if (signInfos.Count > 0)
             {
                 HSSFSheet sheet3 = (HSSFSheet)hssfworkbook.CreateSheet(T._("签注信息"));
-                signTableExcel(sheet3, cellstyle2, signInfos);
+                Report.Export.SignTableExcel(sheet3, cellstyle2, signInfos);
             }
 
             //导出操作日志
-            List<UserLog> userLogs = getLogInfos(LanroVelar);
+            List<UserLog> userLogs = Report.Helper.GetLogInfos(LanroVelar);
             if (userLogs.Count > 0)
             {
                 HSSFSheet sheet4 = (HSSFSheet)hssfworkbook.CreateSheet(T._("审计信息"));
-                recentLogsTableEXCEL(sheet4, cellstyle2, userLogs);
+                Report.Export.RecentLogsTableEXCEL(sheet4, cellstyle2, userLogs);
             }
             #endregion
 

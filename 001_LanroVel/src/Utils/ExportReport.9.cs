@@ -900,17 +900,17 @@ namespace LanroVel.Utils
             }
 
             // 签注信息
-            signInfos = getSignInfos(usbParameters);
+            signInfos = Report.Helper.GetSignInfos(usbParameters);
             if (signInfos.Count > 0)
             {
                 HSSFSheet table3Sheet = (HSSFSheet)workbook.CreateSheet(T._("签注信息"));
-                signTableExcel(table3Sheet, cellstyle, signInfos);
+                Report.Export.SignTableExcel(table3Sheet, cellstyle, signInfos);
             }
-            userLogs = getLogInfos(usbParameters);
+            userLogs = Report.Helper.GetLogInfos(usbParameters);
             if (userLogs.Count > 0)
             {
                 HSSFSheet table4Sheet = (HSSFSheet)workbook.CreateSheet(T._("审计信息"));
-                recentLogsTableEXCEL(table4Sheet, cellstyle, userLogs);
+                Report.Export.RecentLogsTableEXCEL(table4Sheet, cellstyle, userLogs);
             }
 
             // 写入内存流
