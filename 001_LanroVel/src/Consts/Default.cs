@@ -12,7 +12,7 @@ namespace LanroVel.Consts
     /// <summary>
     /// 系统的默认设置
     /// </summary>
-    public class Default
+    public partial class Default
     {
         /// <summary>
         /// 适用于中文的字体

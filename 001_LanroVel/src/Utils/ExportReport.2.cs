@@ -156,17 +156,17 @@ namespace LanroVel.Utils
                 /*
                  * 头部右侧预警标识*****************************
                  */
-                Image alarmImage = Image.GetInstance(Application.StartupPath + "\\Resource\\alarm.png");
+                Image alarmImage = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\alarm.png");
                 if (usbPar.AlarmModeHumiValue == 0)
                 {
-                    alarmImage = Image.GetInstance(Application.StartupPath + "\\Resource\\noAlarm.png");
+                    alarmImage = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\noAlarm.png");
                 }
                 else
                 {
                     if (usbPar.DeviceAlarmStatusValue == 1)
-                        alarmImage = Image.GetInstance(Application.StartupPath + "\\Resource\\alarm.png");
+                        alarmImage = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\alarm.png");
                     else
-                        alarmImage = Image.GetInstance(Application.StartupPath + "\\Resource\\ok.png");
+                        alarmImage = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\ok.png");
                 }
                 //设置图片缩放比例     
                 alarmImage.ScalePercent(37);

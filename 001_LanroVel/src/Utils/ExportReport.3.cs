@@ -154,14 +154,14 @@ namespace LanroVel.Utils
                 tAlarm.SetWidths(new int[] { 10, 10, 10, 10, 10, 10, 10, 10, 10, 10 });
                 tAlarm.DefaultCell.Border = 0;
                 tAlarm.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
-                Image imageAlarm = Image.GetInstance(Application.StartupPath + "\\Resource\\noAlarm.png");
+                Image imageAlarm = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\noAlarm.png");
                 if (ListPar[0].DeviceAlarmStatusValue == 1)
                 {
-                    imageAlarm = Image.GetInstance(Application.StartupPath + "\\Resource\\alarm.png");
+                    imageAlarm = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\alarm.png");
                 }
                 else
                 {
-                    imageAlarm = Image.GetInstance(Application.StartupPath + "\\Resource\\ok.png");
+                    imageAlarm = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\ok.png");
                 }
                 imageAlarm.ScalePercent(37);//缩放比例
                 float imageAlarmX = (document.Right - 115);

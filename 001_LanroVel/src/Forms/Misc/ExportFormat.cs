@@ -86,6 +86,11 @@ namespace LanroVel.Forms.Misc
                 DataType = Public.CurveShowType == 2 ? EDataType.Humidity : EDataType.Temperature
             };
             report.SetParameters(parameters);
+            //从设备参数中更新传感器名称
+            Public.Sensor1Name = parameters[0].Sensor1TempName;
+            Public.Sensor2Name = parameters[0].Sensor2HumiName;
+            Public.Sensor1Unit = parameters[0].Sensor1TempUnitDesc;
+            Public.Sensor2Unit = parameters[0].Sensor2HumiUnitDesc;
             grpFormat.Enabled = false;
             btnExport.Enabled = false;
             this.Cursor = Cursors.WaitCursor;

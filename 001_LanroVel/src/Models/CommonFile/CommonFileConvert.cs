@@ -60,7 +60,7 @@ namespace LanroVel.Models.CommonFile
                         fileHead.In(newhead);
                     }
 
-                    if (fileHead.FileHeadName != "BelsaviaShareFile")//文件格式错误
+                    if (fileHead.FileHeadName != "BelsaviaShareFile".Substring(0, 16))//文件格式错误（文件头的标志码只存16字节）
                         throw new Exception(T._("非法的文件格式"));
 
 

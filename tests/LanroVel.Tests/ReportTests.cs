@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using LanroVel.Consts;
+using LanroVel.Models;
+using LanroVel.Models.CommonFile;
+using LanroVel.Models.CommonFile.FileConvert;
+using LanroVel.Report;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace LanroVel.Tests
+{
+    public class ReportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N"));
+        private readonly DateTime t0 = new DateTime(2024, 5, 1, 8, 0, 0);
+
+        public ReportTests()
+        {
+            Directory.CreateDirectory(dir);
+            Db.Close();
+            Public.DBFilePath = Path.Combine(dir, "test.db");
+            Public.EnableFDAModule = false;
+            Public.BasePath = AppDomain.CurrentDomain.BaseDirectory; // 测试程序集被影子复制，程序文件在原目录
+            LanroVel.logger.GetLogger(null);
+        }
+
+        public void Dispose()
+        {
+            Db.Close();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private USBParameters dataLogger(string serial, params float[] values)
+        {
+            // 下载后的记录仪参数（描述由下载时填好）
+            var p = new USBParameters
+            {
+                SerialNum = serial, Sensor2AlarmAviable = true, ModelDesc = "RC-5+", FirmwareVersionDesc = "V1.0", TravelNum = "1", TravelDesc = "",
+                StartModelDesc = "", DelayTimeDSC = "0d 0h 0m 0s", ElapsedTimeDesc = "0d 0h " + values.Length + "m 0s", TimeZoneDesc = "UTC+08:00",
+                StopModeSetDesc = "", StopModeActualDesc = "", SensorTypeTempDesc = "", IntervalValue = 60, Sensor1TempUnitDesc = "°C",
+            };
+            p.RecordDT = Public.CreateTable();
+            for (int i = 0; i < values.Length; i++)
+            {
+                DataRow r = p.RecordDT.NewRow();
+                r["Time"] = t0.AddMinutes(i);
+                r["Value1"] = values[i];
+                r["Value2"] = 40f + i;
+                r["Mark"] = false;
+                r["Pause"] = false;
+                r["Stop"] = false;
+                r["Illumination"] = "0";
+                r["Vibration"] = "0";
+                p.RecordDT.Rows.Add(r);
+            }
+            return p;
+        }
+
+        private string export(EReportType type, string ext, params Parameters[] loggers)
+        {
+            // 调用方先从设备参数中更新传感器名称
+            Public.Sensor1Name = loggers[0].Sensor1TempName;
+            Public.Sensor2Name = loggers[0].Sensor2HumiName;
+            Public.Sensor1Unit = loggers[0].Sensor1TempUnitDesc;
+            Public.Sensor2Unit = loggers[0].Sensor2HumiUnitDesc;
+            // 报告里的曲线图，同云上传一样由曲线控件画出
+            Assert.True(Public.drawCurveAndSave2(loggers.ToList(), Path.Combine(dir, "curve.bmp")));
+            var report = new Report.Report(type)
+            {
+                Parameters = loggers.ToList(),
+                FileName = Path.Combine(dir, "report." + ext),
+                PicPath = Path.Combine(dir, "curve.bmp")
+            };
+            Assert.True(new Export(false).ExportToFile(report));
+            return report.FileName;
+        }
+
+        private static string run(string exe, string args)
+        {
+            var psi = new ProcessStartInfo(exe, args) { RedirectStandardOutput = true, UseShellExecute = false };
+            using (var proc = Process.Start(psi))
+            {
+                string output = proc.StandardOutput.ReadToEnd();
+                proc.WaitForExit();
+                return output;
+            }
+        }
+
+        // 页面宽高比
+        private static double pageSize(string pdf)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(run("pdfinfo", "\"" + pdf + "\""), @"Page size:\s+([\d.]+) x ([\d.]+)");
+            return double.Parse(m.Groups[1].Value) / double.Parse(m.Groups[2].Value);
+        }
+
+        [Fact]
+        public void PdfHoldsSerialAndValue()
+        {
+            string file = export(EReportType.PDF, "pdf", dataLogger("SN1001", 21.5f, 22.5f, 23.5f));
+            string text = run("pdftotext", "\"" + file + "\" -");
+            Assert.Contains("SN1001", text);
+            Assert.Contains("23.5", text);
+        }
+
+        [Fact]
+        public void SeveralLoggersGiveOneLandscapePdfAndOneLoggerAPortraitOne()
+        {
+            Assert.True(pageSize(export(EReportType.PDF, "pdf", dataLogger("SN1001", 21.5f))) < 1); // A4 纵向
+
+            string multiple = export(EReportType.PDF, "pdf", dataLogger("SN1001", 21.5f, 22f), dataLogger("SN2002", 18.5f, 19f));
+            Assert.True(pageSize(multiple) > 1); // A4 横向
+            string text = run("pdftotext", "\"" + multiple + "\" -");
+            Assert.Contains("SN1001", text);
+            Assert.Contains("SN2002", text);
+            Assert.Contains("18.5", text);
+        }
+
+        [Fact]
+        public void ExcelCellsHoldTheRecords()
+        {
+            string file = export(EReportType.Excel, "xls", dataLogger("SN1001", 21.5f, 22.5f, 23.5f));
+            using (var fs = File.OpenRead(file))
+            {
+                IWorkbook workbook = WorkbookFactory.Create(fs);
+                var cells = Enumerable.Range(0, workbook.NumberOfSheets).Select(workbook.GetSheetAt)
+                    .SelectMany(s => Enumerable.Range(s.FirstRowNum, s.LastRowNum - s.FirstRowNum + 1).Select(s.GetRow))
+                    .Where(r => r != null).SelectMany(r => r.Cells).Select(c => c.ToString()).ToList();
+                Assert.Contains(cells, c => c.Contains("SN1001"));
+                foreach (var v in new[] { "21.5", "22.5", "23.5" })
+                {
+                    Assert.Contains(v, cells);
+                }
+                Assert.Contains(cells, c => c.StartsWith(t0.AddMinutes(2).ToString(Default.DateTimeFormat, Default.FormatProvider)));
+            }
+        }
+
+        [Fact]
+        public void TxtLinesEqualTheRecords()
+        {
+            var p = dataLogger("SN1001", 21.5f, 22.5f, 23.5f);
+            string file = export(EReportType.TXT, "txt", p);
+            var lines = File.ReadAllLines(file).Where(l => l.Contains("\t" + t0.Year)).ToList();
+            var expected = p.RecordDT.Rows.Cast<DataRow>().Select(r => r["Id"] + "\t"
+                + ((DateTime)r["Time"]).ToString(Default.DateTimeFormat, Default.FormatProvider) + "\t"
+                + ((float)r["Value1"]).ToString("F1") + "\t" + ((float)r["Value2"]).ToString("F1") + "\t").ToList();
+            Assert.Equal(expected, lines);
+        }
+
+        [Fact]
+        public void EsfReadsBackRecordsSignaturesAndLog()
+        {
+            Public.EnableFDAModule = true;
+            var p = dataLogger("SN1001", 21.5f, -12.25f, 23.5f);
+            p.IsEsfFile = true; // 已导入的文件：签名和日志随数据一起
+            p.Signs = new List<SignInfo> { new SignInfo { Index = 1, Username = "qa", Fullname = "Q A", Meaning = "APPROVE", Time = t0 } };
+            p.Logs = new List<UserLog> { new UserLog { CreatedAt = t0, Username = "qa", Action = "SIGN_DATA", Details = "signed" } };
+            string file = export(EReportType.ESF, "esf", p);
+
+            Parameters back = CommonFileConvert.Import(file);
+            Assert.IsType<USBParameters>(back);
+            Assert.Equal("SN1001", back.SerialNum);
+            Assert.Equal(p.RecordDT.Rows.Cast<DataRow>().Select(r => Tuple.Create((DateTime)r["Time"], (float)r["Value1"], (float)r["Value2"])),
+                back.RecordDT.Rows.Cast<DataRow>().Select(r => Tuple.Create((DateTime)r["Time"], (float)r["Value1"], (float)r["Value2"])));
+            Assert.Equal("APPROVE", back.Signs.Single().Meaning);
+            Assert.Equal("signed", back.Logs.Single().Details);
+        }
+
+        [Fact]
+        public void EsfWithWrongCrcIsRefused()
+        {
+            string file = export(EReportType.ESF, "esf", dataLogger("SN1001", 21.5f));
+            byte[] bytes = File.ReadAllBytes(file);
+            bytes[bytes.Length - 1] ^= 0xFF;
+            File.WriteAllBytes(file, bytes);
+            var ex = Assert.ThrowsAny<Exception>(() => CommonFileConvert.Import(file));
+            Assert.Contains(T._("CRC校验不正确"), ex.ToString());
+        }
+
+        [Fact]
+        public void FileHeadBytesAreBigEndianAndReadBack()
+        {
+            byte[] head = new FileHead(2, "guid", 0x01020304, 0xA1B2C3D4u).Out();
+            Assert.Equal(128, head.Length);
+            Assert.Equal(new byte[] { 0x00, 0x80 }, head.Skip(16).Take(2).ToArray());
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, head.Skip(22).Take(4).ToArray());
+            Assert.Equal(new byte[] { 0xA1, 0xB2, 0xC3, 0xD4 }, head.Skip(28).Take(4).ToArray());
+
+            var read = new FileHead();
+            Assert.True(read.In(head));
+            Assert.Equal(128, read.RealHeadSize);
+            Assert.Equal(0x01020304, read.DataSize);
+            Assert.Equal(0xA1B2C3D4u, read.Crc32);
+            Assert.Equal(FileHead.DefaultFileHeadName.Substring(0, 16), read.FileHeadName); // 标志码占 16 字节
+            Assert.True(read.IsZipCompress() && read.IsPrivate1Encrypted());
+        }
+
+        [Fact]
+        public void HelperFormatsSpecialValuesAndShortTimes()
+        {
+            Assert.Equal("USB", Helper.ConvertToDesc(-1001f, true));
+            Assert.Equal("NC", Helper.ConvertToDesc(Default.ErrorValueSoftware, true));
+            Assert.Equal("Low Voltage", Helper.ConvertToDesc(-1002f, true));
+            Assert.Equal("-3.2", Helper.ConvertToDesc(-3.24f, false));
+            Assert.Equal(Default.NullValueDesc, Helper.ConvertToDesc(-1003f, false));
+
+            Assert.Equal("5m", Helper.GetShortTimeDHMS("0d 0h 5m 0s"));
+            Assert.Equal("1d", Helper.GetShortTimeDHMS("1D 0H 0M 0S"));
+            Assert.Equal("2h 3s", Helper.GetShortTimeDHMS("0d 2h 0m 3s"));
+            Assert.Equal("0m", Helper.GetShortTimeDHM("0d 0h 0m 0s"));
+        }
+    }
+}
