@@ -14,23 +14,25 @@ using Xunit;
 
 namespace LanroVel.Tests
 {
+    [Collection("Db")]
     public class ReportTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N"));
         private readonly DateTime t0 = new DateTime(2024, 5, 1, 8, 0, 0);
+        private readonly bool fdaModule = Public.EnableFDAModule;
 
         public ReportTests()
         {
             Directory.CreateDirectory(dir);
             Db.Close();
             Public.DBFilePath = Path.Combine(dir, "test.db");
+            Db.Upgrade();
             Public.EnableFDAModule = false;
-            Public.BasePath = AppDomain.CurrentDomain.BaseDirectory; // 测试程序集被影子复制，程序文件在原目录
-            LanroVel.logger.GetLogger(null);
         }
 
         public void Dispose()
         {
+            Public.EnableFDAModule = fdaModule;
             Db.Close();
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
@@ -40,9 +42,9 @@ namespace LanroVel.Tests
             // 下载后的记录仪参数（描述由下载时填好）
             var p = new USBParameters
             {
-                SerialNum = serial, Sensor2AlarmAviable = true, ModelDesc = "RC-5+", FirmwareVersionDesc = "V1.0", TravelNum = "1", TravelDesc = "",
+                SerialNum = serial, SensorNumberValue = 2, ModelDesc = "RC-5+", FirmwareVersionDesc = "V1.0", TravelNum = "1", TravelDesc = "",
                 StartModelDesc = "", DelayTimeDSC = "0d 0h 0m 0s", ElapsedTimeDesc = "0d 0h " + values.Length + "m 0s", TimeZoneDesc = "UTC+08:00",
-                StopModeSetDesc = "", StopModeActualDesc = "", SensorTypeTempDesc = "", IntervalValue = 60, Sensor1TempUnitDesc = "°C",
+                StopModeSetDesc = "", StopModeActualDesc = "", IntervalValue = 60,
             };
             p.RecordDT = Public.CreateTable();
             for (int i = 0; i < values.Length; i++)
@@ -58,6 +60,7 @@ namespace LanroVel.Tests
                 r["Vibration"] = "0";
                 p.RecordDT.Rows.Add(r);
             }
+            p.CalculateParameters();
             return p;
         }
 
@@ -91,11 +94,13 @@ namespace LanroVel.Tests
             }
         }
 
-        // 页面宽高比
+        // 页面显示的宽高比（横向页面是旋转 90 度的 A4）
         private static double pageSize(string pdf)
         {
-            var m = System.Text.RegularExpressions.Regex.Match(run("pdfinfo", "\"" + pdf + "\""), @"Page size:\s+([\d.]+) x ([\d.]+)");
-            return double.Parse(m.Groups[1].Value) / double.Parse(m.Groups[2].Value);
+            string info = run("pdfinfo", "\"" + pdf + "\"");
+            var m = System.Text.RegularExpressions.Regex.Match(info, @"Page size:\s+([\d.]+) x ([\d.]+)");
+            double ratio = double.Parse(m.Groups[1].Value) / double.Parse(m.Groups[2].Value);
+            return System.Text.RegularExpressions.Regex.IsMatch(info, @"Page rot:\s+(90|270)") ? 1 / ratio : ratio;
         }
 
         [Fact]
@@ -112,6 +117,7 @@ namespace LanroVel.Tests
         {
             Assert.True(pageSize(export(EReportType.PDF, "pdf", dataLogger("SN1001", 21.5f))) < 1); // A4 纵向
 
+            // 同一文件再次导出（前一次的文件已关闭）
             string multiple = export(EReportType.PDF, "pdf", dataLogger("SN1001", 21.5f, 22f), dataLogger("SN2002", 18.5f, 19f));
             Assert.True(pageSize(multiple) > 1); // A4 横向
             string text = run("pdftotext", "\"" + multiple + "\" -");

@@ -85,7 +85,7 @@ namespace LanroVel.Report
                 }
                 //创建pdf
                 Document document = new Document(PageSize.A4.Rotate(), 0, 0, 65, 65);
-                var fileWrite = new FileStream(report.FileName, FileMode.Create);
+                var fileWrite = new FileStream(report.FileName, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
                 var writer = PdfWriter.GetInstance(document, fileWrite);
                 //加密文档
                 writer.SetEncryption(null, Define.PermPassword, PdfWriter.ALLOW_COPY | PdfWriter.AllowPrinting, PdfWriter.ENCRYPTION_AES_256);
@@ -262,6 +262,7 @@ namespace LanroVel.Report
                         {
                             document.Close();
                             writer.Dispose();
+                            fileWrite.Close();
                             return false;
                         }
                         document.NewPage();
@@ -273,11 +274,13 @@ namespace LanroVel.Report
                 {
                     document.Close();
                     writer.Dispose();
+                    fileWrite.Close();
                     return false;
                 }
 
                 document.Close();
                 writer.Dispose();
+                fileWrite.Close();
                 
                 return true;
             }

@@ -30,7 +30,8 @@ namespace LanroVel.Report
                 }
                 Document document = new Document(PageSize.A4, 0, 0, 65, 65);
 
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(pdfFile, FileMode.Create));
+                FileStream pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
+                PdfWriter writer = PdfWriter.GetInstance(document, pdfStream);
                 writer.PageEvent = new HeaderEvent(baseFont);
                 document.Open();
                 HeaderEvent.tpl = writer.DirectContent.CreateTemplate(100, 100);
@@ -62,6 +63,7 @@ namespace LanroVel.Report
 
                 document.Add(table);
                 document.Close();
+                pdfStream.Close();
                 return true;
             }
             catch (Exception)

@@ -113,7 +113,8 @@ namespace LanroVel.Utils
                 string tempUnit = " ";
                 Image gif = Image.GetInstance(picPath);
                 PdfWriter PDFWriter;
-                PDFWriter = PdfWriter.GetInstance(document, new FileStream(pdfFile, FileMode.Create));
+                FileStream pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
+                PDFWriter = PdfWriter.GetInstance(document, pdfStream);
                 if (usbPar.IsPasswordSet())
                 {
                     byte[] allowReadOnly = System.Text.Encoding.ASCII.GetBytes(usbPar.Password);
@@ -1008,6 +1009,7 @@ namespace LanroVel.Utils
                     }
                 }
                 document.Close();
+                pdfStream.Close();
                 return true;
             }
             catch (System.Exception ex)

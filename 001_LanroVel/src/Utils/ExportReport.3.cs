@@ -129,7 +129,8 @@ namespace LanroVel.Utils
                 var image = Image.GetInstance(picPath);
 
                 //生成文档文件  
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(pdfFile, FileMode.Create));
+                FileStream pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
+                PdfWriter writer = PdfWriter.GetInstance(document, pdfStream);
                 writer.SetEncryption(null, permPassword,
                     PdfWriter.ALLOW_PRINTING,
                    PdfWriter.ENCRYPTION_AES_256);
@@ -876,6 +877,7 @@ namespace LanroVel.Utils
 
                 }
                 document.Close();
+                pdfStream.Close();
 
                 return true;
             }
