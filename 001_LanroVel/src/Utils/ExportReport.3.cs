@@ -129,7 +129,8 @@ namespace LanroVel.Utils
                 var image = Image.GetInstance(picPath);
 
                 //生成文档文件  
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(pdfFile, FileMode.Create));
+                FileStream pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
+                PdfWriter writer = PdfWriter.GetInstance(document, pdfStream);
                 writer.SetEncryption(null, permPassword,
                     PdfWriter.ALLOW_PRINTING,
                    PdfWriter.ENCRYPTION_AES_256);
@@ -154,14 +155,14 @@ namespace LanroVel.Utils
                 tAlarm.SetWidths(new int[] { 10, 10, 10, 10, 10, 10, 10, 10, 10, 10 });
                 tAlarm.DefaultCell.Border = 0;
                 tAlarm.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.Red;
-                Image imageAlarm = Image.GetInstance(Application.StartupPath + "\\Resource\\noAlarm.png");
+                Image imageAlarm = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\noAlarm.png");
                 if (ListPar[0].DeviceAlarmStatusValue == 1)
                 {
-                    imageAlarm = Image.GetInstance(Application.StartupPath + "\\Resource\\alarm.png");
+                    imageAlarm = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\alarm.png");
                 }
                 else
                 {
-                    imageAlarm = Image.GetInstance(Application.StartupPath + "\\Resource\\ok.png");
+                    imageAlarm = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\ok.png");
                 }
                 imageAlarm.ScalePercent(37);//缩放比例
                 float imageAlarmX = (document.Right - 115);
@@ -847,11 +848,11 @@ namespace LanroVel.Utils
                 t1.AddCell(new Paragraph(string.Empty, _2Font_));
 
                 PdfPTable t2 = DataTablePDF4Post(fonBlacjMiddle, fontTextGray, fontTextRB, fontTextBlue, fontTitle, fontminiText, par);
-                PdfPTable signReport = signTablePdf(bf58, par);
+                PdfPTable signReport = Report.Export.SignTablePdf(bf58, par);
 
 
                 PdfPTable recentLogsReport = new PdfPTable(4);
-                recentLogsReport = recentLogsTablePDF(bf58, par);
+                recentLogsReport = Report.Export.RecentLogsTablePDF(par);
                 image.ScaleAbsolute(PdfCurveWidth, PdfCurveHeight);
 
                 document.Add(tAlarm);
@@ -876,6 +877,7 @@ namespace LanroVel.Utils
 
                 }
                 document.Close();
+                pdfStream.Close();
 
                 return true;
             }
