@@ -13,6 +13,11 @@ namespace LanroVel.Utils
     [Serializable]
     public class Email
     {
+        /// <summary>
+        /// 附件类型：1 Excel，2 PDF（DB），3 两者
+        /// </summary>
+        public enum AttachmentEnum { NONE = 0, EXCEL = 1, DB = 2, BOTH = 3 }
+
         public List<Parameters> listPar{get;set;}//仅一次有效的传递参数
         public bool isTestEmail { get; set; }
 

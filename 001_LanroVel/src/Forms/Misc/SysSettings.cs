@@ -6,6 +6,7 @@ using LanroVel.Utils;
 using System.Text.RegularExpressions;
 using LanroVel.Conf;
 using LanroVel.Forms;
+using LanroVel.Helpers;
 using Belsavia.UI.WinForm;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
@@ -62,11 +63,18 @@ namespace LanroVel.Forms.Misc
                 }
             }
 
+            //云设置只在云设置页保存，保存后关闭
+            if (tabcSettings.SelectedTab.Name != "tabpCloudSetting")
+            {
+                return;
+            }
+
             CloudSetting conf = CloudSetting.Default();
             conf.Address = cbxServerAddress.Text;
             conf.Port = (int)numUpDownServerPort.Value;
             conf.UploadMode = rbtnAutoUpload.Checked ? 1 : 0;
             conf.ManualSetServer = chkManualSetServer.Checked ? 1 : 0;
+            conf.UploadRemind = chkUploadRemind.Checked;
             icold2.Public.RemoteServerPort = conf.Port;
 
             var result = Db.SaveCloudSettingConf(conf);
@@ -147,6 +155,7 @@ namespace LanroVel.Forms.Misc
            Task task = new Task(() => {
                 HttpHelper.LoginCloud($"http://{txtID.Text.Trim()}/apiLoginAction.do", txtUser.Text.Trim(), txtCloudPassword.Text.Trim());
                 });
+            task.Start();
             DialogResult mbResult = Utils.Message.ShowWarningQuestion(T._("必须重启以使新的设置生效，是否立即重启"));
             if (mbResult == DialogResult.Yes)
             {
@@ -406,6 +415,13 @@ namespace LanroVel.Forms.Misc
 
             // 端口
             numUpDownServerPort.Value = conf.Port;
+
+            // 手动设置的服务器
+            chkManualSetServer.Checked = conf.ManualSetServer == 1;
+            if (conf.ManualSetServer == 1)
+            {
+                cbxServerAddress.Text = conf.Address;
+            }
 
             // 上传方式
             if (conf.UploadMode == 1)
