@@ -6,7 +6,6 @@ using LanroVel.Utils;
 using System.Text.RegularExpressions;
 using LanroVel.Conf;
 using LanroVel.Forms;
-using LanroVel.Helpers;
 using Belsavia.UI.WinForm;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
