@@ -38,7 +38,7 @@ def main():
     if a.user:
         def check(server, session, envelope, mechanism, auth_data):
             ok = auth_data.login.decode() == a.user and auth_data.password.decode() == a.password
-            return AuthResult(success=ok)
+            return AuthResult(success=ok, handled=False)
         kw = dict(authenticator=check, auth_required=True, auth_require_tls=False)
     c = Controller(Keeper(a.dir), hostname="127.0.0.1", port=a.port, **kw)
     c.start()

@@ -194,6 +194,7 @@ namespace LanroVel.Utils
         {
             SmtpClient smtpClient = new SmtpClient();
             mailMessage = new MailMessage();
+            mailMessage.Body = string.Empty; // Mono 的 MailMessage 没有正文时无法发送
             try
             {
                 if (Smtp == string.Empty || Smtp == null || SendAddress == null || SendPassword == null || this.ReceiverAddressList.Count == 0)
