@@ -150,7 +150,7 @@ namespace LanroVel.Tests
         {
             var p = dataLogger("SN1001", 21.5f, 22.5f, 23.5f);
             string file = export(EReportType.TXT, "txt", p);
-            var lines = File.ReadAllLines(file).Where(l => l.Contains("\t" + t0.Year)).ToList();
+            var lines = File.ReadAllLines(file).Where(l => System.Text.RegularExpressions.Regex.IsMatch(l, @"^\d+\t")).ToList();
             var expected = p.RecordDT.Rows.Cast<DataRow>().Select(r => r["Id"] + "\t"
                 + ((DateTime)r["Time"]).ToString(Default.DateTimeFormat, Default.FormatProvider) + "\t"
                 + ((float)r["Value1"]).ToString("F1") + "\t" + ((float)r["Value2"]).ToString("F1") + "\t").ToList();

@@ -175,6 +175,8 @@ namespace LanroVel.Tests
                 Assert.False(form.ValidateParameters());     //两台记录仪
 
                 Environment.SetEnvironmentVariable("DL_USB_LOGGER", file);
+                Thread.Sleep(2000);     //记录仪数量变化后重新连接
+                waitFor(() => CUSB.GetInstance().currCmd != null);
                 Assert.True(CUSB.GetInstance().ValidateSerialNumber("CM1000000016"));
                 p.SerialNum = "CM1000000017";
                 form.LoadParameters(p);
