@@ -125,11 +125,11 @@ namespace LanroVel.Tests
             foreach (var r in receivers) list.Items.Add(r.address, r.selected);
         }
 
-        /// <summary>等邮件发完（发送结果回调在界面线程上）</summary>
-        private List<string> waitMails(Email em, int count)
+        /// <summary>等邮件发完（发送结果回调在界面线程上），返回接收器收到的邮件</summary>
+        private List<string> waitMails(Email em)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
-            while ((em.sending || mails().Count < count) && DateTime.Now < end)
+            while (em.sending && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
@@ -186,6 +186,7 @@ namespace LanroVel.Tests
             Assert.Equal(port, saved.Port);
             Assert.Equal(Sender, saved.SendAddress);
             Assert.Equal(new[] { "a@127.0.0.1" }, saved.ReceiverAddressList.Where(r => r.Selected).Select(r => r.Addreess));
+            Assert.Null(Db.GetDb().ReadConfig("CloudSetting")); // 其他页的保存不动云设置
 
             var again = open("tabpEmail");
             Assert.Equal("127.0.0.1", field<TextBox>(again, "txtSmtp").Text);
@@ -200,7 +201,7 @@ namespace LanroVel.Tests
             fillEmail(form, SenderPassword, ("a@127.0.0.1", true), ("b@127.0.0.1", false), ("c@127.0.0.1", true));
             click(form, "button2_Click");
 
-            string mail = waitMails(field<Email>(form, "em"), 1).Single();
+            string mail = waitMails(field<Email>(form, "em")).Single();
             Assert.Equal("a@127.0.0.1, c@127.0.0.1", header(mail, "X-Envelope-To"));
             Assert.Equal("Logger report", header(mail, "Subject"));
         }
@@ -297,7 +298,7 @@ namespace LanroVel.Tests
 
             try
             {
-                string mail = waitMails(em, 1).Single();
+                string mail = waitMails(em).Single();
                 // 附件 Excel.xls 是这台记录仪的报告
                 string part = mail.Substring(mail.IndexOf("filename=Excel.xls"));
                 part = part.Substring(part.IndexOf("\n\n") + 2);
@@ -333,7 +334,7 @@ namespace LanroVel.Tests
             click(form, "button2_Click");
 
             Email em = field<Email>(form, "em");
-            Assert.Empty(waitMails(em, 1));
+            Assert.Empty(waitMails(em));
             Assert.False(em.sending);
             Assert.Contains(Application.OpenForms.OfType<MessageForm>(), m => field<Label>(m, "lblMessage").Text == T._("邮件发送失败"));
         }
