@@ -113,7 +113,8 @@ namespace LanroVel.Utils
                 string tempUnit = " ";
                 Image gif = Image.GetInstance(picPath);
                 PdfWriter PDFWriter;
-                PDFWriter = PdfWriter.GetInstance(document, new FileStream(pdfFile, FileMode.Create));
+                FileStream pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
+                PDFWriter = PdfWriter.GetInstance(document, pdfStream);
                 if (usbPar.IsPasswordSet())
                 {
                     byte[] allowReadOnly = System.Text.Encoding.ASCII.GetBytes(usbPar.Password);
@@ -156,17 +157,17 @@ namespace LanroVel.Utils
                 /*
                  * 头部右侧预警标识*****************************
                  */
-                Image alarmImage = Image.GetInstance(Application.StartupPath + "\\Resource\\alarm.png");
+                Image alarmImage = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\alarm.png");
                 if (usbPar.AlarmModeHumiValue == 0)
                 {
-                    alarmImage = Image.GetInstance(Application.StartupPath + "\\Resource\\noAlarm.png");
+                    alarmImage = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\noAlarm.png");
                 }
                 else
                 {
                     if (usbPar.DeviceAlarmStatusValue == 1)
-                        alarmImage = Image.GetInstance(Application.StartupPath + "\\Resource\\alarm.png");
+                        alarmImage = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\alarm.png");
                     else
-                        alarmImage = Image.GetInstance(Application.StartupPath + "\\Resource\\ok.png");
+                        alarmImage = Image.GetInstance(Consts.Public.BasePath + "\\Resource\\ok.png");
                 }
                 //设置图片缩放比例     
                 alarmImage.ScalePercent(37);
@@ -277,7 +278,7 @@ namespace LanroVel.Utils
                 {
                     for (int i = 0; i < usbPar.MarkRecord.Count; i++)
                     {
-                        string markR = GetMarkRecord(usbPar, usbPar.MarkRecord[i].Replace("RH", ""));
+                        string markR = Report.Helper.GetMarkRecord(usbPar, usbPar.MarkRecord[i].Replace("RH", ""));
                         list.Add(new Paragraph(markR, tfHK));
                     }
                     for (int i = 0; i < 10 - usbPar.MarkRecord.Count; i++)
@@ -978,11 +979,11 @@ namespace LanroVel.Utils
 
                 PdfPTable tableBody2 = DataTablePDF4Post(tf1, tf, tfAlarm, tfBlue, titleSource, tfBlod6, usbPar);
 
-                PdfPTable tableBody3 = signTablePdf(bf, usbPar);
+                PdfPTable tableBody3 = Report.Export.SignTablePdf(bf, usbPar);
 
                 PdfPTable tableBody4 = new PdfPTable(4);
                 
-                tableBody4 = recentLogsTablePDF(bf, usbPar);
+                tableBody4 = Report.Export.RecentLogsTablePDF(usbPar);
                 
 
                 //图片加到pdf中
@@ -1008,6 +1009,7 @@ namespace LanroVel.Utils
                     }
                 }
                 document.Close();
+                pdfStream.Close();
                 return true;
             }
             catch (System.Exception ex)
