@@ -82,6 +82,8 @@ namespace LanroVel.Forms2
                 Tag = type,
             };
             btn.FlatAppearance.BorderSize = 0;
+            btn.FlatAppearance.MouseOverBackColor = Color.FromArgb(60, 80, 120);
+            btn.FlatAppearance.MouseDownBackColor = Color.FromArgb(97, 140, 222);
             btn.Click += (s, e) => ShowMenu(type);
             menuButtons[type] = btn;
             pnlMenu.Controls.Add(btn);
@@ -168,7 +170,7 @@ namespace LanroVel.Forms2
         {
             foreach (var item in menuButtons)
             {
-                item.Value.BackColor = item.Key == type ? Color.FromArgb(97, 140, 222) : Color.Transparent;
+                item.Value.BackColor = item.Key == type ? Color.FromArgb(97, 140, 222) : pnlMenu.BackColor;
             }
             currMenu = type;
             if (currScreen == screen)
