@@ -113,6 +113,26 @@ namespace LanroVel.Tests
         }
 
         [Fact]
+        public void PdfOfUsbLoggerWithAlarmsHoldsTotalTimes()
+        {
+            var p = dataLogger("SN3003", 21.5f, 26.5f, 27.5f, 28.5f);
+            // 下载得到的报警设置：单上限 25.0、下限 2.0，延时单位 10 秒
+            p.AlarmModeTempValue = 1;
+            p.UpperLimitTempValue[0] = 25f;
+            p.LowerLimitTempValue[0] = 2f;
+            p.AlarmDelayUpperTempValue[0] = 30;
+            p.UpperLimitTempValue[1] = p.UpperLimitTempValue[2] = Public.UnsedUpperSensor1(p);
+            p.LowerLimitTempValue[1] = Public.UnsedLowerSensor1(p);
+            p.UpperLimitHumiValue[0] = Public.UnsedUpperSensor2(p);
+            p.LowerLimitHumiValue[0] = Public.UnsedLowerSensor2(p);
+            p.CalculateParameters();
+            string text = run("pdftotext", "\"" + export(EReportType.PDF, "pdf", p) + "\" -");
+            Assert.Contains("SN3003", text);
+            Assert.Contains("3m", text); // 超限时长：3 条记录 × 1 分钟
+            Assert.Contains("5m", text); // 报警延时 300 秒
+        }
+
+        [Fact]
         public void SeveralLoggersGiveOneLandscapePdfAndOneLoggerAPortraitOne()
         {
             Assert.True(pageSize(export(EReportType.PDF, "pdf", dataLogger("SN1001", 21.5f))) < 1); // A4 纵向

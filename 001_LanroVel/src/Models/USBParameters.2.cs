@@ -419,7 +419,29 @@ namespace LanroVel.Models {
         MinHumiValue = humis.Min();
         AverageHumiValue = (float)Math.Round(humis.Average(), 1);
       }
+      //报警延时（下载的值以 10 秒为单位）；超限时长、理想区域（H1 与 L1 之间）时长 = 记录数 × 记录间隔
+      List<float> values1 = temps.Select(r => (float)r["Value1"]).ToList();
+      AlarmDelayUpperTempDesc = AlarmDelayUpperTempValue.Select(v => timeDesc(v * 10)).ToArray();
+      AlarmDelayLowerTempDesc = AlarmDelayLowerTempValue.Select(v => timeDesc(v * 10)).ToArray();
+      AlarmDelayUpperHumiDesc = AlarmDelayUpperHumiValue.Select(v => timeDesc(v * 10)).ToArray();
+      AlarmDelayLowerHumiDesc = AlarmDelayLowerHumiValue.Select(v => timeDesc(v * 10)).ToArray();
+      TotalTimeUpTempValue = UpperLimitTempValue.Select(l => values1.Count(v => v > l) * IntervalValue).ToArray();
+      TotalTimeDownTempValue = LowerLimitTempValue.Select(l => values1.Count(v => v < l) * IntervalValue).ToArray();
+      TotalTimeUpHumiValue = UpperLimitHumiValue.Select(l => humis.Count(v => v > l) * IntervalValue).ToArray();
+      TotalTimeDownHumiValue = LowerLimitHumiValue.Select(l => humis.Count(v => v < l) * IntervalValue).ToArray();
+      ReasonableTimeTempValue = values1.Count(v => v <= UpperLimitTempValue[0] && v >= LowerLimitTempValue[0]) * IntervalValue;
+      ReasonableTimeHumiValue = humis.Count(v => v <= UpperLimitHumiValue[0] && v >= LowerLimitHumiValue[0]) * IntervalValue;
+      TotalTimeUpTempDesc = TotalTimeUpTempValue.Select(timeDesc).ToArray();
+      TotalTimeDownTempDesc = TotalTimeDownTempValue.Select(timeDesc).ToArray();
+      TotalTimeUpHumiDesc = TotalTimeUpHumiValue.Select(timeDesc).ToArray();
+      TotalTimeDownHumiDesc = TotalTimeDownHumiValue.Select(timeDesc).ToArray();
+      ReasonableTimeTempDSC = timeDesc(ReasonableTimeTempValue);
+      ReasonableTimeHumiDSC = timeDesc(ReasonableTimeHumiValue);
       return true;
+    }
+
+    static string timeDesc(int seconds) {
+      return Public.TimeToString(seconds, false);
     }
     #endregion
   }
