@@ -194,7 +194,7 @@ namespace LanroVel.Devices.Usb
                     apply();
                     save();
                     answers.Add(reply(0x04));
-                    reboot(0);
+                    reboot(200);     //先应答，再重启
                     break;
                 case 0x3308: //停止记录，重启
                     if (state.State == 1)
@@ -203,7 +203,7 @@ namespace LanroVel.Devices.Usb
                         save();
                     }
                     answers.Add(reply(0x08));
-                    reboot(0);
+                    reboot(200);     //先应答，再重启
                     break;
                 case 0x330F: //固件包
                     int index = b[2] << 8 | b[3], total = b[4] << 8 | b[5];

@@ -26,6 +26,7 @@ namespace LanroVel.Tests
         static USBParameters downloaded;
         static USBParameters firmwareDone;
         static readonly List<string> notices = new List<string>();
+        static readonly List<USBParameters> history = new List<USBParameters>();
         static string file;
 
         static UsbTests()
@@ -33,7 +34,7 @@ namespace LanroVel.Tests
             //程序的图片等文件在测试输出目录（测试程序集被影子复制）
             Public.BasePath = Path.GetDirectoryName(new Uri(typeof(UsbTests).Assembly.CodeBase).LocalPath);
             CUSB usb = CUSB.GetInstance();
-            usb.EParametersLoaded += (p, dsn) => { lock (sync) loaded = p; };
+            usb.EParametersLoaded += (p, dsn) => { lock (sync) { loaded = p; history.Add(p); } };
             usb.EDeviceDisconnected += dsn => { lock (sync) loaded = null; };
             usb.EDownloadComplete += p => { lock (sync) downloaded = p; };
             usb.EFirmwareUpdateComplete += p => { lock (sync) firmwareDone = p; };
@@ -70,7 +71,7 @@ namespace LanroVel.Tests
             return p;
         }
 
-        static void waitFor(Func<bool> condition, int seconds = 20)
+        static void waitFor(Func<bool> condition, int seconds = 40)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
@@ -130,7 +131,8 @@ namespace LanroVel.Tests
             p.DelayTimeValue = 36;
             CUSB.GetInstance().SetParameters(p, 0);
             waitFor(() => { lock (sync) return notices.Contains(T._("参数设置成功")); });
-            USBParameters back = waitLoaded(x => x.IntervalValue == 120);
+            USBParameters back = null;      //写入后记录仪断开重连，可能不止一次
+            waitFor(() => { lock (sync) back = history.LastOrDefault(x => x != p && x.IntervalValue == 120); return back != null; });
             Assert.Equal(12.5f, back.UpperLimitTempValue[0]);
             Assert.Equal(-3f, back.LowerLimitTempValue[0]);
             Assert.Equal(60, back.AlarmDelayUpperTempValue[0]);
