@@ -129,8 +129,13 @@ namespace LanroVel.Tests
             p.TravelDesc = "second leg";
             p.StartModelValue = 1;
             p.DelayTimeValue = 36;
-            CUSB.GetInstance().SetParameters(p, 0);
-            waitFor(() => { lock (sync) return notices.Contains(T._("参数设置成功")); });
+            //重新连接会取消未执行的设置（stopAllTask），就像用户再点一次保存那样重试
+            for (int i = 0; i < 3 && !notices.Contains(T._("参数设置成功")); i++)
+            {
+                CUSB.GetInstance().SetParameters(p, 0);
+                DateTime end = DateTime.Now.AddSeconds(15);
+                while (DateTime.Now < end && !notices.Contains(T._("参数设置成功"))) Thread.Sleep(50);
+            }
             USBParameters back = null;      //写入后记录仪断开重连，可能不止一次
             waitFor(() => { lock (sync) back = history.LastOrDefault(x => x != p && x.IntervalValue == 120); return back != null; });
             Assert.Equal(12.5f, back.UpperLimitTempValue[0]);
