@@ -31,9 +31,7 @@ namespace LanroVel.Forms.FDA.ElectronicSignature
         private void btnOK_Click(object sender, EventArgs e)
         {
             string username = txtUsername.Text.Trim();
-            Db db = Db.GetDb();
-            Models.User? u = db.GetUser(username);
-            if (!u.HasValue || !db.CheckUserPassword(username, txtPassword.Text) || !u.Value.CanLogin())
+            if (Forms2.FDA.Login.Authenticate(username, txtPassword.Text, out Models.User user, out _) != null)
             {
                 logger.Info(Actions.SIGN_DATA, T._("用户 {0} 签名验证失败", username));
                 Utils.Message.ShowError(T._("用户名或密码错误"));
@@ -41,12 +39,12 @@ namespace LanroVel.Forms.FDA.ElectronicSignature
                 txtPassword.Focus();
                 return;
             }
-            if (!u.Value.CanSignData())
+            if (!user.CanSignData())
             {
                 Utils.Message.ShowWarning(T._("您没有 {0} 权限", T._("SIGN_DATA")));
                 return;
             }
-            AuthUser = u.Value;
+            AuthUser = user;
             DialogResult = DialogResult.OK;
             Close();
         }
