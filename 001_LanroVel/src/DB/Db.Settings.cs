@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using LanroVel.Conf;
 using Newtonsoft.Json;
 
@@ -29,24 +27,14 @@ namespace LanroVel
         /// </summary>
         public static bool SaveUploadConf(UploadConf conf)
         {
-            try
+            UploadConf old = Consts.Public.uploadConf;
+            Consts.Public.uploadConf = conf;
+            if (SysConf.Save())
             {
-                SysConf sys = null;
-                if (File.Exists(SysConf.FilePath))
-                {
-                    sys = JsonConvert.DeserializeObject<SysConf>(File.ReadAllText(SysConf.FilePath));
-                }
-                sys = sys ?? new SysConf { SecurityPolicy = Consts.Default.SecurityPolicy, SecurityEmail = Consts.Public.securityEmail, OTAServers = Consts.Public.OTAServers };
-                sys.UploadConf = conf;
-                File.WriteAllText(SysConf.FilePath, JsonConvert.SerializeObject(sys, Formatting.Indented));
-                Consts.Public.uploadConf = conf;
                 return true;
             }
-            catch (Exception ex)
-            {
-                logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
-                return false;
-            }
+            Consts.Public.uploadConf = old;
+            return false;
         }
 
         /// <summary>

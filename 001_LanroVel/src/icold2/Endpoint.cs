@@ -1,5 +1,4 @@
 using LanroVel.Consts;
-using Newtonsoft.Json;
 
 namespace LanroVel.icold2
 {
@@ -18,8 +17,7 @@ namespace LanroVel.icold2
     {
       if (LanroVel.Consts.Default.CloudSetting == null)
       {
-        string json = Db.GetDb().ReadConfig("CloudSetting");
-        LanroVel.Consts.Default.CloudSetting = json == null ? Public.CloudSetting : JsonConvert.DeserializeObject<Conf.CloudSetting>(json);
+        LanroVel.Consts.Default.CloudSetting = Db.ReadCloudSettingConf();
       }
       return LanroVel.Consts.Default.CloudSetting;
     }
