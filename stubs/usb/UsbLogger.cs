@@ -30,7 +30,7 @@ namespace LanroVel.Devices.Usb
         public int TimeZoneMinutes = 480;
         public int CapacityMax = 32000;
         public DateTime StartTime = new DateTime(2024, 1, 1, 8, 0, 0);
-        public int SensorNumber = 2;
+        public int SensorNumber = 0;//0 温湿度、1 温度、2 湿度、3 双温度
         public int Features = 0xFF;
         public int Features2 = 0xF3;
         public int Interval = 600;

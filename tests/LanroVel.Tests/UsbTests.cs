@@ -115,6 +115,8 @@ namespace LanroVel.Tests
             Assert.Equal(69f, (float)dt.Rows[19]["Value2"]);
             Assert.Equal(s.StartTime.AddSeconds(19 * 60), (DateTime)dt.Rows[19]["Time"]);
             Assert.True((bool)dt.Rows[3]["Mark"]);
+            Assert.Equal(s.StartTime.AddSeconds(3 * 60), Assert.Single(downloaded.MarkRecordList).Time);
+            Assert.StartsWith(s.StartTime.AddSeconds(3 * 60).ToString(Default.DateTimeFormat, Default.FormatProvider) + " -0.5", downloaded.MarkRecord[0]);
             Assert.Equal(7.5f, downloaded.MaxTemValue);
         }
 

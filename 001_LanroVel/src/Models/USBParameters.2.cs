@@ -1,4 +1,5 @@
 using LanroVel.Consts;
+using LanroVel.Models.CommonFile;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -123,7 +124,7 @@ namespace LanroVel.Models {
     public override bool AllowCycleAvailable => (featureFlags2 & 0x20) != 0;
     public override bool PdfLanguageAvailable => (featureFlags2 & 0x40) != 0;
 
-    public override bool Sensor2AlarmAviable => SensorNumberValue >= 2;
+    public override bool Sensor2AlarmAviable => SensorNumberValue == 0 || SensorNumberValue == 2;
     public override bool RegulateHAvailable => Sensor2AlarmAviable;
 
     //协议版本 22 及以上有第 6 条设置命令：提示音、显示、背光、超限间隔缩短
@@ -437,6 +438,10 @@ namespace LanroVel.Models {
       TotalTimeDownHumiDesc = TotalTimeDownHumiValue.Select(timeDesc).ToArray();
       ReasonableTimeTempDSC = timeDesc(ReasonableTimeTempValue);
       ReasonableTimeHumiDSC = timeDesc(ReasonableTimeHumiValue);
+      //记录仪上按下的标记：曲线下方的标记列表与报表的标记时间
+      MarkRecordList = rows.Where(r => (bool)r["Mark"]).Select(r => new Record { Time = (DateTime)r["Time"], Temp = (float)r["Value1"], Hum = r["Value2"] is DBNull ? 0f : (float)r["Value2"], Mark = 1 }).ToList();
+      MarkRecord = this.GetMarkStringFromMarkRecordList();
+      MarkCountAvailable = MarkRecord.Count;
       return true;
     }
 

@@ -123,6 +123,7 @@ namespace LanroVel.Forms.DataView
             if (allParameters.Count == 1 && Public.EnableFDAModule)
             {
                 btnSignData.Show();
+                btnSignData.Top = btnFilter.Top;//Mono 不按锚点移动隐藏的按钮
             }
             else
             {
