@@ -133,6 +133,21 @@ namespace LanroVel.Tests
         }
 
         [Fact]
+        public void AlarmStatusComparesTheLongestOrTheTotalExcursionWithTheDelay()
+        {
+            // 两次 3 分钟的超限（上限 25.0，延时 300 秒）：单次报警看最长一次，累计报警看总时长（6 分钟）
+            var p = dataLogger("SN3004", 26f, 26f, 26f, 20f, 26f, 26f, 26f);
+            p.UpperLimitTempValue[0] = 25f;
+            p.AlarmDelayUpperTempValue[0] = 30;
+            p.CalculateParameters();
+            Assert.Equal(2, p.AlarmEventUpTemp[0]);
+            Assert.Equal(T._("正常"), p.AlarmStatusUpTempDesc[0]);
+            p.AlarmTypeUpperTempValue[0] = 1;
+            p.CalculateParameters();
+            Assert.Equal(T._("报警"), p.AlarmStatusUpTempDesc[0]);
+        }
+
+        [Fact]
         public void SeveralLoggersGiveOneLandscapePdfAndOneLoggerAPortraitOne()
         {
             Assert.True(pageSize(export(EReportType.PDF, "pdf", dataLogger("SN1001", 21.5f))) < 1); // A4 纵向

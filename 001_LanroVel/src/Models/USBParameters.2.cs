@@ -402,6 +402,7 @@ namespace LanroVel.Models {
       if (rows.Count == 0) {
         return false;
       }
+      InitializeAlarmStatistics();
       FirstRecordTimeValue = (DateTime)rows[0]["Time"];
       LastRecordTimeValue = (DateTime)rows[rows.Count - 1]["Time"];
       List<DataRow> temps = rows.Where(r => r["Value1"] != DBNull.Value && (float)r["Value1"] != Default.ErrorValueSoftware).ToList();
@@ -438,11 +439,34 @@ namespace LanroVel.Models {
       TotalTimeDownHumiDesc = TotalTimeDownHumiValue.Select(timeDesc).ToArray();
       ReasonableTimeTempDSC = timeDesc(ReasonableTimeTempValue);
       ReasonableTimeHumiDSC = timeDesc(ReasonableTimeHumiValue);
+      AlarmStatusUpTempDesc = alarmStatistics(values1, UpperLimitTempValue, 3, true, AlarmTypeUpperTempValue, AlarmDelayUpperTempValue, AlarmEventUpTemp, AlarmStatusUpTempValue);
+      AlarmStatusDownTempDesc = alarmStatistics(values1, LowerLimitTempValue, 2, false, AlarmTypeLowerTempValue, AlarmDelayLowerTempValue, AlarmEventDownTemp, AlarmStatusDownTempValue);
+      AlarmStatusUpHumiDesc = alarmStatistics(humis, UpperLimitHumiValue, 1, true, AlarmTypeUpperHumiValue, AlarmDelayUpperHumiValue, AlarmEventUpHumi, AlarmStatusUpHumiValue);
+      AlarmStatusDownHumiDesc = alarmStatistics(humis, LowerLimitHumiValue, 1, false, AlarmTypeLowerHumiValue, AlarmDelayLowerHumiValue, AlarmEventDwonHumi, AlarmStatusDownHumiValue);
+      DeviceAlarmStatusValue = new[] { AlarmStatusUpTempValue, AlarmStatusDownTempValue, AlarmStatusUpHumiValue, AlarmStatusDownHumiValue }.Any(a => a.Any(v => v > 0)) ? 1 : 0;
       //记录仪上按下的标记：曲线下方的标记列表与报表的标记时间
       MarkRecordList = rows.Where(r => (bool)r["Mark"]).Select(r => new Record { Time = (DateTime)r["Time"], Temp = (float)r["Value1"], Hum = r["Value2"] is DBNull ? 0f : (float)r["Value2"], Mark = 1 }).ToList();
       MarkRecord = this.GetMarkStringFromMarkRecordList();
       MarkCountAvailable = MarkRecord.Count;
       return true;
+    }
+
+    /// <summary>
+    /// 报警次数与状态：连续超限的记录算一次报警；单次报警看最长一次、累计报警看总时长，达到报警延时（10 秒为单位）即报警
+    /// </summary>
+    string[] alarmStatistics(List<float> values, float[] limits, int levels, bool upper, int[] types, int[] delays, int[] events, int[] status) {
+      for (int i = 0; i < levels; i++) {
+        int run = 0, longest = 0, total = 0;
+        foreach (float v in values) {
+          bool over = upper ? v > limits[i] : v < limits[i];
+          events[i] += over && run == 0 ? 1 : 0;
+          run = over ? run + 1 : 0;
+          longest = Math.Max(longest, run);
+          total += over ? 1 : 0;
+        }
+        status[i] = total > 0 && (types[i] == 1 ? total : longest) * IntervalValue >= delays[i] * 10 ? 1 : 0;
+      }
+      return status.Select(v => v > 0 ? T._("报警") : T._("正常")).ToArray();
     }
 
     static string timeDesc(int seconds) {
