@@ -43,8 +43,7 @@ namespace LanroVel.Tests
             var p = new USBParameters
             {
                 SerialNum = serial, SensorNumberValue = 2, ModelDesc = "RC-5+", FirmwareVersionDesc = "V1.0", TravelNum = "1", TravelDesc = "",
-                StartModelDesc = "", DelayTimeDSC = "0d 0h 0m 0s", ElapsedTimeDesc = "0d 0h " + values.Length + "m 0s", TimeZoneDesc = "UTC+08:00",
-                StopModeSetDesc = "", StopModeActualDesc = "", IntervalValue = 60,
+                StartModelDesc = "", TimeZoneDesc = "UTC+08:00", StopModeActualDesc = "", IntervalValue = 60,
             };
             p.RecordDT = Public.CreateTable();
             for (int i = 0; i < values.Length; i++)
@@ -145,6 +144,15 @@ namespace LanroVel.Tests
             p.AlarmTypeUpperTempValue[0] = 1;
             p.CalculateParameters();
             Assert.Equal(T._("报警"), p.AlarmStatusUpTempDesc[0]);
+        }
+
+        [Fact]
+        public void MktWeighsTheWarmRecordsAboveTheAverage()
+        {
+            var p = dataLogger("SN3005", 2f, 8f, 14f);
+            Assert.Equal(8f, p.AverageTemValue);
+            Assert.Equal(9.4f, p.MKTValue);
+            Assert.Equal("0D 0H 2M 0S", p.ElapsedTimeDesc);
         }
 
         [Fact]

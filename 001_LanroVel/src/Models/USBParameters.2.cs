@@ -219,6 +219,8 @@ namespace LanroVel.Models {
     public override void SetTemporaryPdf(string Desc) {
       TemporaryPdfValue = allowValue(Desc);
     }
+    public override string DelayTimeDSC => timeDesc(DelayTimeValue * 10);
+    public override string StopModeSetDesc => string.Join(", ", new[] { StopModeSetByButtonValue == 1 ? T._("按键") : "", StopModeSetBySoftwareValue == 1 ? T._("软件") : "", UsbStopValue == 1 ? T._("USB") : "" }.Where(m => m != ""));
     public override void SetStopByButton(bool value) {
       StopModeSetByButtonValue = value ? 1 : 0;
     }
@@ -414,7 +416,12 @@ namespace LanroVel.Models {
         MinTemValue = (float)min["Value1"];
         MinRecordTime = (DateTime)min["Time"];
         AverageTemValue = (float)Math.Round(temps.Average(r => (float)r["Value1"]), 1);
+        //MKT：ΔH/R = 10000K，按摄氏度计算
+        double mkt = 10000.0 / -Math.Log(temps.Average(r => Math.Exp(-10000.0 / (Public.TempValueFToC((float)r["Value1"], SensorTempUnitVAL) + 273.15)))) - 273.15;
+        MKTValue = Public.TempValueCToF((float)Math.Round(mkt, 1), SensorTempUnitVAL);
+        MKTAvailable = true;
       }
+      ElapsedTimeDesc = Public.TimeToString(LastRecordTimeValue - FirstRecordTimeValue);
       List<float> humis = rows.Where(r => r["Value2"] != DBNull.Value && (float)r["Value2"] != Default.ErrorValueSoftware).Select(r => (float)r["Value2"]).ToList();
       if (humis.Count > 0) {
         MaxHumiValue = humis.Max();
