@@ -167,7 +167,7 @@ namespace LanroVel.Tests
             {
                 Assert.Equal(1, Db.GetDb().SaveData(records(4, 5, 6)));
                 using (MainForm2 main = new MainForm2())
-                using (Form host = new Form())
+                using (Form host = new Form { Size = new Size(1100, 700) })
                 {
                     // after start-up (login, devices) a screen is already showing
                     typeof(MainForm2).GetField("currScreen", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new Form());
@@ -176,7 +176,15 @@ namespace LanroVel.Tests
                     Assert.Equal("trip", list.Items.Cast<ListViewItem>().Single().Text);
                     // what a double-click on the row opens (Mono's ListView selects nothing off screen)
                     int id = (int)list.Items[0].Tag;
-                    Forms.DataView.Base view = showDataView(host, Db.GetDb().GetParametersByIds(new List<int> { id }));
+                    Consts.Public.Sensor1Name = "";
+                    main.ShowDataView(Db.GetDb().GetParametersByIds(new List<int> { id }), id);
+                    // the main window's content panel, shown without the login that the main window starts with
+                    Panel content = field<Panel>(main, "pnlContent");
+                    host.Controls.Add(content);
+                    host.Show();
+                    Application.DoEvents();
+                    Forms.DataView.Base view = content.Controls.OfType<Forms.DataView.Base>().Single();
+                    Assert.Equal(new USBParameters().Sensor1TempName, Consts.Public.Sensor1Name); // the curve's legend and the grid's labels
                     Assert.Equal(new float[] { 4, 5, 6 }, recordsGrid(view).Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells["Value1"].Value));
                 }
             }

@@ -199,6 +199,11 @@ namespace LanroVel.Forms2
         /// </summary>
         public void ShowDataView(List<Parameters> parameters, int currParametersID)
         {
+            //从设备参数中更新传感器名称（从记录列表打开时没有读过设备）
+            Public.Sensor1Name = parameters[0].Sensor1TempName;
+            Public.Sensor2Name = parameters[0].Sensor2HumiName;
+            Public.Sensor1Unit = parameters[0].Sensor1TempUnitDesc;
+            Public.Sensor2Unit = parameters[0].Sensor2HumiUnitDesc;
             showScreen(EMenuType.History, new Forms.DataView.Base(parameters, currParametersID));
         }
 
