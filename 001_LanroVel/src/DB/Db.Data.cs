@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using LanroVel.Consts;
 using LanroVel.Models;
 
 namespace LanroVel
@@ -38,6 +39,10 @@ namespace LanroVel
             try
             {
                 DateTime now = DateTime.Now;
+                if (string.IsNullOrEmpty(p.DataName))
+                {
+                    p.DataName = p.SerialNum + "_" + now.ToString(Default.DBDataNameDateTimeFormat);
+                }
                 using (SQLiteTransaction tran = GetConnection().BeginTransaction())
                 {
                     ExecuteNonQuery("INSERT INTO parameters (serial_number, model, can_sign, created_at) VALUES (@sn, @model, 1, @now)",
