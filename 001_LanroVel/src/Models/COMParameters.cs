@@ -1,5 +1,6 @@
 using LanroVel.Consts;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
@@ -213,11 +214,6 @@ namespace LanroVel.Models
             set { base.ElapsedTimeDesc = value; }
         }
 
-        private static string alarmDesc(int value)
-        {
-            return value > 0 ? T._("报警") : T._("正常");
-        }
-
         public override string[] AlarmStatusUpTempDesc
         {
             get { return AlarmStatusUpTempValue.Select(alarmDesc).ToArray(); }
@@ -284,8 +280,9 @@ namespace LanroVel.Models
             FirstTiggeredHumiValue = Default.ZeroDateTime1;
 
             float max1 = float.MinValue, min1 = float.MaxValue, max2 = float.MinValue, min2 = float.MaxValue;
-            double sum1 = 0, sum2 = 0, mktSum = 0;
-            int count1 = 0, count2 = 0;
+            List<float> values1 = new List<float>();
+            double sum2 = 0;
+            int count2 = 0;
             foreach (DataRow dr in rows)
             {
                 DateTime time = Convert.ToDateTime(dr["Time"]);
@@ -294,10 +291,7 @@ namespace LanroVel.Models
                     float v = (float)dr["Value1"];
                     if (v > max1) { max1 = v; MaxRecordTime = time; }
                     if (v < min1) { min1 = v; MinRecordTime = time; }
-                    sum1 += v;
-                    count1++;
-                    //MKT：ΔH/R = 10000K，按摄氏度计算
-                    mktSum += Math.Exp(-10000.0 / (Public.TempValueFToC(v, SensorTempUnitVAL) + 273.15));
+                    values1.Add(v);
                     bool up = v > UpperLimitTempValue[0];
                     bool down = v < LowerLimitTempValue[0];
                     AlarmStatusUpTempValue[0] += up ? 1 : 0;
@@ -324,13 +318,13 @@ namespace LanroVel.Models
                     }
                 }
             }
-            if (count1 > 0)
+            if (values1.Count > 0)
             {
                 MaxTemValue = max1;
                 MinTemValue = min1;
-                AverageTemValue = (float)Math.Round(sum1 / count1, 1);
+                AverageTemValue = (float)Math.Round(values1.Average(v => (double)v), 1);
                 MKTAvailable = true;
-                MKTValue = Public.TempValueCToF((float)Math.Round(10000.0 / -Math.Log(mktSum / count1) - 273.15, 1), SensorTempUnitVAL);
+                MKTValue = mkt(values1);
             }
             if (count2 > 0)
             {

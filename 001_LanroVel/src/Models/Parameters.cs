@@ -899,6 +899,18 @@ namespace LanroVel.Models
         public virtual void GetMarkStringFromDataTable(int curveShowType)
         {
         }
+        /// <summary>
+        /// 平均动力学温度（MKT）：ΔH/R = 10000K，按摄氏度计算，结果为记录的温度单位
+        /// </summary>
+        protected float mkt(IEnumerable<float> values)
+        {
+            double c = 10000.0 / -Math.Log(values.Average(v => Math.Exp(-10000.0 / (Public.TempValueFToC(v, SensorTempUnitVAL) + 273.15)))) - 273.15;
+            return Public.TempValueCToF((float)Math.Round(c, 1), SensorTempUnitVAL);
+        }
+        protected static string alarmDesc(int value)
+        {
+            return value > 0 ? T._("报警") : T._("正常");
+        }
         public bool IsEltFile { get; set; } 
         public bool IsEsfFile { get; set; } 
         public bool IsShareFile => IsEltFile || IsEsfFile;  

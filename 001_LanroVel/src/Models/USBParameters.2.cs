@@ -416,9 +416,7 @@ namespace LanroVel.Models {
         MinTemValue = (float)min["Value1"];
         MinRecordTime = (DateTime)min["Time"];
         AverageTemValue = (float)Math.Round(temps.Average(r => (float)r["Value1"]), 1);
-        //MKT：ΔH/R = 10000K，按摄氏度计算
-        double mkt = 10000.0 / -Math.Log(temps.Average(r => Math.Exp(-10000.0 / (Public.TempValueFToC((float)r["Value1"], SensorTempUnitVAL) + 273.15)))) - 273.15;
-        MKTValue = Public.TempValueCToF((float)Math.Round(mkt, 1), SensorTempUnitVAL);
+        MKTValue = mkt(temps.Select(r => (float)r["Value1"]));
         MKTAvailable = true;
       }
       ElapsedTimeDesc = Public.TimeToString(LastRecordTimeValue - FirstRecordTimeValue);
@@ -473,7 +471,7 @@ namespace LanroVel.Models {
         }
         status[i] = total > 0 && (types[i] == 1 ? total : longest) * IntervalValue >= delays[i] * 10 ? 1 : 0;
       }
-      return status.Select(v => v > 0 ? T._("报警") : T._("正常")).ToArray();
+      return status.Select(alarmDesc).ToArray();
     }
 
     static string timeDesc(int seconds) {
