@@ -1,9 +1,10 @@
 #!/usr/bin/env bash
 # Installs what this machine needs to build, test and run the program (Debian):
 # Mono and libgdiplus for WinForms, Xvfb for windows, the fonts the PDF reports load,
-# and a local SMTP receiver for the mail tests.
+# a local SMTP receiver for the mail tests, and poppler-utils (pdftotext, pdfinfo) with which the
+# report tests read the PDF reports.
 set -euo pipefail
-pkgs="mono-complete libgdiplus xvfb fonts-liberation fonts-droid-fallback fonts-arphic-gbsn00lp python3-aiosmtpd gettext"
+pkgs="mono-complete libgdiplus xvfb fonts-liberation fonts-droid-fallback fonts-arphic-gbsn00lp python3-aiosmtpd gettext poppler-utils"
 missing=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then
