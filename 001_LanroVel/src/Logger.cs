@@ -40,8 +40,6 @@ namespace LanroVel
             DatabaseTarget target = config.FindTargetByName("db") as DatabaseTarget;
             string newConnStr = "Data Source=" + Db.FilePath + (string.IsNullOrEmpty(dbPassword) ? "" : "; Password=" + dbPassword);
             target.ConnectionString = newConnStr;
-            config.RemoveTarget("db");
-            config.AddTarget(target);
             LogManager.Configuration = config;
         }
 

@@ -155,43 +155,92 @@ namespace LanroVel.Tests
             }
         }
 
-        [Fact]
-        public void StoredRecordsOpenFromTheHistoryList()
+        /// <summary>the main window on the test database with the admin logged in; its content panel is shown in host, without the login that the main window starts with</summary>
+        private static MainForm2 mainWindow(Form host)
         {
-            string dbFile = Path.Combine(Path.GetTempPath(), "dataview-" + Guid.NewGuid().ToString("N") + ".db3");
-            Consts.Public.DBFilePath = dbFile;
-            Db.Close();
-            Db.Upgrade();
-            logger.GetLogger("");
+            Consts.Public.LoginUser = Db.GetDb().GetUser(DB.Const.USER_TYPE_ADMIN).Value;
+            MainForm2 main = new MainForm2();
+            // after start-up (login, devices) a screen is already showing
+            typeof(MainForm2).GetField("currScreen", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new Form());
+            host.Size = new Size(1100, 700);
+            host.Controls.Add(field<Panel>(main, "pnlContent"));
+            host.Show();
+            return main;
+        }
+
+        [Fact]
+        public void SelectedStoredRecordsOpenTogetherFromTheHistoryList()
+        {
+            string dir = TestSetup.NewDatabase();
+            TestSetup.NewLogger();
+            USBParameters second = records(7, 8);
+            second.SerialNum = "T0002";
             try
             {
                 Assert.Equal(1, Db.GetDb().SaveData(records(4, 5, 6)));
-                using (MainForm2 main = new MainForm2())
-                using (Form host = new Form { Size = new Size(1100, 700) })
+                Assert.Equal(1, Db.GetDb().SaveData(second));
+                using (Form host = new Form())
+                using (MainForm2 main = mainWindow(host))
                 {
-                    // after start-up (login, devices) a screen is already showing
-                    typeof(MainForm2).GetField("currScreen", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new Form());
                     main.ShowMenu(EMenuType.History);
-                    ListView list = field<Panel>(main, "pnlContent").Controls[0].Controls.OfType<ListView>().Single();
-                    Assert.Equal("trip", list.Items.Cast<ListViewItem>().Single().Text);
-                    // what a double-click on the row opens (Mono's ListView selects nothing off screen)
-                    int id = (int)list.Items[0].Tag;
-                    Consts.Public.Sensor1Name = "";
-                    main.ShowDataView(Db.GetDb().GetParametersByIds(new List<int> { id }), id);
-                    // the main window's content panel, shown without the login that the main window starts with
-                    Panel content = field<Panel>(main, "pnlContent");
-                    host.Controls.Add(content);
-                    host.Show();
                     Application.DoEvents();
-                    Forms.DataView.Base view = content.Controls.OfType<Forms.DataView.Base>().Single();
+                    Form screen = (Form)field<Panel>(main, "pnlContent").Controls[0];
+                    foreach (ListViewItem item in screen.Controls.OfType<ListView>().Single().Items)
+                        item.Selected = true;
+                    Consts.Public.Sensor1Name = "";
+                    screen.Controls.OfType<ToolStrip>().Single().Items[0].PerformClick(); // 打开
+                    Application.DoEvents();
+                    Forms.DataView.Base view = field<Panel>(main, "pnlContent").Controls.OfType<Forms.DataView.Base>().Single();
                     Assert.Equal(new USBParameters().Sensor1TempName, Consts.Public.Sensor1Name); // the curve's legend and the grid's labels
-                    Assert.Equal(new float[] { 4, 5, 6 }, recordsGrid(view).Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells["Value1"].Value));
+                    Assert.Equal(new[] { "T0002", "T0001" }, field<List<Parameters>>(view, "allParameters").Select(p => p.SerialNum));
+                    Assert.Equal(new float[] { 7, 8 }, recordsGrid(view).Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells["Value1"].Value));
                 }
             }
             finally
             {
                 Db.Close();
-                File.Delete(dbFile);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ExportedEsfFileOpensWithItsAuditLogAndOtherFilesAreRefused()
+        {
+            string dir = TestSetup.NewDatabase();
+            TestSetup.NewLogger();
+            try
+            {
+                USBParameters p = records(4, 5, 6);
+                p.SensorNumberValue = 0; // 温湿度
+                foreach (DataRow r in p.RecordDT.Rows)
+                    r["Value2"] = 50f;
+                Assert.Equal(1, Db.GetDb().SaveData(p)); // 审计日志：保存数据
+                string esf = Path.Combine(dir, "trip.esf");
+                Assert.True(new Report.Export(false).ExportToFile(new Report.Report(Report.EReportType.ESF) { Parameters = new List<Parameters> { p }, FileName = esf }));
+                using (Form host = new Form())
+                using (MainForm2 main = mainWindow(host))
+                {
+                    Panel content = field<Panel>(main, "pnlContent");
+                    main.OpenFile(Consts.Public.DBFilePath);
+                    Assert.Contains(Application.OpenForms.OfType<MessageForm>(), m => field<Label>(m, "lblMessage").Text == T._("非法的文件格式"));
+                    Assert.Empty(content.Controls.OfType<Forms.DataView.Base>());
+
+                    main.OpenFile(esf);
+                    Application.DoEvents();
+                    Forms.DataView.Base view = content.Controls.OfType<Forms.DataView.Base>().Single();
+                    field<TabControl>(view, "tabcDataView").SelectedTab = field<TabPage>(view, "tabpLog");
+                    Application.DoEvents();
+                    ListViewItem log = field<ListView>(view, "lvLogs").Items.Cast<ListViewItem>().Single();
+                    Assert.Equal(T._("保存数据") + " T0001", log.SubItems[3].Text);
+                    DataGridView grid = recordsGrid(view);
+                    Assert.Equal(new float[] { 4, 5, 6 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells["Value1"].Value));
+                    Assert.Equal(new float[] { 50, 50, 50 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells["Value2"].Value));
+                }
+            }
+            finally
+            {
+                Db.Close();
+                Directory.Delete(dir, true);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using LanroVel.Conf;
@@ -27,7 +28,7 @@ namespace LanroVel.Tests
             Public.DBFilePath = dbFile;
             Db.Close();
             Db.Upgrade();
-            logger.GetLogger("");
+            TestSetup.NewLogger();
             Default.SecurityPolicy = new Conf.SecurityPolicy();
             Public.securityEmail = new Utils.Email();
             Public.LoginUser = db.GetUser(DB.Const.USER_TYPE_ADMIN).Value;
@@ -97,7 +98,7 @@ namespace LanroVel.Tests
         }
 
         [Fact]
-        public void ChangedPasswordLogsInWithoutForcedChange()
+        public void ChangedPasswordLogsInWithoutForcedChangeAndBothAreAudited()
         {
             var info = new UserInfo(true);
             field<MaskedTextBox>(info, "txtOldPwd").Text = DB.Const.DEFAULT_USER_PASSWORD;
@@ -108,6 +109,31 @@ namespace LanroVel.Tests
             Assert.Null(Login.Authenticate(DB.Const.USER_TYPE_ADMIN, "admin2024", out _, out bool mustChangePwd));
             Assert.False(mustChangePwd);
             Assert.NotNull(Login.Authenticate(DB.Const.USER_TYPE_ADMIN, DB.Const.DEFAULT_USER_PASSWORD, out _, out _));
+
+            var login = new Login();
+            field<TextBox>(login, "txtUsername").Text = DB.Const.USER_TYPE_ADMIN;
+            field<TextBox>(login, "txtPassword").Text = "admin2024";
+            click(login, "btnLogin_Click");
+            Assert.Equal(DialogResult.OK, login.DialogResult);
+            var rows = Db.ExecuteDataTable("SELECT action, username FROM log ORDER BY id").Rows;
+            Assert.Equal(new[] { "CHANGE_PASSWORD", "LOGIN" }, rows.Cast<System.Data.DataRow>().Select(r => r["action"].ToString()));
+            Assert.Equal(DB.Const.USER_TYPE_ADMIN, rows[1]["username"]);
+        }
+
+        [Fact]
+        public void ScreensNeedTheirPermission()
+        {
+            Public.LoginUser = addUser("user01", DB.Const.USER_TYPE_USER); // 普通用户默认没有配置设备的权限
+            using (var main = new Forms2.MainForm2())
+            {
+                typeof(Forms2.MainForm2).GetField("settingUsb", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, new Forms.Setting.USB.BaseOld());
+                main.ShowMenu(EMenuType.Configure);
+                Assert.Empty(field<Panel>(main, "pnlContent").Controls);
+
+                Public.LoginUser = db.GetUser(DB.Const.USER_TYPE_ADMIN).Value;
+                main.ShowMenu(EMenuType.Configure);
+                Assert.IsType<Forms.Setting.USB.BaseOld>(Assert.Single(field<Panel>(main, "pnlContent").Controls));
+            }
         }
 
         [Fact]

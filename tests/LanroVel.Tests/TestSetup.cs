@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Xunit;
 
 // 程序的数据库、语言和登录用户是静态的：测试依次运行
@@ -21,6 +22,15 @@ namespace LanroVel.Tests
             Conf.SysConf.LoadSysConfig();
             Db.Upgrade();
             return dir;
+        }
+
+        /// <summary>
+        /// 审计日志写入当前的测试数据库（logger 只在第一次 GetLogger 时设置连接）
+        /// </summary>
+        public static void NewLogger()
+        {
+            typeof(logger).GetField("nlogger", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            logger.GetLogger("");
         }
     }
 }

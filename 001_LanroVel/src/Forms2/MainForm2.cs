@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using LanroVel.Consts;
 using LanroVel.Forms2.FDA;
@@ -137,7 +138,8 @@ namespace LanroVel.Forms2
                     showScreen(type, summaryCom);
                     break;
                 case EMenuType.Configure:
-                    showScreen(type, settingUsb);
+                    if (CheckPermission(Permissions.CONFIGURE_DEVICE))
+                        showScreen(type, settingUsb);
                     break;
                 case EMenuType.History:
                     showScreen(type, createHistoryList());
@@ -146,6 +148,8 @@ namespace LanroVel.Forms2
                     showFDA();
                     break;
                 case EMenuType.Preference:
+                    if (!CheckPermission(Permissions.CHANGE_OPTIONS))
+                        break;
                     Email email = null;
                     string json = Db.GetDb().ReadConfig("GeneralEmail");
                     if (json != null)
@@ -164,6 +168,17 @@ namespace LanroVel.Forms2
                         Public.softwareVersion, Public.companyName, Public.url));
                     break;
             }
+        }
+
+        /// <summary>
+        /// 登录用户有该权限时返回 true，否则提示
+        /// </summary>
+        public static bool CheckPermission(Permissions perm)
+        {
+            if (Public.LoginUser.HasPermission(perm.ToString()))
+                return true;
+            Utils.Message.ShowWarning(string.Format(T._("您没有 {0} 权限"), T._(perm.ToString())));
+            return false;
         }
 
         private void showScreen(EMenuType type, Form screen)
@@ -208,7 +223,7 @@ namespace LanroVel.Forms2
         }
 
         /// <summary>
-        /// 已存储的记录列表，双击打开
+        /// 已存储的记录列表，双击或“打开”显示所选的记录（可多选），“打开文件”导入 ESF 文件
         /// </summary>
         private Form createHistoryList()
         {
@@ -232,16 +247,49 @@ namespace LanroVel.Forms2
                 item.Tag = Convert.ToInt32(dr["parameters_id"]);
                 lv.Items.Add(item);
             }
-            lv.DoubleClick += (s, e) =>
-            {
-                if (lv.SelectedItems.Count == 1)
-                {
-                    int id = (int)lv.SelectedItems[0].Tag;
-                    ShowDataView(Db.GetDb().GetParametersByIds(new List<int> { id }), id);
-                }
-            };
+            lv.DoubleClick += (s, e) => openRecords(lv);
+            ToolStrip bar = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+            bar.Items.Add(T._("打开"), null, (s, e) => openRecords(lv));
+            bar.Items.Add(T._("打开文件"), null, (s, e) => openFile());
             list.Controls.Add(lv);
+            list.Controls.Add(bar);
             return list;
+        }
+
+        private void openRecords(ListView lv)
+        {
+            if (lv.SelectedItems.Count > 0)
+            {
+                List<int> ids = lv.SelectedItems.Cast<ListViewItem>().Select(item => (int)item.Tag).ToList();
+                ShowDataView(Db.GetDb().GetParametersByIds(ids), ids[0]);
+            }
+        }
+
+        private void openFile()
+        {
+            OpenFileDialog dialog = new OpenFileDialog { Filter = T._("ESF 数据文件") + " (*.esf)|*.esf" };
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                OpenFile(dialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// 导入 ESF 文件并显示，文件不能导入时提示
+        /// </summary>
+        public void OpenFile(string path)
+        {
+            Parameters p;
+            try
+            {
+                p = Models.CommonFile.CommonFileConvert.Import(path);
+            }
+            catch (Exception ex)
+            {
+                Utils.Message.ShowError(ex.Message);
+                return;
+            }
+            ShowDataView(new List<Parameters> { p }, p.ParameterId);
         }
 
         private void showFDA()

@@ -788,6 +788,8 @@ namespace LanroVel.Forms.DataView
         /// </summary>
         private void exportLogs()
         {
+            if (!Forms2.MainForm2.CheckPermission(Permissions.VIEW_AUDIT_TRAIL))
+                return;
             SaveFileDialog dialog = new SaveFileDialog { Filter = "PDF|*.pdf", FileName = "AuditLog.pdf" };
             if (dialog.ShowDialog() != DialogResult.OK)
                 return;
@@ -820,7 +822,8 @@ namespace LanroVel.Forms.DataView
         /// <param name="e"></param>
         private void tabpLog_Enter(object sender, EventArgs e)
         {
-            refreshLogs();
+            if (Forms2.MainForm2.CheckPermission(Permissions.VIEW_AUDIT_TRAIL))
+                refreshLogs();
         }
     }
 }

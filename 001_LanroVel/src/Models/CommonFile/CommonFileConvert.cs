@@ -208,6 +208,7 @@ namespace LanroVel.Models.CommonFile
             param.ProtocolVersion = cf.Device.ProtocolVersion;
             param.DeviceProtocolMode = cf.Device.DeviceProtocolMode;
             param.ModelValue = cf.Device.Model;
+            param.SensorNumberValue = cf.Device.CollectionType;
             param.SerialNum = cf.Device.SerialNum;
             param.TravelNum = cf.Parameter.TravelNum;
             param.PdfLanguageValue = cf.Parameter.PdfLanguage;
@@ -337,6 +338,7 @@ namespace LanroVel.Models.CommonFile
             {
                 DataRow newRow = dt.NewRow();
 
+                newRow["num"] = dt.Rows.Count + 1;
                 newRow["Id"] = dt.Rows.Count + 1;
                 newRow["Time"] = record.Time;
                 newRow["Value1"] = record.P1;
