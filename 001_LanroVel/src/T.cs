@@ -19,7 +19,7 @@ namespace LanroVel
         public static string CurrLang { get; private set; } = "zh";
 
         /// <summary>
-        /// 按通用设置的界面语言加载翻译目录
+        /// 按通用设置的界面语言加载翻译目录，并用其日期时间格式
         /// </summary>
         public static void LoadLang()
         {
@@ -28,6 +28,10 @@ namespace LanroVel
             {
                 General gen = Db.ReadGeneralConf();
                 lang = gen?.UILanguage;
+                //日期时间格式
+                if (Array.IndexOf(Consts.Default.AvailableDateFormats, gen?.DateFormat) >= 0) Consts.Default.DateType = gen.DateFormat;
+                if (Array.IndexOf(Consts.Default.AvailableTimeFormats, gen?.TimeFormat) >= 0) Consts.Default.TimeType = gen.TimeFormat;
+                Consts.Default.ResetDateTimeFormat();
             }
             catch (Exception)
             {

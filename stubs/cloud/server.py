@@ -11,8 +11,10 @@
 #   or, while it runs: POST /stub/users {"userName","password","levelId","serviceExpiredDate",...};
 #   GET /stub/users; POST /stub/advertise {AdvertiseVo fields}; DELETE /stub/advertise.
 #   Accounts are not VIP (levelId 0) unless a level is set; levels of the client: 3004 BASE, 3005 SENIOR.
-# Point the program at it with its own cloud setting (LanroVel.Conf.CloudSetting, saved from the
-# "云设置" tab of SysSettings): ManualSetServer = 1, Address = http://127.0.0.1, Port = 8090.
+# Point the program at it with its own cloud setting (LanroVel.Conf.CloudSetting, the config row
+# "CloudSetting" of DB/data.db3, written with sqlite3 as the README shows; SysSettings hides its
+# manual-server switch): ManualSetServer = 1, Address = http://127.0.0.1, Port = 8090. The program
+# has no cloud sign-in screen: a caller signs in with icold2.API.Signin.
 # Dates are sent as UTC in the client's format "yyyy-MM-dd HH:mm:ss" (Const.DateTimeFormat); the
 # client's VIP checks call ToLocalTime() on them, which takes such dates as UTC.
 import argparse, calendar, fcntl, hashlib, json, math, os, re, secrets, sys, threading, time

@@ -150,7 +150,7 @@ namespace LanroVel.Tests
         // 收件人都在本机：发送失败时备用的直接投递（LumiSoft QuickSend）也不会发往外部
 
         [Fact]
-        public void GeneralSettingsAreSavedAndTheLanguageChangesAfterRestart()
+        public void GeneralSettingsAreSavedAndTheLanguageAndDateFormatChangeAfterRestart()
         {
             string lang = T.CurrLang;
             var form = open("tabpGeneral");
@@ -165,12 +165,17 @@ namespace LanroVel.Tests
             Assert.Equal((string)date.Items[1], gen.DateFormat);
             try
             {
+                Default.DateType = Default.AvailableDateFormats[0]; // 新进程的默认格式
+                Default.ResetDateTimeFormat();
                 T.LoadLang(); // 重启后
                 Assert.Equal("Save", T._("保存"));
+                Assert.Equal(gen.DateFormat + " HH:mm:ss", Default.DateTimeFormat);
             }
             finally
             {
                 T.LoadLang(lang);
+                Default.DateType = Default.AvailableDateFormats[0];
+                Default.ResetDateTimeFormat();
             }
         }
 

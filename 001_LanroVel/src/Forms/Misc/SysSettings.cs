@@ -121,6 +121,7 @@ namespace LanroVel.Forms.Misc
             {
                 Consts.Default.ExitAppNoConfirm = true;
                 Application.Restart();
+                Appliance.Exit(); //新程序已启动，结束本程序（窗体已释放，不再往下执行）
             }
 
             Consts.Default.DateType = cbxDateFormat.Text;
