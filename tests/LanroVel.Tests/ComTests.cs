@@ -1,13 +1,21 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using LanroVel.Consts;
 using LanroVel.Devices.COM;
+using LanroVel.Forms.FDA.ElectronicSignature;
 using LanroVel.Models;
 using LanroVel.Monitor;
+using LanroVel.Report;
 using Newtonsoft.Json.Linq;
+using NPOI.SS.UserModel;
 using Xunit;
 
 namespace LanroVel.Tests
@@ -167,6 +175,102 @@ namespace LanroVel.Tests
             next<string>("ok");
             Assert.Equal(2, next<COMParameters>("loaded").DeviceStateValue);
             Assert.Equal(2, (int)state()["state"]);
+        }
+
+        private static void click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void TheDownloadOfAStoppedLoggerIsSignedInTheDataView()
+        {
+            CCOM.GetInstance().SetStop(connect());
+            next<string>("ok");
+            COMParameters stopped = next<COMParameters>("loaded");
+            Assert.True(stopped.DeviceStatusStopped);
+            Assert.False(stopped.DeviceStatusRecording);
+            CCOM.GetInstance().Download(stopped);
+            COMParameters p = next<COMParameters>("downloaded");
+            Assert.Equal(14, p.RecordDT.Rows.Count);
+
+            //stored as the main window stores a download, opened in the data view and signed with its Sign button
+            TestSetup.NewDatabase();
+            logger.GetLogger("");
+            Public.LoginUser = Db.GetDb().GetUser(DB.Const.USER_TYPE_ADMIN).Value;
+            int id = Db.GetDb().SaveData(p);
+            List<Parameters> stored = Db.GetDb().GetParametersByIds(new List<int> { id });
+            Assert.True(stored[0].DeviceStatusStopped);
+            using (Form host = new Form { Size = new Size(1100, 700) })
+            {
+                Forms.DataView.Base view = new Forms.DataView.Base(stored, id) { FormBorderStyle = FormBorderStyle.None, Dock = DockStyle.Fill };
+                host.Controls.Add(view);
+                host.Show();
+                view.Show();
+                Application.DoEvents();
+                //the dialogs that Sign opens one after the other: the user check (Auth), then the signature (SignData)
+                bool authed = false, signed = false;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Auth auth = Application.OpenForms.OfType<Auth>().FirstOrDefault();
+                    SignData sign = Application.OpenForms.OfType<SignData>().FirstOrDefault();
+                    if (!authed && auth != null)
+                    {
+                        authed = true;
+                        ((TextBox)typeof(Auth).GetField("txtPassword", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(auth)).Text = DB.Const.DEFAULT_USER_PASSWORD;
+                        click(auth, "btnOK_Click");
+                    }
+                    else if (!signed && sign != null)
+                    {
+                        signed = true;
+                        timer.Stop();
+                        click(sign, "btnOK_Click");
+                    }
+                };
+                timer.Start();
+                click(view, "btnSignData_Click");
+                timer.Stop();
+                Assert.True(authed, "the Sign button refused the record");
+            }
+            Assert.Equal(DB.Const.USER_TYPE_ADMIN, Assert.Single(Db.GetDb().GetAllSignInfos(id)).Username);
+        }
+
+        [Fact]
+        public void ReportsListTheLimitsWithTheAlarmStatusOfTheRecords()
+        {
+            CCOM.GetInstance().Download(connect());
+            COMParameters p = next<COMParameters>("downloaded");
+            //4.2-8.4 °C and 55.0-64.1 %RH against 8.0/2.0 °C and 80.0/30.0 %RH: only H1 is passed, first by the 10th record
+            Assert.Equal(new DateTime(2025, 3, 10, 8, 45, 0), p.FirstTiggeredTempValue);
+
+            string dir = TestSetup.NewDatabase();
+            bool fda = Public.EnableFDAModule;
+            Public.EnableFDAModule = false;
+            try
+            {
+                string pdf = ReportTests.run("pdftotext", "-layout \"" + ReportTests.Export(dir, EReportType.PDF, "pdf", p) + "\" -");
+                Assert.Matches(@"H1:[^\n]*8\.0°C\s+Alarm", pdf);
+                Assert.Matches(@"L1:[^\n]*2\.0°C\s+Ok", pdf);
+                Assert.Matches(@"HH:[^\n]*80\.0%RH\s+Ok", pdf);
+                Assert.Matches(@"HL:[^\n]*30\.0%RH\s+Ok", pdf);
+
+                using (var fs = File.OpenRead(ReportTests.Export(dir, EReportType.Excel, "xlsx", p)))
+                {
+                    //each limit with its status in the next cell
+                    ISheet overview = WorkbookFactory.Create(fs).GetSheetAt(0);
+                    var cells = Enumerable.Range(0, overview.LastRowNum + 1).Select(overview.GetRow).Where(r => r != null).SelectMany(r => r.Cells).ToList();
+                    Func<string, string> status = limit => cells.Where(c => c.ToString().StartsWith(limit)).Select(c => c.Row.GetCell(c.ColumnIndex + 1).ToString()).Single();
+                    Assert.Equal("Alarm", status("H1:"));
+                    Assert.Equal("Ok", status("L1:"));
+                    Assert.Equal("Ok", status("HH:"));
+                    Assert.Equal("Ok", status("HL:"));
+                }
+            }
+            finally
+            {
+                Public.EnableFDAModule = fda;
+            }
         }
 
         [Fact]

@@ -65,6 +65,12 @@ namespace LanroVel.Tests
 
         private string export(EReportType type, string ext, params Parameters[] loggers)
         {
+            return Export(dir, type, ext, loggers);
+        }
+
+        /// <summary>导出到 dir 下的 report.ext，如数据视图的“导出数据”</summary>
+        internal static string Export(string dir, EReportType type, string ext, params Parameters[] loggers)
+        {
             // 调用方先从设备参数中更新传感器名称
             Public.Sensor1Name = loggers[0].Sensor1TempName;
             Public.Sensor2Name = loggers[0].Sensor2HumiName;
@@ -82,7 +88,7 @@ namespace LanroVel.Tests
             return report.FileName;
         }
 
-        private static string run(string exe, string args)
+        internal static string run(string exe, string args)
         {
             var psi = new ProcessStartInfo(exe, args) { RedirectStandardOutput = true, UseShellExecute = false };
             using (var proc = Process.Start(psi))
@@ -153,6 +159,65 @@ namespace LanroVel.Tests
             Assert.Equal(8f, p.AverageTemValue);
             Assert.Equal(9.4f, p.MKTValue);
             Assert.Equal("0D 0H 2M 0S", p.ElapsedTimeDesc);
+        }
+
+        [Fact]
+        public void UsbReportsGiveTheFirstReadingOutsideALimitAsTheFirstAlarm()
+        {
+            // 上限 8.0 下限 2.0：第 3 条（9.0）首先超出；湿度 40、41、42、43…上限 42.0：第 4 条首先超出
+            var p = dataLogger("SN3007", 5f, 6f, 9f, 10f, 1f);
+            p.AlarmModeTempValue = 1;
+            p.UpperLimitTempValue = new[] { 8f, Public.UnsedUpperSensor1(p), Public.UnsedUpperSensor1(p) };
+            p.LowerLimitTempValue = new[] { 2f, Public.UnsedLowerSensor1(p), Public.UnsedLowerSensor1(p) };
+            p.UpperLimitHumiValue[0] = 42f;
+            p.LowerLimitHumiValue[0] = 20f;
+            p.CalculateParameters();
+            string temp = t0.AddMinutes(2).ToString(Default.DateTimeFormat, Default.FormatProvider);
+            string humi = t0.AddMinutes(3).ToString(Default.DateTimeFormat, Default.FormatProvider);
+            Assert.Equal(temp, p.FirstTiggeredTempDSC);
+            Assert.Equal(humi, p.FirstTiggeredHumiDSC);
+
+            // PDF：首次报警一栏（标签与时间在同一行）
+            string pdf = run("pdftotext", "-layout \"" + export(EReportType.PDF, "pdf", p) + "\" -");
+            string label = System.Text.RegularExpressions.Regex.Escape(T._("首次报警"));
+            Assert.Matches(label + @"\([^)]*\):\s+" + System.Text.RegularExpressions.Regex.Escape(temp), pdf);
+            Assert.Matches(label + @"\([^)]*\):\s+" + System.Text.RegularExpressions.Regex.Escape(humi), pdf);
+
+            // TXT
+            string[] txt = File.ReadAllLines(export(EReportType.TXT, "txt", p));
+            Assert.EndsWith(temp, txt.Single(l => l.Contains(T._("首次报警") + "(" + Public.Sensor1Name + ")")).TrimEnd());
+            Assert.EndsWith(humi, txt.Single(l => l.Contains(T._("首次报警") + "(" + Public.Sensor2Name + ")")).TrimEnd());
+
+            // Excel：标签格右边的格
+            using (var fs = File.OpenRead(export(EReportType.Excel, "xls", p)))
+            {
+                IWorkbook workbook = WorkbookFactory.Create(fs);
+                var cells = Enumerable.Range(0, workbook.NumberOfSheets).Select(workbook.GetSheetAt)
+                    .SelectMany(s => Enumerable.Range(s.FirstRowNum, s.LastRowNum - s.FirstRowNum + 1).Select(s.GetRow))
+                    .Where(r => r != null).SelectMany(r => r.Cells).ToList();
+                Func<string, string> valueOf = name => cells.Where(c => c.ToString() == T._("首次报警") + "(" + name + ")")
+                    .Select(c => c.Row.GetCell(c.ColumnIndex + 1).ToString()).Single();
+                Assert.Equal(temp, valueOf(Public.Sensor1Name));
+                Assert.Equal(humi, valueOf(Public.Sensor2Name));
+            }
+        }
+
+        [Fact]
+        public void PdfFootersCountThePagesOfTheReport()
+        {
+            // 单台记录仪的报告（HeaderEvent）与多台的合并报告（MuliHeaderEvent）都在页脚写“页码/总页数”
+            float[] values = Enumerable.Range(0, 150).Select(i => 20f + i % 10).ToArray();
+            foreach (Parameters[] loggers in new[] { new Parameters[] { dataLogger("SN1001", values) }, new Parameters[] { dataLogger("SN1001", values), dataLogger("SN2002", values) } })
+            {
+                string file = export(EReportType.PDF, "pdf", loggers);
+                int pages = int.Parse(System.Text.RegularExpressions.Regex.Match(run("pdfinfo", "\"" + file + "\""), @"Pages:\s+(\d+)").Groups[1].Value);
+                Assert.True(pages >= 2, pages + " page(s)");
+                for (int i = 1; i <= pages; i++)
+                {
+                    string text = run("pdftotext", "-layout -f " + i + " -l " + i + " \"" + file + "\" -");
+                    Assert.Matches(@"(^|\s)" + i + @"/" + pages + @"(\s|$)", text);
+                }
+            }
         }
 
         [Fact]

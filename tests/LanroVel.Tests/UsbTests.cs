@@ -121,6 +121,22 @@ namespace LanroVel.Tests
         }
 
         [Fact]
+        public void DownloadGivesTheFirstReadingOutsideALimitAsTheFirstAlarm()
+        {
+            //限值 8.0/2.0 ℃、70/30 %RH：温度第 4 条首先高于 H1，湿度第 6 条首先低于下限
+            UsbLoggerState s = new UsbLoggerState { SerialNumber = "CM1000000018", Interval = 60, UpperHumi = 70, LowerHumi = 30 };
+            s.Records.AddRange(new[] { new double[] { 5, 50 }, new double[] { 6, 50 }, new double[] { 7, 60 }, new double[] { 9, 65 }, new double[] { 10, 50 }, new double[] { 4, 20 }, new double[] { 3, 50 } });
+            USBParameters p = plug(s);
+            lock (sync) downloaded = null;
+            CUSB.GetInstance().Download(p, ERecordType.Opening);
+            waitFor(() => { lock (sync) return downloaded != null; });
+            Assert.Equal(s.StartTime.AddSeconds(3 * 60), downloaded.FirstTiggeredTempValue);
+            Assert.Equal(s.StartTime.AddSeconds(5 * 60), downloaded.FirstTiggeredHumiValue);
+            Assert.Equal(T._("报警"), downloaded.AlarmStatusUpTempDesc[0]);
+            Assert.Equal(T._("报警"), downloaded.AlarmStatusDownHumiDesc[0]);
+        }
+
+        [Fact]
         public void WritesChangedParametersAndReadsThemBack()
         {
             USBParameters p = plug(new UsbLoggerState { SerialNumber = "CM1000000013", Records = { new double[] { 5, 50 } } });

@@ -157,6 +157,31 @@ namespace LanroVel.Models
             }
         }
 
+        //停止记录（2）后下载的数据才能数字签名（数据视图的“数字签名”）
+        public override bool DeviceStatusRecording
+        {
+            get { return DeviceStateValue == 1; }
+        }
+
+        public override bool DeviceStatusStopped
+        {
+            get { return DeviceStateValue == 2; }
+        }
+
+        /// <summary>
+        /// COM 记录仪没有报警模式可设：温度总是单次报警（1），有第二通道时湿度也是（与 CommonFileConvert 导出的一致）；
+        /// 报告只在报警模式为 1 或 2 时列出报警限值和报警状态
+        /// </summary>
+        public override int AlarmModeTempValue
+        {
+            get { return 1; }
+        }
+
+        public override int AlarmModeHumiValue
+        {
+            get { return Sensor2AlarmAviable ? 1 : 0; }
+        }
+
         private static string allowDesc(int value)
         {
             return value == 1 ? T._("允许") : T._("禁止");
@@ -276,8 +301,8 @@ namespace LanroVel.Models
             FirstRecordTimeValue = Convert.ToDateTime(rows[0]["Time"]);
             LastRecordTimeValue = Convert.ToDateTime(rows[rows.Length - 1]["Time"]);
             ElapsedTimeDesc = Public.TimeToString(LastRecordTimeValue - FirstRecordTimeValue);
-            FirstTiggeredTempValue = Default.ZeroDateTime1;
-            FirstTiggeredHumiValue = Default.ZeroDateTime1;
+            FirstTiggeredTempValue = firstAlarm(rows, "Value1", UpperLimitTempValue.Take(1), LowerLimitTempValue.Take(1));
+            FirstTiggeredHumiValue = Sensor2AlarmAviable ? firstAlarm(rows, "Value2", UpperLimitHumiValue.Take(1), LowerLimitHumiValue.Take(1)) : Default.ZeroDateTime1;
 
             float max1 = float.MinValue, min1 = float.MaxValue, max2 = float.MinValue, min2 = float.MaxValue;
             List<float> values1 = new List<float>();
@@ -292,14 +317,8 @@ namespace LanroVel.Models
                     if (v > max1) { max1 = v; MaxRecordTime = time; }
                     if (v < min1) { min1 = v; MinRecordTime = time; }
                     values1.Add(v);
-                    bool up = v > UpperLimitTempValue[0];
-                    bool down = v < LowerLimitTempValue[0];
-                    AlarmStatusUpTempValue[0] += up ? 1 : 0;
-                    AlarmStatusDownTempValue[0] += down ? 1 : 0;
-                    if ((up || down) && FirstTiggeredTempValue == Default.ZeroDateTime1)
-                    {
-                        FirstTiggeredTempValue = time;
-                    }
+                    AlarmStatusUpTempValue[0] += v > UpperLimitTempValue[0] ? 1 : 0;
+                    AlarmStatusDownTempValue[0] += v < LowerLimitTempValue[0] ? 1 : 0;
                 }
                 if (Sensor2AlarmAviable && dr["Value2"] != DBNull.Value && (float)dr["Value2"] != Default.ErrorValueSoftware)
                 {
@@ -308,14 +327,8 @@ namespace LanroVel.Models
                     min2 = Math.Min(min2, v);
                     sum2 += v;
                     count2++;
-                    bool up = v > UpperLimitHumiValue[0];
-                    bool down = v < LowerLimitHumiValue[0];
-                    AlarmStatusUpHumiValue[0] += up ? 1 : 0;
-                    AlarmStatusDownHumiValue[0] += down ? 1 : 0;
-                    if ((up || down) && FirstTiggeredHumiValue == Default.ZeroDateTime1)
-                    {
-                        FirstTiggeredHumiValue = time;
-                    }
+                    AlarmStatusUpHumiValue[0] += v > UpperLimitHumiValue[0] ? 1 : 0;
+                    AlarmStatusDownHumiValue[0] += v < LowerLimitHumiValue[0] ? 1 : 0;
                 }
             }
             if (values1.Count > 0)

@@ -618,7 +618,7 @@ namespace LanroVel.Models
         public virtual string[] AlarmTypeLowerHumiDesc { get; set; }
         public bool[] AlarmTypeLowerHumiAviable { get; set; }
         public virtual List<string> AlarmTypeDescCollection { get; set; }
-        public int AlarmModeHumiValue { get; set; }
+        public virtual int AlarmModeHumiValue { get; set; }
         public virtual string AlarmModeHumiDesc { get; set; }
         public bool? Sensor1AlarmAviable { get; set; }
         public virtual bool Sensor2AlarmAviable { get; set; }        
@@ -910,6 +910,25 @@ namespace LanroVel.Models
         protected static string alarmDesc(int value)
         {
             return value > 0 ? T._("报警") : T._("正常");
+        }
+        /// <summary>
+        /// 首次报警：按时间顺序第一条高于任一上限或低于任一下限的记录的时间（无效值不算），没有则为 ZeroDateTime1（显示 N/A）
+        /// </summary>
+        protected static DateTime firstAlarm(IEnumerable<DataRow> rows, string column, IEnumerable<float> upper, IEnumerable<float> lower)
+        {
+            foreach (DataRow dr in rows)
+            {
+                if (dr[column] == DBNull.Value || (float)dr[column] == Default.ErrorValueSoftware)
+                {
+                    continue;
+                }
+                float v = (float)dr[column];
+                if (upper.Any(l => v > l) || lower.Any(l => v < l))
+                {
+                    return Convert.ToDateTime(dr["Time"]);
+                }
+            }
+            return Default.ZeroDateTime1;
         }
         public bool IsEltFile { get; set; } 
         public bool IsEsfFile { get; set; } 

@@ -449,6 +449,9 @@ namespace LanroVel.Models {
       AlarmStatusUpHumiDesc = alarmStatistics(humis, UpperLimitHumiValue, 1, true, AlarmTypeUpperHumiValue, AlarmDelayUpperHumiValue, AlarmEventUpHumi, AlarmStatusUpHumiValue);
       AlarmStatusDownHumiDesc = alarmStatistics(humis, LowerLimitHumiValue, 1, false, AlarmTypeLowerHumiValue, AlarmDelayLowerHumiValue, AlarmEventDwonHumi, AlarmStatusDownHumiValue);
       DeviceAlarmStatusValue = new[] { AlarmStatusUpTempValue, AlarmStatusDownTempValue, AlarmStatusUpHumiValue, AlarmStatusDownHumiValue }.Any(a => a.Any(v => v > 0)) ? 1 : 0;
+      //首次报警：同上，温度看 H1-H3、L1-L2，湿度看一组上下限（未用的限值 ±300 不会超出）
+      FirstTiggeredTempValue = firstAlarm(temps, "Value1", UpperLimitTempValue.Take(3), LowerLimitTempValue.Take(2));
+      FirstTiggeredHumiValue = firstAlarm(rows, "Value2", UpperLimitHumiValue.Take(1), LowerLimitHumiValue.Take(1));
       //记录仪上按下的标记：曲线下方的标记列表与报表的标记时间
       MarkRecordList = rows.Where(r => (bool)r["Mark"]).Select(r => new Record { Time = (DateTime)r["Time"], Temp = (float)r["Value1"], Hum = r["Value2"] is DBNull ? 0f : (float)r["Value2"], Mark = 1 }).ToList();
       MarkRecord = this.GetMarkStringFromMarkRecordList();
