@@ -94,7 +94,6 @@ namespace LanroVel.Report
             cb.Stroke();
             cb.RestoreState();
             Phrase foot = new Phrase(websiteURL, fontArialBS8Black);
-            lastPageNumber = writer.PageNumber;
             Phrase foot1 = new Phrase("" + writer.PageNumber + "/", fontArialBS8Black);
             Paragraph paraFileName = new Paragraph(string.Empty);
             ((Phrase)paraFileName).Add(new Chunk(T._("文件名") + ":   ", FileTimeFont));
@@ -110,10 +109,6 @@ namespace LanroVel.Report
                                    Element.ALIGN_RIGHT, paraFileName, document.Right - 60 + document.LeftMargin, len, 0);
 
         }
-        /// <summary>
-        /// 最后一页页脚上的页码，即总页数（关闭文档时 writer.PageNumber 已是最后一页的下一页）
-        /// </summary>
-        private int lastPageNumber;
         //重写onstartpage方法，，每页开始的事件
         public override void OnStartPage(PdfWriter writer,
                   Document document)
@@ -125,7 +120,7 @@ namespace LanroVel.Report
             // 将模板补插到首页,主要是为了能够动态获得总页数
             tpl.BeginText();
             tpl.SetFontAndSize(basefontArialBS8Black, 10);
-            tpl.ShowText(lastPageNumber.ToString());
+            tpl.ShowText((writer.PageNumber - 1).ToString()); //关闭文档时页码已是最后一页的下一页
             tpl.EndText();
             tpl.ClosePath();
         }
@@ -260,7 +255,6 @@ namespace LanroVel.Report
             cb.Stroke();
             cb.RestoreState();
             Phrase foot = new Phrase(websiteURL, fontArialBS8Black);
-            lastPageNumber = writer.PageNumber;
             Phrase foot1 = new Phrase("" + writer.PageNumber + "/", fontArialBS8Black);
             string fileName = T._("文件名") + ": " + fileNameStr;
             Paragraph paraFileName = new Paragraph(string.Empty);
@@ -279,10 +273,6 @@ namespace LanroVel.Report
                                     Element.ALIGN_RIGHT, paraFileName, document.Right-60 + document.LeftMargin, len, 0);
 
         }
-        /// <summary>
-        /// 最后一页页脚上的页码，即总页数（关闭文档时 writer.PageNumber 已是最后一页的下一页）
-        /// </summary>
-        private int lastPageNumber;
         //重写onstartpage方法，，每页开始的事件
         public override void OnStartPage(PdfWriter writer,
                   Document document)
@@ -294,7 +284,7 @@ namespace LanroVel.Report
             // 将模板补插到首页,主要是为了能够动态获得总页数
             tpl.BeginText();
             tpl.SetFontAndSize(basefontArialBS8Black, 8);
-            tpl.ShowText(lastPageNumber.ToString());
+            tpl.ShowText((writer.PageNumber - 1).ToString()); //关闭文档时页码已是最后一页的下一页
             tpl.EndText();
             tpl.ClosePath();
         }
