@@ -221,11 +221,11 @@ namespace LanroVel.Tests
                 using (MainForm2 main = mainWindow(host))
                 {
                     Panel content = field<Panel>(main, "pnlContent");
-                    main.OpenFile(Consts.Public.DBFilePath);
+                    main.OpenEsfFile(Consts.Public.DBFilePath);
                     Assert.Contains(Application.OpenForms.OfType<MessageForm>(), m => field<Label>(m, "lblMessage").Text == T._("非法的文件格式"));
                     Assert.Empty(content.Controls.OfType<Forms.DataView.Base>());
 
-                    main.OpenFile(esf);
+                    main.OpenEsfFile(esf);
                     Application.DoEvents();
                     Forms.DataView.Base view = content.Controls.OfType<Forms.DataView.Base>().Single();
                     field<TabControl>(view, "tabcDataView").SelectedTab = field<TabPage>(view, "tabpLog");

@@ -270,14 +270,14 @@ namespace LanroVel.Forms2
             OpenFileDialog dialog = new OpenFileDialog { Filter = T._("ESF 数据文件") + " (*.esf)|*.esf" };
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                OpenFile(dialog.FileName);
+                OpenEsfFile(dialog.FileName);
             }
         }
 
         /// <summary>
         /// 导入 ESF 文件并显示，文件不能导入时提示
         /// </summary>
-        public void OpenFile(string path)
+        public void OpenEsfFile(string path)
         {
             Parameters p;
             try
