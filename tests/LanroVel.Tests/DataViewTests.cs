@@ -212,6 +212,7 @@ namespace LanroVel.Tests
             {
                 USBParameters p = records(4, 5, 6);
                 p.SensorNumberValue = 0; // 温湿度
+                p.ModelDesc = "Tlog 100";
                 foreach (DataRow r in p.RecordDT.Rows)
                     r["Value2"] = 50f;
                 Assert.Equal(1, Db.GetDb().SaveData(p)); // 审计日志：保存数据
@@ -235,6 +236,7 @@ namespace LanroVel.Tests
                     DataGridView grid = recordsGrid(view);
                     Assert.Equal(new float[] { 4, 5, 6 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells["Value1"].Value));
                     Assert.Equal(new float[] { 50, 50, 50 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells["Value2"].Value));
+                    Assert.Equal("Tlog 100", field<DataGridView>(view, "dgvParameters").Rows[Forms.DataView.RowIndex.DeviceModel].Cells[1].Value);
                 }
             }
             finally

@@ -221,6 +221,16 @@ namespace LanroVel.Tests
         }
 
         [Fact]
+        public void PdfDataPagesAreHeadedWithTheirFirstAndLastRecord()
+        {
+            // 数据页每页 600 条（6 列 × 100 行）：第二个数据页（第 3 页）是第 601 至 1200 条
+            string file = export(EReportType.PDF, "pdf", dataLogger("SN1001", Enumerable.Repeat(20f, 1500).ToArray()));
+            string text = run("pdftotext", "-layout -f 3 -l 3 \"" + file + "\" -");
+            Func<int, string> time = i => System.Text.RegularExpressions.Regex.Escape(t0.AddMinutes(i).ToString(Default.DateTimeFormat, Default.FormatProvider));
+            Assert.Matches(T._("从") + @"\s+" + time(600) + @"\s+" + T._("至") + @"\s+" + time(1199), text);
+        }
+
+        [Fact]
         public void SeveralLoggersGiveOneLandscapePdfAndOneLoggerAPortraitOne()
         {
             Assert.True(pageSize(export(EReportType.PDF, "pdf", dataLogger("SN1001", 21.5f))) < 1); // A4 纵向

@@ -330,7 +330,7 @@ namespace LanroVel.Report
                 {
                     return new Paragraph(string.Empty);
                 }
-                int dataCount = 500;
+                int dataCount = 600;
                 StringBuilder sb = new StringBuilder();
                 if (RC12DT.Rows.Count < dataCount)
                 {

@@ -271,7 +271,7 @@ namespace LanroVel.Forms.Misc
             em.isTestEmail = true;
             if (txtSmtp.Text.Trim() == string.Empty)
             {
-                Utils.Message.ShowInfo(T._("密码不可为空"));
+                Utils.Message.ShowInfo(T._("请填写发件人邮箱的 SMTP 服务器地址（例：新浪（smtp.sina.com)），并确保您的邮箱已经开启了 SMTP 服务"));
                 txtSmtp.Focus();
             }
             else if (txtSendAddress.Text.Trim() == string.Empty)

@@ -208,6 +208,7 @@ namespace LanroVel.Models.CommonFile
             param.ProtocolVersion = cf.Device.ProtocolVersion;
             param.DeviceProtocolMode = cf.Device.DeviceProtocolMode;
             param.ModelValue = cf.Device.Model;
+            param.ModelDesc = cf.Device.ModelDesc;
             param.SensorNumberValue = cf.Device.CollectionType;
             param.SerialNum = cf.Device.SerialNum;
             param.TravelNum = cf.Parameter.TravelNum;
