@@ -332,9 +332,13 @@ namespace LanroVel.Tests
         }
 
         [Fact]
-        public void RefusedLoginSendsNothing()
+        public void TestMailWithoutSmtpServerOrWithARefusedLoginSendsNothing()
         {
             var form = open("tabpEmail");
+            field<TextBox>(form, "txtSmtp").Text = "";
+            click(form, "button2_Click");
+            Assert.Contains(Application.OpenForms.OfType<MessageForm>(), m => field<Label>(m, "lblMessage").Text == T._("请填写发件人邮箱的 SMTP 服务器地址（例：新浪（smtp.sina.com)），并确保您的邮箱已经开启了 SMTP 服务"));
+
             fillEmail(form, "wrong", ("a@127.0.0.1", true));
             click(form, "button2_Click");
 
