@@ -264,7 +264,7 @@ namespace LanroVel.Tests
             Assert.Equal(46.4f, q.UpperLimitTempValue[0]);
             Assert.Equal(-4f, q.LowerLimitTempValue[0]);
             Assert.Equal(300f, q.UpperLimitTempValue[1]);
-            Assert.Equal(1f, q.RegulateTValue);
+            Assert.Equal(1.1f, q.RegulateTValue); // 1 °F 的校准值在记录仪上是 0.6 °C
             Assert.Equal(12, q.AlarmDelayLowerTempValue[0]);
             Assert.Equal("(UTC-05:30)", q.TimeZoneDesc);
             Assert.Equal("冷库 A", q.DeviceName);

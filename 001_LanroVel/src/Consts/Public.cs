@@ -306,7 +306,7 @@ namespace LanroVel.Consts
             float result = tempValue;
             if (unit == 19)
             {
-                result = (float)Math.Round(tempValue * 0.5, 1);
+                result = (float)Math.Round(tempValue * 5 / 9, 1);
             }
             return result;
         }
@@ -410,7 +410,7 @@ namespace LanroVel.Consts
                 double hourInt = Math.Truncate(hourValue);
                 double floatt = hourValue - hourInt;
 
-                seconds = (int)(hourInt * 360f) + (int)(floatt * 6f);
+                seconds = (int)(hourInt * 3600f) + (int)(floatt * 6f);
 
                 return seconds;
             }

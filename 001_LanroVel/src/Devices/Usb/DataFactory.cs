@@ -315,7 +315,7 @@ namespace LanroVel.Devices.Usb
             p.Password = getText(block, O_PASSWORD, 6, Encoding.ASCII);
             p.CsvAllowValue = block[O_CSV];
             float regulateT = getValue(block, O_REGULATE_T);
-            p.RegulateTValue = unit == 19 ? (float)Math.Round(regulateT / 0.5, 1) : regulateT;
+            p.RegulateTValue = unit == 19 ? (float)Math.Round(regulateT * 9 / 5, 1) : regulateT;
             p.RegulateHValue = getValue(block, O_REGULATE_H);
             p.TravelNum = getText(block, O_TRAVEL_NUM, 7, Encoding.ASCII);
             p.IlluminationValue = block[O_ILLUMINATION];
