@@ -367,7 +367,7 @@ namespace LanroVel.Controls2
                         max -= 5;
                         min += 5;
                     }
-                    value = (float)Math.Round((min - max) / 10f, 1);
+                    value = (float)Math.Round((min - max) / 11f, 1);
                     width = height / 12f;
                     YAxisOneTenthHumi = width / (value * 10f);
                     YAxisMinValueHumi = max;
@@ -401,7 +401,7 @@ namespace LanroVel.Controls2
                             min += 5;
                         }
 
-                        value = (float)Math.Round((min - max) / 10f, 1);
+                        value = (float)Math.Round((min - max) / 11f, 1);
                         width = height / 12f;
                         YAxisOneTenthTemp = width / (value * 10f);
                         YAxisMinValueTemp = max;
