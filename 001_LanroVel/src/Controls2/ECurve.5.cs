@@ -29,15 +29,23 @@ namespace LanroVel.Controls2
 
 		private void timer1_Tick(object sender, EventArgs e)
 		{
-			if (DataLoggerEntityList.Count == 1 & DataLoggerEntityList[0].RecordDT == null)
+			if (DataLoggerEntityList.Count == 1 && DataLoggerEntityList[0].RecordDT == null)
 			{
 				drawGraph(XAxisStyle);
+				if (graph_pic != null)
+				{
+					graph_pic.Dispose();
+				}
 				graph_pic = picGraph.CreateGraphics();
 				graph_pic.DrawImage(bmpFrame, 0, 0);
 			}
 			else
 			{
 				drawGraph(XAxisStyle);
+				if (graph_pic != null)
+				{
+					graph_pic.Dispose();
+				}
 				graph_pic = picGraph.CreateGraphics();
 				graph_pic.DrawImage(bmpFrame, 0, 0);
 				if (lineDisplay & IsInGraphs)
