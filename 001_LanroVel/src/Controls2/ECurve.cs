@@ -602,7 +602,7 @@ namespace LanroVel.Controls2
                 picThreshold.Visible = false;
                 this.rdbtID.Checked = true;
                 bool _isExistHumi = false;
-                for (int i = 0; i < DataLoggerEntityList.Count - 1; i++)
+                for (int i = 0; i < DataLoggerEntityList.Count; i++)
                 {
                     if (DataLoggerEntityList[i].Sensor2AlarmAviable)
                     {
