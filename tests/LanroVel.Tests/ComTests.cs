@@ -139,12 +139,14 @@ namespace LanroVel.Tests
         [Fact]
         public void DownloadsTheRecordsWithTheirValues()
         {
+            edit(j => j["records"][1] = new JArray(4.9, 888)); //湿度为传感器故障值 888，温度正常
             CCOM.GetInstance().Download(connect());
             COMParameters p = next<COMParameters>("downloaded");
             DataTable dt = p.RecordDT;
             Assert.Equal(14, dt.Rows.Count);
             Assert.Equal(5.1f, (float)dt.Rows[0]["Value1"]);
             Assert.Equal(62.3f, (float)dt.Rows[0]["Value2"]);
+            Assert.Equal(Default.ErrorValueSoftware, (float)dt.Rows[1]["Value2"]);
             Assert.Equal(new DateTime(2025, 3, 10, 9, 5, 0), (DateTime)dt.Rows[13]["Time"]);
             Assert.Equal(8.4f, p.MaxTemValue);
             Assert.Equal(1, p.AlarmStatusUpTempValue[0]);

@@ -895,7 +895,7 @@ namespace LanroVel.Devices.COM
                 bytes[2] = 0x09;
                 bytes[3] = 0x00;
                 byte[] user = System.Text.Encoding.GetEncoding(0).GetBytes(strUser);
-                for (int k = 0; k < user.Length; k++)
+                for (int k = 0; k < user.Length && k < 100; k++)
                 {
                     bytes[k + 4] = user[k];
                 }
@@ -1292,7 +1292,7 @@ namespace LanroVel.Devices.COM
                 }
             }
             DownLoadFinishFlag = true;
-            DownLoadSuccessFlag = true;//下载数据成功
+            DownLoadSuccessFlag = Array.TrueForAll(prevPacketUpSucess, p => p);//所有数据包都接收成功才算下载成功
         }
 
         /// <summary>
@@ -1938,7 +1938,7 @@ namespace LanroVel.Devices.COM
                             {
                                 tempValue2 = (float)((receivedData[index][i + 2] * 256 + receivedData[index][i + 3]) / 10.0 - 6553.6);
                             }
-                            if ((tempValue2 == 888.8f || tempValue1 == 888) || tempValue1 == -409.5f)
+                            if ((tempValue2 == 888.8f || tempValue2 == 888) || tempValue2 == -409.5f)
                             {
                                 dr["Value2"] = Consts.Default.ErrorValueSoftware;
                             }
