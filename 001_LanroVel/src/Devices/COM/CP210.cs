@@ -20,7 +20,7 @@ namespace LanroVel.Devices.COM
                         if (com.Properties["Name"].Value != null)
                         {
                             string s = com.Properties["Name"].Value.ToString();
-                            if (s.Contains(iPortName) && s.Contains("CP210"))
+                            if (s.Contains("(" + iPortName + ")") && s.Contains("CP210"))
                             {
                                 return true;
                             }
