@@ -328,7 +328,7 @@ namespace LanroVel.Forms.Setting.USB
                                 break;
                         }
                     }
-                    if ((p.UpperLimitHumiValue[0] != Public.UnsedUpperSensor1(p)) && ((p.UpperLimitHumiValue[0] != Public.UnsedLowerSensor1(p)) && p.Sensor2AlarmAviable))
+                    if ((p.UpperLimitHumiValue[0] != Public.UnsedUpperSensor2(p)) && ((p.UpperLimitHumiValue[0] != Public.UnsedLowerSensor2(p)) && p.Sensor2AlarmAviable))
                     {
                         if (p.IsGSP8AProduct() && (p.SensorTypeTempDesc == T._("内置")))
                         {
@@ -613,7 +613,7 @@ namespace LanroVel.Forms.Setting.USB
 				}
 				if (File.Exists(path))
                 {
-                    using (System.IO.FileStream fs = new System.IO.FileStream(path, FileMode.Open))
+                    using (System.IO.FileStream fs = new System.IO.FileStream(path, FileMode.Open, FileAccess.Read))
                     {
                         if (fs!=null)
                         {
