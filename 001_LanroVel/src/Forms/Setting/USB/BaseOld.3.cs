@@ -727,7 +727,7 @@ namespace LanroVel.Forms.Setting.USB
                 if (rdbMultipleAlarm.Checked)
                 {
                     chkTempAlarmH2.Enabled = true;
-                    chkTempAlarmH3.Enabled = true;
+                    chkTempAlarmH3.Enabled = chkTempAlarmH2.Checked;
                 }
                 chkTempAlarmL1.Enabled = true;
                 chkTempAlarmL1.Checked = true;
