@@ -283,6 +283,7 @@ namespace LanroVel.Tests
             p.IsEsfFile = true; // 已导入的文件：签名和日志随数据一起
             p.Signs = new List<SignInfo> { new SignInfo { Index = 1, Username = "qa", Fullname = "Q A", Meaning = "APPROVE", Time = t0 } };
             p.Logs = new List<UserLog> { new UserLog { CreatedAt = t0, Username = "qa", Action = "SIGN_DATA", Details = "signed" } };
+            p.AlarmTypeLowerTempValue[0] = 1; //累计报警
             string file = export(EReportType.ESF, "esf", p);
 
             Parameters back = CommonFileConvert.Import(file);
@@ -292,6 +293,7 @@ namespace LanroVel.Tests
                 back.RecordDT.Rows.Cast<DataRow>().Select(r => Tuple.Create((DateTime)r["Time"], (float)r["Value1"], (float)r["Value2"])));
             Assert.Equal("APPROVE", back.Signs.Single().Meaning);
             Assert.Equal("signed", back.Logs.Single().Details);
+            Assert.Equal(1, back.AlarmTypeLowerTempValue[0]);
         }
 
         [Fact]

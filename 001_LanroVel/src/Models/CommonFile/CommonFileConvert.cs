@@ -56,6 +56,7 @@ namespace LanroVel.Models.CommonFile
                         if (fileHead.RealHeadSize > fs.Length)
                             throw new Exception(T._("非法的文件格式"));
                         byte[] newhead = new byte[fileHead.RealHeadSize];
+                        fs.Position = 0;
                         fs.Read(newhead, 0, newhead.Length);
                         fileHead.In(newhead);
                     }
@@ -227,6 +228,7 @@ namespace LanroVel.Models.CommonFile
             param.AlarmModeTempValue = cf.Parameter.AlarmModeTemp;
             param.AlarmModeHumiValue = cf.Parameter.AlarmModeHumi;
             param.AlarmTypeUpperTempValue = cf.Parameter.AlarmTypeUpperTemp;
+            param.AlarmTypeLowerTempValue = cf.Parameter.AlarmTypeLowerTemp;
             param.AlarmTypeUpperHumiValue = cf.Parameter.AlarmTypeUpperHumi;
             param.AlarmTypeLowerHumiValue = cf.Parameter.AlarmTypeLowerHumi;
             param.LightValue = cf.Parameter.BackLight;
