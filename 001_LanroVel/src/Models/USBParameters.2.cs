@@ -453,7 +453,7 @@ namespace LanroVel.Models {
       FirstTiggeredTempValue = firstAlarm(temps, "Value1", UpperLimitTempValue.Take(3), LowerLimitTempValue.Take(2));
       FirstTiggeredHumiValue = firstAlarm(rows, "Value2", UpperLimitHumiValue.Take(1), LowerLimitHumiValue.Take(1));
       //记录仪上按下的标记：曲线下方的标记列表与报表的标记时间
-      MarkRecordList = rows.Where(r => (bool)r["Mark"]).Select(r => new Record { Time = (DateTime)r["Time"], Temp = (float)r["Value1"], Hum = r["Value2"] is DBNull ? 0f : (float)r["Value2"], Mark = 1 }).ToList();
+      MarkRecordList = rows.Where(r => (bool)r["Mark"]).Select(r => new Record { Time = (DateTime)r["Time"], Temp = r["Value1"] is DBNull ? 0f : (float)r["Value1"], Hum = r["Value2"] is DBNull ? 0f : (float)r["Value2"], Mark = 1 }).ToList();
       MarkRecord = this.GetMarkStringFromMarkRecordList();
       MarkCountAvailable = MarkRecord.Count;
       return true;
