@@ -822,7 +822,8 @@ namespace LanroVel.Monitor
         {
             await Task.Run(() =>
             {
-                currCmd.FirmwareUpdateWithDfu(p, arg);
+                var cmd = currCmd;
+                cmd?.FirmwareUpdateWithDfu(p, arg);
             });
             await Task.Run(
                 async () =>
