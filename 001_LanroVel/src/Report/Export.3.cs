@@ -24,6 +24,8 @@ namespace LanroVel.Report
             int rowSpan = 5;
 
             SXSSFWorkbook workbook = new SXSSFWorkbook();
+            try
+            {
             ISheet overview = workbook.CreateSheet(T._("概要信息"));
             for (var i = 0; i < 6; ++i)
             {
@@ -366,6 +368,11 @@ namespace LanroVel.Report
                 workbook.Write(fs);
             }
             return true;
+            }
+            finally
+            {
+                workbook.Dispose();
+            }
         }
     }
 }
