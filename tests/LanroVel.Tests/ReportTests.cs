@@ -261,6 +261,13 @@ namespace LanroVel.Tests
                 }
                 Assert.Contains(cells, c => c.StartsWith(t0.AddMinutes(2).ToString(Default.DateTimeFormat, Default.FormatProvider)));
             }
+
+            // 温湿度记录仪之后是只有温度的记录仪：各台的列块不重叠，报告照常导出
+            USBParameters temperatureAndHumidity = dataLogger("SN1001", 21.5f);
+            temperatureAndHumidity.SensorNumberValue = 0;
+            USBParameters temperatureOnly = dataLogger("SN2002", 18.5f);
+            temperatureOnly.SensorNumberValue = 1;
+            export(EReportType.Excel, "xls", temperatureAndHumidity, temperatureOnly);
         }
 
         [Fact]

@@ -2002,13 +2002,15 @@ namespace LanroVel.Report
                     sheetData.SetColumnWidth(j, 3750);
                 }
                 HSSFRow rowExcel1 = (HSSFRow)sheetData.CreateRow(++r); rowExcel1.HeightInPoints= 25;
+                int colStart = 0;
                 for (i = 0; i < report.Parameters.Count; i++)
                 {
                     int TotalColumn = Helper.CalculateDataTableColumn(report.Parameters[i]) + 1;
-                    rowExcel1.CreateCell(i * TotalColumn).SetCellValue(T._("设备型号") + (i + 1) + ": "
+                    rowExcel1.CreateCell(colStart).SetCellValue(T._("设备型号") + (i + 1) + ": "
                     + report.Parameters[i].SerialNum + "_" + report.Parameters[i].TravelNum);
-                    rowExcel1.GetCell(i * TotalColumn).CellStyle = createTimeCellStyle;
-                    sheetData.AddMergedRegion(new CellRangeAddress(r, r, i * TotalColumn, i * TotalColumn + (TotalColumn - 1)));
+                    rowExcel1.GetCell(colStart).CellStyle = createTimeCellStyle;
+                    sheetData.AddMergedRegion(new CellRangeAddress(r, r, colStart, colStart + (TotalColumn - 1)));
+                    colStart += TotalColumn;
                 }
 
                 HSSFRow rowTitle = (HSSFRow)sheetData.CreateRow(++r);
@@ -2018,6 +2020,7 @@ namespace LanroVel.Report
                 headerFont1.Boldweight = (short)FontBoldWeight.Bold;
                 headherCellStyle1.SetFont(headerFont1);
                 headherCellStyle1.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
+                colStart = 0;
                 for (i = 0; i < report.Parameters.Count; i++)
                 {
                     bool illuminationflag = false;//是否有光照强度
@@ -2034,48 +2037,49 @@ namespace LanroVel.Report
 
                     if (TotalColumn == 4)
                     {
-                        rowTitle.CreateCell(i * TotalColumn).SetCellValue(T._("序号"));
-                        rowTitle.CreateCell(1 + i * TotalColumn).SetCellValue(T._("时间"));
-                        rowTitle.CreateCell(2 + i * TotalColumn).SetCellValue(Public.Sensor1Name);
-                        rowTitle.CreateCell(3 + i * TotalColumn).SetCellValue(Public.Sensor2Name);
-                        rowTitle.CreateCell(4 + i * TotalColumn).SetCellValue(string.Empty);
-                        rowTitle.GetCell(i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(1 + i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(2 + i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(3 + i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(4 + i * TotalColumn).CellStyle = headherCellStyle1;
+                        rowTitle.CreateCell(colStart).SetCellValue(T._("序号"));
+                        rowTitle.CreateCell(1 + colStart).SetCellValue(T._("时间"));
+                        rowTitle.CreateCell(2 + colStart).SetCellValue(Public.Sensor1Name);
+                        rowTitle.CreateCell(3 + colStart).SetCellValue(Public.Sensor2Name);
+                        rowTitle.CreateCell(4 + colStart).SetCellValue(string.Empty);
+                        rowTitle.GetCell(colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(1 + colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(2 + colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(3 + colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(4 + colStart).CellStyle = headherCellStyle1;
                     }
                     else if (TotalColumn == 3 && !illuminationflag)
                     {
-                        rowTitle.CreateCell(i * TotalColumn).SetCellValue(T._("序号"));
-                        rowTitle.CreateCell(1 + i * TotalColumn).SetCellValue(T._("时间"));
-                        rowTitle.CreateCell(2 + i * TotalColumn).SetCellValue(Public.Sensor1Name);
-                        rowTitle.CreateCell(3 + i * TotalColumn).SetCellValue(Public.Sensor2Name);
-                        rowTitle.GetCell(i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(1 + i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(2 + i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(3 + i * TotalColumn).CellStyle = headherCellStyle1;
+                        rowTitle.CreateCell(colStart).SetCellValue(T._("序号"));
+                        rowTitle.CreateCell(1 + colStart).SetCellValue(T._("时间"));
+                        rowTitle.CreateCell(2 + colStart).SetCellValue(Public.Sensor1Name);
+                        rowTitle.CreateCell(3 + colStart).SetCellValue(Public.Sensor2Name);
+                        rowTitle.GetCell(colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(1 + colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(2 + colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(3 + colStart).CellStyle = headherCellStyle1;
                     }
                     else if (TotalColumn == 3 && illuminationflag)
                     {
-                        rowTitle.CreateCell(i * TotalColumn).SetCellValue(T._("序号"));
-                        rowTitle.CreateCell(1 + i * TotalColumn).SetCellValue(T._("时间"));
-                        rowTitle.CreateCell(2 + i * TotalColumn).SetCellValue(Public.Sensor1Name);
-                        rowTitle.CreateCell(3 + i * TotalColumn).SetCellValue(string.Empty);
-                        rowTitle.GetCell(i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(1 + i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(2 + i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(3 + i * TotalColumn).CellStyle = headherCellStyle1;
+                        rowTitle.CreateCell(colStart).SetCellValue(T._("序号"));
+                        rowTitle.CreateCell(1 + colStart).SetCellValue(T._("时间"));
+                        rowTitle.CreateCell(2 + colStart).SetCellValue(Public.Sensor1Name);
+                        rowTitle.CreateCell(3 + colStart).SetCellValue(string.Empty);
+                        rowTitle.GetCell(colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(1 + colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(2 + colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(3 + colStart).CellStyle = headherCellStyle1;
                     }
                     else if (TotalColumn == 2)
                     {
-                        rowTitle.CreateCell(i * TotalColumn).SetCellValue(T._("序号"));
-                        rowTitle.CreateCell(1 + i * TotalColumn).SetCellValue(T._("时间"));
-                        rowTitle.CreateCell(2 + i * TotalColumn).SetCellValue(Public.Sensor1Name);
-                        rowTitle.GetCell(i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(1 + i * TotalColumn).CellStyle = headherCellStyle1;
-                        rowTitle.GetCell(2 + i * TotalColumn).CellStyle = headherCellStyle1;
+                        rowTitle.CreateCell(colStart).SetCellValue(T._("序号"));
+                        rowTitle.CreateCell(1 + colStart).SetCellValue(T._("时间"));
+                        rowTitle.CreateCell(2 + colStart).SetCellValue(Public.Sensor1Name);
+                        rowTitle.GetCell(colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(1 + colStart).CellStyle = headherCellStyle1;
+                        rowTitle.GetCell(2 + colStart).CellStyle = headherCellStyle1;
                     }
+                    colStart += TotalColumn;
 
                 }
 
@@ -2096,6 +2100,7 @@ namespace LanroVel.Report
                             return false;
                         }
                         HSSFRow rowx = (HSSFRow)sheetData.CreateRow(i2 + i3);
+                        colStart = 0;
                         for (int j3 = 0; j3 < report.Parameters.Count; j3++)
                         {
                             int TotalColumn = Helper.CalculateDataTableColumn(report.Parameters[j3]) + 1;
@@ -2105,7 +2110,7 @@ namespace LanroVel.Report
                                 DataTableRowExcel(report.Parameters[j3], sheetInfo, i2, report.Parameters[j3].RecordDT.Rows[i3],
                                     tempCellStyle1, timeCellStyle1, tempCellStyle2, timeCellStyle2, tempCellStyle4,
                                     timeCellStyle4, tempCellStyle3, timeCellStyle3, tempCellStyle, timeCellStyle,
-                                    ref rowx, j3 * TotalColumn);
+                                    ref rowx, colStart);
                             }
                             else
                             {
@@ -2116,6 +2121,7 @@ namespace LanroVel.Report
                                     cell5xx.CellStyle = charBackGroundCellStyle;
                                 }
                             }
+                            colStart += TotalColumn;
                         }
                     }
                 }
