@@ -29,8 +29,8 @@ namespace LanroVel.Report
                                         HSSFCellStyle cellStyleDown, HSSFCellStyle dateStyleDown, HSSFCellStyle cellStyleMark, HSSFCellStyle dateStyleMark, ref HSSFRow hssfrow, int excelColumnIndex)
         {
             var hssfrow1 = hssfrow;
-            HSSFCellStyle cellStyle = (HSSFCellStyle)new HSSFWorkbook().CreateCellStyle();
-            HSSFCellStyle cellStyle2 = (HSSFCellStyle)new HSSFWorkbook().CreateCellStyle();
+            HSSFCellStyle cellStyle = cellStyleNormal;
+            HSSFCellStyle cellStyle2 = dateStyleNormal;
             if (row["Value1"] is DBNull)
             {
             }
@@ -200,12 +200,12 @@ namespace LanroVel.Report
                         hssfcell3.SetCellValue(T._("暂停"));
                         hssfcell3.CellStyle = cellStyle;
                     }
-                    else if ((float)row["Value1"] == -1001f)
+                    else if (!(row["Value1"] is DBNull) && (float)row["Value1"] == -1001f)
                     {
                         hssfcell3.SetCellValue(T._("USB"));
                         hssfcell3.CellStyle = cellStyle;
                     }
-                    else if ((float)row["Value1"] == Default.ErrorValueSoftware)
+                    else if (!(row["Value1"] is DBNull) && (float)row["Value1"] == Default.ErrorValueSoftware)
                     {
                         hssfcell3.SetCellValue(T._("NC"));
                         hssfcell3.CellStyle = cellStyle;
