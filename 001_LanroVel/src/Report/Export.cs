@@ -256,7 +256,7 @@ namespace LanroVel.Report
 
                     for (int y = 0; y < pagingCount; y++)
                     {
-                        pagingIndex = y * 100000 + y * 44;
+                        pagingIndex = y * 100000;
                         PdfPTable table1 = MultipleDataTablePDF(report, dates, GetFontTime, pagingIndex, ref deviceRowIndex);
                         if (table1 == null)
                         {
@@ -362,7 +362,7 @@ namespace LanroVel.Report
 
             pdfTable.HeaderRows = 2;
 
-            for (var i = pagingIndex; i < dates.Count; i++)
+            for (var i = pagingIndex; i < Math.Min(pagingIndex + 100000, dates.Count); i++)
             {
                 if (!ReportProgress(i, dates.Count))
                 {
