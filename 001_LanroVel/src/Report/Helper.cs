@@ -71,12 +71,47 @@ namespace LanroVel.Report
             pdfP.DefaultCell.Border = PdfPCell.NO_BORDER;
         }
 
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<NPOI.SS.UserModel.IWorkbook, Dictionary<NPOI.XSSF.UserModel.XSSFCellStyle, NPOI.SS.UserModel.ICellStyle>> hssfStyleCache
+            = new System.Runtime.CompilerServices.ConditionalWeakTable<NPOI.SS.UserModel.IWorkbook, Dictionary<NPOI.XSSF.UserModel.XSSFCellStyle, NPOI.SS.UserModel.ICellStyle>>();
+
+        private static NPOI.SS.UserModel.ICellStyle ToHssfStyle(NPOI.HSSF.UserModel.HSSFSheet sheet, NPOI.XSSF.UserModel.XSSFCellStyle source)
+        {
+            if (source == null)
+            {
+                return null;
+            }
+            var cache = hssfStyleCache.GetOrCreateValue(sheet.Workbook);
+            lock (cache)
+            {
+                NPOI.SS.UserModel.ICellStyle style;
+                if (!cache.TryGetValue(source, out style))
+                {
+                    style = sheet.Workbook.CreateCellStyle();
+                    style.Alignment = source.Alignment;
+                    style.VerticalAlignment = source.VerticalAlignment;
+                    style.WrapText = source.WrapText;
+                    style.BorderTop = source.BorderTop;
+                    style.BorderBottom = source.BorderBottom;
+                    style.BorderLeft = source.BorderLeft;
+                    style.BorderRight = source.BorderRight;
+                    NPOI.XSSF.UserModel.XSSFFont sourceFont = source.GetFont();
+                    NPOI.SS.UserModel.IFont font = sheet.Workbook.CreateFont();
+                    font.FontName = sourceFont.FontName;
+                    font.FontHeightInPoints = sourceFont.FontHeightInPoints;
+                    font.IsBold = sourceFont.IsBold;
+                    style.SetFont(font);
+                    cache[source] = style;
+                }
+                return style;
+            }
+        }
+
         public static void CreateExcelRow(this NPOI.HSSF.UserModel.HSSFSheet sheet, string value, NPOI.XSSF.UserModel.XSSFCellStyle cellStyle, int colCount, ref int rowNumber)
         {
             NPOI.HSSF.UserModel.HSSFRow headerRow = (NPOI.HSSF.UserModel.HSSFRow)sheet.CreateRow(rowNumber);
             headerRow.HeightInPoints = 25;
             headerRow.CreateCell(0).SetCellValue(value);
-            headerRow.GetCell(0).CellStyle = cellStyle;
+            headerRow.GetCell(0).CellStyle = ToHssfStyle(sheet, cellStyle);
             sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(rowNumber, rowNumber, 0, colCount - 1));
             rowNumber++;
         }
@@ -111,7 +146,7 @@ namespace LanroVel.Report
 
             dataRow.HeightInPoints = 25;
             NPOI.SS.UserModel.ICell dataCell = dataRow.CreateCell(colNumber++);
-            dataCell.CellStyle = cellStyle;
+            dataCell.CellStyle = ToHssfStyle(sheet, cellStyle);
 
             dataCell.SetCellValue(value);
             if (colNumber == colCount)
