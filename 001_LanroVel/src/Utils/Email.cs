@@ -89,20 +89,20 @@ namespace LanroVel.Utils
                 exportExcel = false;
                 if (Attachment == 1)
                 {
-                    System.Threading.Thread thread1 = new System.Threading.Thread(() => emailAttachment(1,parameterID));
+                    System.Threading.Thread thread1 = new System.Threading.Thread(() => { try { emailAttachment(1,parameterID); } catch (Exception) { } });
                     thread1.Start();
                     thread1.Join();//等待线程退出，确保导出成功
                 }
                 else if (Attachment == 2)
                 {
-                    System.Threading.Thread thread2 = new System.Threading.Thread(() => emailAttachment(2,parameterID));
+                    System.Threading.Thread thread2 = new System.Threading.Thread(() => { try { emailAttachment(2,parameterID); } catch (Exception) { } });
                     thread2.Start();
                     thread2.Join();
                 }
                 else if (Attachment == 3)
                 {
-                    System.Threading.Thread thread1 = new System.Threading.Thread(() => emailAttachment(1,parameterID));
-                    System.Threading.Thread thread2 = new System.Threading.Thread(() => emailAttachment(2,parameterID));
+                    System.Threading.Thread thread1 = new System.Threading.Thread(() => { try { emailAttachment(1,parameterID); } catch (Exception) { } });
+                    System.Threading.Thread thread2 = new System.Threading.Thread(() => { try { emailAttachment(2,parameterID); } catch (Exception) { } });
                     thread1.Start();
                     thread2.Start();
                     thread1.Join();
