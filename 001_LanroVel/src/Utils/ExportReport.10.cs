@@ -253,7 +253,7 @@ namespace LanroVel.Utils
                             if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == -1002f)
                             {
                                 str_pl = "  " + T._("低电压");
-                                fL.Color = BaseColor.Red;
+                                fL = fontRed;
                             }
 
                             #region AddTimeCell
@@ -629,8 +629,8 @@ namespace LanroVel.Utils
         {
 
             HSSFRow rtn = hssfrow;
-            HSSFCellStyle cellStyle = (HSSFCellStyle)(new NPOI.HSSF.UserModel.HSSFWorkbook()).CreateCellStyle();
-            HSSFCellStyle dateStyle = (HSSFCellStyle)(new NPOI.HSSF.UserModel.HSSFWorkbook()).CreateCellStyle();
+            HSSFCellStyle cellStyle = cellStyleNormal;
+            HSSFCellStyle dateStyle = dateStyleNormal;
 
 
 
@@ -835,12 +835,12 @@ namespace LanroVel.Utils
                     {
                        
 
-                        if ((float)row["Value1"] == -1001f)
+                        if (!(temp is DBNull) && (float)row["Value1"] == -1001f)
                         {
                             cell8.SetCellValue(T._("USB"));
                             cell8.CellStyle = cellStyle;
                         }
-                        else if ((float)row["Value1"] == Default.ErrorValueSoftware)
+                        else if (!(temp is DBNull) && (float)row["Value1"] == Default.ErrorValueSoftware)
                         {
                             cell8.SetCellValue(T._("NC"));
                             cell8.CellStyle = cellStyle;
