@@ -36,6 +36,7 @@ namespace LanroVel.Utils
             BaseFont bf58;
 
             bool isLanguage = T.CurrLang == "zh" || T.CurrLang == "zh-TW";
+            FileStream pdfStream = null;
             try
             {
                 //文档大小  
@@ -129,7 +130,7 @@ namespace LanroVel.Utils
                 var image = Image.GetInstance(picPath);
 
                 //生成文档文件  
-                FileStream pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
+                pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
                 PdfWriter writer = PdfWriter.GetInstance(document, pdfStream);
                 writer.SetEncryption(null, permPassword,
                     PdfWriter.ALLOW_PRINTING,
@@ -262,6 +263,8 @@ namespace LanroVel.Utils
                     for (int i = 1; i < 10; i++)
                         _2List_tripInfo.Add(new Paragraph(InitialValue, fonMiniBlack));
                 }
+                while (_2List_tripInfo.Count < 10)
+                    _2List_tripInfo.Add(new Paragraph(InitialValue, fonMiniBlack));
 
                 t1.DefaultCell.Rowspan = 1;
                 t1.DefaultCell.Colspan = 3;
@@ -884,6 +887,8 @@ namespace LanroVel.Utils
             catch (Exception e12)
             {
                 logger.Debug(Actions.SYSTEM_EVENT, e12.ToString());
+                if (pdfStream != null)
+                    pdfStream.Close();
                 return false;
             }
         }
