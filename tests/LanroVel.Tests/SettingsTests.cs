@@ -295,8 +295,13 @@ namespace LanroVel.Tests
 
             USBParameters p = records();
             Email em = Public.generalEmail;
-            em.listPar = new List<Parameters> { p };
             em.GeneralOrSecurity = true;
+            // 几台记录仪一起：附件是合并的 Excel 报告
+            em.listPar = new List<Parameters> { p, records() };
+            Assert.True(Public.drawCurveAndSave(em.listPar));
+            Assert.True(em.ExportReportExcel());
+
+            em.listPar = new List<Parameters> { p };
             Assert.True(Public.drawCurveAndSave(em.listPar));
             Assert.True(em.ExportReportExcel());
             Assert.True(em.SendEmail());

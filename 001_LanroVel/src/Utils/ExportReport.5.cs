@@ -198,13 +198,13 @@ namespace LanroVel.Utils
                 StatishData1.HeightInPoints = 25;
                 StatishData1.CreateCell(0).SetCellValue(T._("数据报告"));
                 StatishData1.GetCell(0).CellStyle = CellStyleCentered;
-                StatisticSheet.AddMergedRegion(new CellRangeAddress(RowNumber, 0, RowNumber, DL.Count * 2)); //下载记录		
+                StatisticSheet.AddMergedRegion(new CellRangeAddress(RowNumber, RowNumber, 0, DL.Count * 2)); //下载记录		
 
                 HSSFRow StatishData34 = (HSSFRow)StatisticSheet.CreateRow(NewRowNumber = RowNumber + 1);
                 StatishData34.HeightInPoints = 25;
                 StatishData34.CreateCell(0).SetCellValue(T._("文件创建于:") + DateTime.Now.ToString(LanroVel.Consts.Default.DateTimeFormat));
                 StatishData34.GetCell(0).CellStyle = CellStyleDC1;
-                StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, 0, NewRowNumber, DL.Count * 2));
+                StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, 0, DL.Count * 2));
 
                 HSSFRow StatishData2 = (HSSFRow)StatisticSheet.CreateRow(NewRowNumber = NewRowNumber + 1);
                 StatishData2.HeightInPoints = 25;
@@ -213,7 +213,7 @@ namespace LanroVel.Utils
                 {
                     StatishData2.CreateCell(i * 2).SetCellValue(T._("设备型号") + (i + 1) + ": " + DL[i].SerialNum + DL[i].TravelNum);
                     StatishData2.GetCell(i * 2).CellStyle = CellStyleCentered1;
-                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * 2, NewRowNumber, i * 2 + 1));
+                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * 2, i * 2 + 1));
                 }
 
 
@@ -224,7 +224,7 @@ namespace LanroVel.Utils
                 {
                     StatishData.CreateCell(i * 2).SetCellValue(T._("设备信息"));
                     StatishData.GetCell(i * 2).CellStyle = CellStyleCentered1;
-                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * 2, NewRowNumber, i * 2 + 1));
+                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * 2, i * 2 + 1));
                 }
 
                 HSSFRow StatishData3 = (HSSFRow)StatisticSheet.CreateRow(NewRowNumber = NewRowNumber + 1);
@@ -533,7 +533,7 @@ namespace LanroVel.Utils
                 {
                     StatishData23.CreateCell(i * 2).SetCellValue(T._("行程描述"));
                     StatishData23.GetCell(i * 2).CellStyle = CellStyleCentered1;
-                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * 2, NewRowNumber, i * 2 + 1));
+                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * 2, i * 2 + 1));
                 }
 
                 HSSFRow StatishData24 = (HSSFRow)StatisticSheet.CreateRow(NewRowNumber = NewRowNumber + 1);
@@ -575,7 +575,7 @@ namespace LanroVel.Utils
                 {
                     StatishData4.CreateCell(i * 2).SetCellValue(T._("统计信息"));
                     StatishData4.GetCell(i * 2).CellStyle = CellStyleCentered1;
-                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * 2, NewRowNumber, i * 2 + 1));
+                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * 2, i * 2 + 1));
                 }
 
                 HSSFRow StatishData18 = (HSSFRow)StatisticSheet.CreateRow(NewRowNumber = NewRowNumber + 1);
@@ -861,7 +861,7 @@ namespace LanroVel.Utils
                 {
                     StatishData92.CreateCell(i * 2).SetCellValue(T._("报警"));
                     StatishData92.GetCell(i * 2).CellStyle = CellStyleCentered1;
-                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * 2, NewRowNumber, i * 2 + 1));
+                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * 2, i * 2 + 1));
                 }
 
                 //高于3
@@ -1168,7 +1168,7 @@ namespace LanroVel.Utils
                 {
                     StatishData93.CreateCell(i * 2).SetCellValue(T._("报警"));
                     StatishData93.GetCell(i * 2).CellStyle = CellStyleCentered1;
-                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * 2, NewRowNumber, i * 2 + 1));
+                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * 2, i * 2 + 1));
                 }
 
                 //高于3(延迟)
@@ -1436,7 +1436,7 @@ namespace LanroVel.Utils
                 {
                     StatishData96.CreateCell(i * 2).SetCellValue(T._("超限时长"));
                     StatishData96.GetCell(i * 2).CellStyle = CellStyleCentered1;
-                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * 2, NewRowNumber, i * 2 + 1));
+                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * 2, i * 2 + 1));
                 }
 
                 //高于3(超限时长)
@@ -1731,7 +1731,7 @@ namespace LanroVel.Utils
                 {
                     StatishData97.CreateCell(i * 2).SetCellValue(T._("报警"));
                     StatishData97.GetCell(i * 2).CellStyle = CellStyleCentered1;
-                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * 2, NewRowNumber, i * 2 + 1));
+                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * 2, i * 2 + 1));
                 }
 
                 //高于3(报警次数)
@@ -1989,7 +1989,7 @@ namespace LanroVel.Utils
                     StatishData94.CreateCell(i * 2).SetCellValue(T._("报警"));
 
                     StatishData94.GetCell(i * 2).CellStyle = CellStyleCentered1;
-                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * 2, NewRowNumber, i * 2 + 1));
+                    StatisticSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * 2, i * 2 + 1));
                 }
 
                 //高于3(状态)
@@ -2267,7 +2267,7 @@ namespace LanroVel.Utils
                     StatishData220.CreateCell(i * columncount).SetCellValue(T._("设备型号") + (i + 1) + ": " + DL[i].SerialNum + DL[i].TravelNum);
                     StatishData220.GetCell(i * columncount).CellStyle = CellStyleCentered1;
                     //设备序列
-                    DataTableSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, i * columncount, NewRowNumber, i * columncount + (columncount - 1)));
+                    DataTableSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * columncount, i * columncount + (columncount - 1)));
                 }
 
                 HSSFRow StatishData219 = (HSSFRow)DataTableSheet.CreateRow(NewRowNumber = NewRowNumber + 1);
