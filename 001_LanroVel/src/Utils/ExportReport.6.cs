@@ -942,6 +942,9 @@ namespace LanroVel.Utils {
                 if (sheet.LastRowNum >= 65535) {
                     if (_rowIndex == 65536) {
                         _rowIndex = 0;
+                        if (sheet_1 == null) {
+                            sheet_1 = (HSSFSheet)workbook.CreateSheet(T._("数据表") + "_2");
+                        }
                         HSSFRow xlist1Row0 = (HSSFRow)sheet_1.CreateRow(_rowIndex);
                         HSSFFont xlist1Font4 = (HSSFFont)workbook.CreateFont();
                         xlist1Font4.FontHeightInPoints = 10;
