@@ -221,19 +221,19 @@ namespace LanroVel.Utils
             datarow2.HeightInPoints = 25;
             datarow2.CreateCell(0).SetCellValue(T._("文件创建于:")+time);
             datarow2.GetCell(0).CellStyle = cellstyle_title_changedevicemodel;
-            sheet1.AddMergedRegion(new CellRangeAddress(N0, 0, N0, 5));
+            sheet1.AddMergedRegion(new CellRangeAddress(N0, N0, 0, 5));
 
             HSSFRow datarow3 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow3.HeightInPoints = 25;
             datarow3.CreateCell(0).SetCellValue(string.Empty);
             datarow3.GetCell(0).CellStyle = cellstyle_title_null;
-            sheet1.AddMergedRegion(new CellRangeAddress(N0, 0, N0, 5));
+            sheet1.AddMergedRegion(new CellRangeAddress(N0, N0, 0, 5));
 
             HSSFRow datarow4 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow4.HeightInPoints = 25;
             datarow4.CreateCell(0).SetCellValue(T._("设备信息"));
             datarow4.GetCell(0).CellStyle = cellstyle_title_time;
-            sheet1.AddMergedRegion(new CellRangeAddress(N0, 0, N0, 5));
+            sheet1.AddMergedRegion(new CellRangeAddress(N0, N0, 0, 5));
 
             HSSFRow datarow5 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow5.HeightInPoints = 25;
@@ -354,7 +354,7 @@ namespace LanroVel.Utils
             datarow9.HeightInPoints = 25;
             datarow9.CreateCell(0).SetCellValue(T._("行程描述"));
             datarow9.GetCell(0).CellStyle = cellstyle_title_time;
-            sheet1.AddMergedRegion(new CellRangeAddress(N0, 0, N0, 5));
+            sheet1.AddMergedRegion(new CellRangeAddress(N0, N0, 0, 5));
 
             HSSFRow datarow10 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow10.HeightInPoints = 25;
@@ -543,7 +543,7 @@ namespace LanroVel.Utils
             }
             datarow19.CreateCell(0).SetCellValue(statistics);
             datarow19.GetCell(0).CellStyle = cellstyle_title_time;
-            sheet1.AddMergedRegion(new CellRangeAddress(N0, 0, N0, 5));
+            sheet1.AddMergedRegion(new CellRangeAddress(N0, N0, 0, 5));
 
             HSSFRow datarow20 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow20.HeightInPoints = 25;
