@@ -43,7 +43,7 @@ namespace LanroVel.Utils
             request.CookieContainer = cookies;
 
             StreamWriter writer=new StreamWriter(request.GetRequestStream());
-            string param = string.Format("method=login&username={0}&password={1}",usename,password);
+            string param = string.Format("method=login&username={0}&password={1}",WebUtility.UrlEncode(usename),WebUtility.UrlEncode(password));
             writer.Write(param);
             writer.Close();
 
