@@ -1080,8 +1080,8 @@ namespace LanroVel.Utils
                     float MinY = yMinVT;
                     float MaxY = yMaxVT;
 
-                    float MinLimit = TempLowerLimit.Min();
-                    float MaxLimit = TempUpperLimit.Max();
+                    float MinLimit = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : MinY;
+                    float MaxLimit = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : MaxY;
 
                     if (MinY > MinLimit)
                     {
@@ -1198,8 +1198,8 @@ namespace LanroVel.Utils
                     float MinY = yMinVT;
                     float MaxY = yMaxVT;
 
-                    float MinLimit = TempLowerLimit.Min();
-                    float MaxLimit = TempUpperLimit.Max();
+                    float MinLimit = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : MinY;
+                    float MaxLimit = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : MaxY;
 
                     if (MinY > MinLimit)
                     {
@@ -1340,8 +1340,8 @@ namespace LanroVel.Utils
                     float MinY = yMinVT;
                     float MaxY = yMaxVT;
 
-                    float MinLimit = TempLowerLimit.Min();
-                    float MaxLimit = TempUpperLimit.Max();
+                    float MinLimit = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : MinY;
+                    float MaxLimit = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : MaxY;
 
                     MinY = Math.Min(yMinVT, Math.Min(MinLimit, HumiLowerLimit));
                     MaxY = Math.Max(yMaxVT, Math.Max(MaxLimit, HumiUpperLimit));
