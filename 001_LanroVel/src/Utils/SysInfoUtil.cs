@@ -14,7 +14,14 @@ namespace LanroVel.Utils
             Microsoft.VisualBasic.Devices.ComputerInfo ci = new Microsoft.VisualBasic.Devices.ComputerInfo();
             string osWholeName = ci.OSFullName.ToString();//操作系统全称
 
-            return osWholeName.ToLower().Contains(OS_NAME_WIN10.ToLower());
+            if (osWholeName.ToLower().Contains(OS_NAME_WIN10.ToLower()))
+                return true;
+
+            using (Microsoft.Win32.RegistryKey verKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion"))
+            {
+                object major = verKey == null ? null : verKey.GetValue("CurrentMajorVersionNumber");
+                return major is int && (int)major >= 10;
+            }
 
         }
         //获取Internet Explorer版本号
