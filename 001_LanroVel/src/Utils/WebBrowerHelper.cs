@@ -39,7 +39,11 @@ namespace LanroVel.Utils
             p.StartInfo.RedirectStandardOutput = true;	//重定向标准输出
             p.StartInfo.RedirectStandardError = true;	//重定向错误输出
             p.StartInfo.CreateNoWindow = true;	//不创建新窗口
+            p.EnableRaisingEvents = true;
+            p.Exited += (s, e) => { p.WaitForExit(); p.Dispose(); };
             p.Start();	//启动线程
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
             p.StandardInput.WriteLine(cmd);	//输入一行命令
             p.StandardInput.WriteLine("exit");
 
