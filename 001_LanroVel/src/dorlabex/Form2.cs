@@ -94,7 +94,12 @@ namespace dorlabex
             graphics.DrawLine(pen, labelue.Left + 15, labelue.Top + 30, labelsita.Left + 15, labelsita.Top);
             pen.Dispose();
             graphics.Dispose();
+            Image oldImage = pictureBox1.Image;
             pictureBox1.Image = bitmap;
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
         }
 
         private void timer1_Tick(object sender, EventArgs e)
