@@ -57,7 +57,7 @@ namespace LanroVel.icold.Utils
             foreach (KeyValuePair<string, Object> item in dicParams)
             {
                 if (item.Value != null)//参数不为空值时才参与提交
-                    parameters += item.Key + "=" + item.Value.ToString() + "&";
+                    parameters += WebUtility.UrlEncode(item.Key) + "=" + WebUtility.UrlEncode(item.Value.ToString()) + "&";
             }
             parameters = parameters.TrimEnd('&');
 
