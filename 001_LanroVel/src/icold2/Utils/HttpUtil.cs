@@ -107,7 +107,7 @@ namespace LanroVel.icold2.Utils
         {
           continue;
         }
-        postData += $"{p.Key}={p.Value.ToString()}&";
+        postData += $"{WebUtility.UrlEncode(p.Key)}={WebUtility.UrlEncode(p.Value.ToString())}&";
       }
       postData = postData.TrimEnd('&');
       return postData;
