@@ -464,13 +464,13 @@ namespace Belsavia.UI.WinForm
                 {
                     if ((float)imgRect.Width / imgRect.Height > (float)BackgroundImage.Width / BackgroundImage.Height)
                     {
-                        int w = (int)((float)BackgroundImage.Width / BackgroundImage.Height * rect.Height);
-                        pevent.Graphics.DrawImage(BackgroundImage, new Rectangle((imgRect.Width - w) / 2, imgRect.Y, w, imgRect.Height));
+                        int w = (int)((float)BackgroundImage.Width / BackgroundImage.Height * imgRect.Height);
+                        pevent.Graphics.DrawImage(BackgroundImage, new Rectangle(imgRect.X + (imgRect.Width - w) / 2, imgRect.Y, w, imgRect.Height));
                     }
                     else
                     {
-                        int h = (int)((float)BackgroundImage.Height / BackgroundImage.Width * rect.Width);
-                        pevent.Graphics.DrawImage(BackgroundImage, new Rectangle(imgRect.X, (imgRect.Height - h) / 2, imgRect.Width, h));
+                        int h = (int)((float)BackgroundImage.Height / BackgroundImage.Width * imgRect.Width);
+                        pevent.Graphics.DrawImage(BackgroundImage, new Rectangle(imgRect.X, imgRect.Y + (imgRect.Height - h) / 2, imgRect.Width, h));
                     }
                 }
             }
