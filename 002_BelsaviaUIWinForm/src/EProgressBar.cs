@@ -63,12 +63,12 @@ namespace Belsavia.UI.WinForm
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Rectangle barRect = e.ClipRectangle;
+            Rectangle barRect = this.ClientRectangle;
             barRect.Width = (int)(barRect.Width * ((double)Value / (double)Maximum));
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
             if (ProgressBarRenderer.IsSupported)
             {
-                ProgressBarRenderer.DrawHorizontalBar(e.Graphics, e.ClipRectangle);
+                ProgressBarRenderer.DrawHorizontalBar(e.Graphics, this.ClientRectangle);
             }
             if (barRect.Width > 0 && barRect.Height > 0)
             {
