@@ -76,5 +76,17 @@ namespace Belsavia.UI.WinForm
                 });
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                foreach (List<ERadioButton> item in radios.Values)
+                {
+                    item.Remove(this);
+                }
+            }
+            base.Dispose(disposing);
+        }
     }
 }
