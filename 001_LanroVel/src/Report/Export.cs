@@ -25,6 +25,7 @@ namespace LanroVel.Report
     {
         private bool ExportPdfMultiple(Report report)
         {
+            FileStream fileWrite = null;
             try
             {
                 //字体初始化
@@ -85,7 +86,7 @@ namespace LanroVel.Report
                 }
                 //创建pdf
                 Document document = new Document(PageSize.A4.Rotate(), 0, 0, 65, 65);
-                var fileWrite = new FileStream(report.FileName, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
+                fileWrite = new FileStream(report.FileName, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
                 var writer = PdfWriter.GetInstance(document, fileWrite);
                 //加密文档
                 writer.SetEncryption(null, Define.PermPassword, PdfWriter.ALLOW_COPY | PdfWriter.AllowPrinting, PdfWriter.ENCRYPTION_AES_256);
@@ -287,6 +288,8 @@ namespace LanroVel.Report
             catch (Exception exp)
             {
                 logger.Debug(Actions.SYSTEM_EVENT, exp.ToString());
+                if (fileWrite != null)
+                    fileWrite.Close();
                 return false;
             }
         }

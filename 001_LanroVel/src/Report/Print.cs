@@ -14,6 +14,7 @@ namespace LanroVel.Report
     {
         public static bool ExportAuditLog(string pdfFile, List<DataGridViewRow> rows)
         {
+            FileStream pdfStream = null;
             try
             {
                 BaseFont baseFont;
@@ -30,7 +31,7 @@ namespace LanroVel.Report
                 }
                 Document document = new Document(PageSize.A4, 0, 0, 65, 65);
 
-                FileStream pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
+                pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
                 PdfWriter writer = PdfWriter.GetInstance(document, pdfStream);
                 writer.PageEvent = new HeaderEvent(baseFont);
                 document.Open();
@@ -68,6 +69,8 @@ namespace LanroVel.Report
             }
             catch (Exception)
             {
+                if (pdfStream != null)
+                    pdfStream.Close();
                 return false;
             }
         }

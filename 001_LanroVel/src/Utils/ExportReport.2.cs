@@ -36,6 +36,7 @@ namespace LanroVel.Utils
             iTextSharp.text.Font titleSource, tfGreen6, tf6, tf, tf8, tfBlod6, tfAlarm, tfBlue, tf1, tf2, tf2_Tab, tfBlod8, tf3, tf4, tf5, tf7, ft, tf9,
                                  tsCompany, tfRSenor, tfSerial, tff, tf1_Tab, tf6666, tfActions, tfActionsBold, tfAct, tfValue, tfNormal, tfHK, tfBottomSign, tfAlarmValue,
                                  tfBlod, tfRTab;
+            FileStream pdfStream = null;
             try
             {
                 document = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4, 0, 0, 65f, 65f);
@@ -113,7 +114,7 @@ namespace LanroVel.Utils
                 string tempUnit = " ";
                 Image gif = Image.GetInstance(picPath);
                 PdfWriter PDFWriter;
-                FileStream pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
+                pdfStream = new FileStream(pdfFile, FileMode.Create); // 关闭文档不会关闭文件流，导出后自行关闭
                 PDFWriter = PdfWriter.GetInstance(document, pdfStream);
                 if (usbPar.IsPasswordSet())
                 {
@@ -1015,6 +1016,8 @@ namespace LanroVel.Utils
             catch (System.Exception ex)
             {
                 logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
+                if (pdfStream != null)
+                    pdfStream.Close();
                 return false;
             }
 
