@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.VisualBasic: only the members the program calls; Mono here has no Microsoft.VisualBasic.
-// DateAndTime.DateDiff (Controls2/ECurve.2-5.cs, Utils/SaveGraph.cs) with its enums.
+// DateAndTime.DateDiff (Controls2/ECurve.Scaling, .Axes, .Plotting and .Interaction, Utils/SaveGraph.cs) with its enums.
 using System;
 using System.Globalization;
 
