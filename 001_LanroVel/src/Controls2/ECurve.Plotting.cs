@@ -501,7 +501,7 @@ namespace LanroVel.Controls2
         /// <summary>
         /// Ecurve控件划线,上下限温度
         /// </summary>
-        /// <param name="LanroVel"></param>
+        /// <param name="loggerPar"></param>
         /// <param name="alarmUp"></param>
         /// <param name="alarmDown"></param>
         /// <param name="middle_Y"></param>
@@ -509,7 +509,7 @@ namespace LanroVel.Controls2
         /// <param name="pen_Up"></param>
         /// <param name="pen_Down"></param>
         /// <param name="kedu"></param>
-        private void drawLmitLine(LanroVel.Models.Parameters LanroVel, float[] alarmUp, float[] alarmDown, float middle_Y, float y_Interval, System.Drawing.Pen pen_Up, System.Drawing.Pen pen_Down, float kedu)
+        private void drawLmitLine(LanroVel.Models.Parameters loggerPar, float[] alarmUp, float[] alarmDown, float middle_Y, float y_Interval, System.Drawing.Pen pen_Up, System.Drawing.Pen pen_Down, float kedu)
         {
             try
             {

@@ -17,7 +17,7 @@ namespace LanroVel.Utils
         /// <summary>
         /// 导出单机数据到excel
         /// </summary>
-        public MemoryStream ExportExcelSingleCom(COMParameters LanroVelar, string time, string picPath)
+        public MemoryStream ExportExcelSingleCom(COMParameters loggerPar, string time, string picPath)
         {
             HSSFWorkbook hssfworkbook = new HSSFWorkbook();
             HSSFSheet sheet1 = (HSSFSheet)hssfworkbook.CreateSheet(T._("数据表"));
@@ -238,11 +238,11 @@ namespace LanroVel.Utils
             HSSFRow datarow5 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow5.HeightInPoints = 25;
             datarow5.CreateCell(0).SetCellValue(T._("设备型号"));
-            datarow5.CreateCell(1).SetCellValue(LanroVelar.ModelDesc);
+            datarow5.CreateCell(1).SetCellValue(loggerPar.ModelDesc);
             datarow5.CreateCell(2).SetCellValue(T._("记录间隔"));
-            datarow5.CreateCell(3).SetCellValue(getShortTimeDHMS(Public.TimeToString(LanroVelar.IntervalValue, true)));
+            datarow5.CreateCell(3).SetCellValue(getShortTimeDHMS(Public.TimeToString(loggerPar.IntervalValue, true)));
             datarow5.CreateCell(4).SetCellValue(T._("启动时间"));
-            datarow5.CreateCell(5).SetCellValue(LanroVelar.LoggerStartTimeDSC);
+            datarow5.CreateCell(5).SetCellValue(loggerPar.LoggerStartTimeDSC);
             datarow5.GetCell(0).CellStyle = cellstyle_travel_black;
             datarow5.GetCell(1).CellStyle = cellstyle_travel_black;
             datarow5.GetCell(2).CellStyle = cellstyle_travel_black;
@@ -253,9 +253,9 @@ namespace LanroVel.Utils
             HSSFRow datarow6 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow6.HeightInPoints = 25;
             datarow6.CreateCell(0).SetCellValue(T._("总空间"));
-            datarow6.CreateCell(1).SetCellValue(LanroVelar.DevicerCapacityMax.ToString());
+            datarow6.CreateCell(1).SetCellValue(loggerPar.DevicerCapacityMax.ToString());
             datarow6.CreateCell(2).SetCellValue(T._("手动按键停止"));
-            datarow6.CreateCell(3).SetCellValue(LanroVelar.ButtonStopAllowDesc);
+            datarow6.CreateCell(3).SetCellValue(loggerPar.ButtonStopAllowDesc);
             datarow6.CreateCell(4).SetCellValue(T._("温度单位"));
             datarow6.CreateCell(5).SetCellValue(Public.Sensor1Unit);
             datarow6.GetCell(0).CellStyle = cellstyle_travel_black;
@@ -268,19 +268,19 @@ namespace LanroVel.Utils
             HSSFRow datarow7 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow7.HeightInPoints = 25;
             datarow7.CreateCell(0).SetCellValue(T._("存储方式"));
-            if (!LanroVelar.StroageModelAvailable)
+            if (!loggerPar.StroageModelAvailable)
             {
                 datarow7.CreateCell(1).SetCellValue(LanroVel.Consts.Default.NotApplicable);
             }
             else
             {
-                datarow7.CreateCell(1).SetCellValue(LanroVelar.StroageModelDesc);
+                datarow7.CreateCell(1).SetCellValue(loggerPar.StroageModelDesc);
             }
             datarow7.CreateCell(2).SetCellValue(T._("报警音"));
     
-            if (LanroVelar.AlarmToneAllowAvailable)
+            if (loggerPar.AlarmToneAllowAvailable)
             {
-                datarow7.CreateCell(3).SetCellValue(LanroVelar.AlarmToneAllowDesc);
+                datarow7.CreateCell(3).SetCellValue(loggerPar.AlarmToneAllowDesc);
             }
             else
             {
@@ -291,7 +291,7 @@ namespace LanroVel.Utils
             datarow7.GetCell(0).CellStyle = cellstyle_travel_black;
             datarow7.GetCell(1).CellStyle = cellstyle_travel_black;
 
-            if ((int)LanroVelar.ModelValue == 50)
+            if ((int)loggerPar.ModelValue == 50)
             {
                 datarow7.GetCell(2).CellStyle = cellstyle_travel_value_red;
                 datarow7.GetCell(3).CellStyle = cellstyle_travel_value_red;
@@ -307,26 +307,26 @@ namespace LanroVel.Utils
             HSSFRow datarow8 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow8.HeightInPoints = 25;
             datarow8.CreateCell(0).SetCellValue(T._("按键提示音"));
-            if (!LanroVelar.KeyToneAllowAvailable)
+            if (!loggerPar.KeyToneAllowAvailable)
             {
                 datarow8.CreateCell(1).SetCellValue(LanroVel.Consts.Default.NotApplicable);
             }
             else
             {
-                datarow8.CreateCell(1).SetCellValue(LanroVelar.KeyToneAllowDesc);
+                datarow8.CreateCell(1).SetCellValue(loggerPar.KeyToneAllowDesc);
             }
             datarow8.CreateCell(2).SetCellValue(T._("超限间隔缩短"));
-            if (!LanroVelar.IntervalShortenedAvailable)
+            if (!loggerPar.IntervalShortenedAvailable)
             {
                 datarow8.CreateCell(3).SetCellValue(Default.NotApplicable);
             }
             else
             {
-                datarow8.CreateCell(3).SetCellValue(LanroVelar.IntervalShortenedDesc);
+                datarow8.CreateCell(3).SetCellValue(loggerPar.IntervalShortenedDesc);
             }
             datarow8.CreateCell(4).SetCellValue(string.Empty);
             datarow8.CreateCell(5).SetCellValue(string.Empty);
-            if ( (int)LanroVelar.ModelValue == 50)
+            if ( (int)loggerPar.ModelValue == 50)
             {
                 datarow8.GetCell(0).CellStyle = cellstyle_travel_value_red;
                 datarow8.GetCell(1).CellStyle = cellstyle_travel_value_red;
@@ -336,7 +336,7 @@ namespace LanroVel.Utils
                 datarow8.GetCell(0).CellStyle = cellstyle_travel_black;
                 datarow8.GetCell(1).CellStyle = cellstyle_travel_black;
             }
-            if ((int)LanroVelar.ProtocolVersion != 48)
+            if ((int)loggerPar.ProtocolVersion != 48)
             {
                 datarow8.GetCell(2).CellStyle = cellstyle_travel_value_red;
                 datarow8.GetCell(3).CellStyle = cellstyle_travel_value_red;
@@ -359,14 +359,14 @@ namespace LanroVel.Utils
             HSSFRow datarow10 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow10.HeightInPoints = 25;
             datarow10.CreateCell(0).SetCellValue(T._("序列号"));
-            datarow10.CreateCell(1).SetCellValue(LanroVelar.SerialNum);
+            datarow10.CreateCell(1).SetCellValue(loggerPar.SerialNum);
             datarow10.GetCell(0).CellStyle = cellstyle_travel_black;
             datarow10.GetCell(1).CellStyle = cellstyle_travel_black;
 
             HSSFRow datarow11 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow11.HeightInPoints = 25;
             datarow11.CreateCell(0).SetCellValue(T._("行程描述"));
-            datarow11.CreateCell(1).SetCellValue(LanroVelar.TravelDesc);
+            datarow11.CreateCell(1).SetCellValue(loggerPar.TravelDesc);
             datarow11.GetCell(0).CellStyle = cellstyle_travel_black;
             datarow11.GetCell(1).CellStyle = cellstyle_travel_black;
 
@@ -383,7 +383,7 @@ namespace LanroVel.Utils
             HSSFRow datarow13 = (HSSFRow)sheet1.CreateRow(++N0);
           
           
-            if (LanroVelar.UpperLimitTempValue[0] == Public.UnsedUpperSensor1(LanroVelar))
+            if (loggerPar.UpperLimitTempValue[0] == Public.UnsedUpperSensor1(loggerPar))
             {
                 preastaradd = cellstyle_insufficient_black_sheet1;
                 datarow13.HeightInPoints = 25;
@@ -396,7 +396,7 @@ namespace LanroVel.Utils
             }
             else
             {
-                if (LanroVelar.AlarmStatusUpTempDesc[0] == T._("正常"))
+                if (loggerPar.AlarmStatusUpTempDesc[0] == T._("正常"))
                 {
                     preastaradd = cellstyle_insufficient_black_sheet1;
                 }
@@ -405,8 +405,8 @@ namespace LanroVel.Utils
                     preastaradd = cellstyle_insufficient_orange_sheet1;
                 }
                 datarow13.HeightInPoints = 25;
-                datarow13.CreateCell(0).SetCellValue(T._("高于1:") + LanroVelar.UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
-                datarow13.CreateCell(1).SetCellValue(LanroVelar.AlarmStatusUpTempDesc[0]);
+                datarow13.CreateCell(0).SetCellValue(T._("高于1:") + loggerPar.UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                datarow13.CreateCell(1).SetCellValue(loggerPar.AlarmStatusUpTempDesc[0]);
                 datarow13.CreateCell(2).SetCellValue(string.Empty);
                 datarow13.GetCell(0).CellStyle = preastaradd;
                 datarow13.GetCell(1).CellStyle = preastaradd;
@@ -423,7 +423,7 @@ namespace LanroVel.Utils
             datarow14.GetCell(2).CellStyle = cellstyle_insufficient_black_sheet1_DR0;
 
             HSSFRow datarow15;
-            if (LanroVelar.LowerLimitTempValue[0] == Public.UnsedLowerSensor1(LanroVelar))
+            if (loggerPar.LowerLimitTempValue[0] == Public.UnsedLowerSensor1(loggerPar))
             {
                 preastaradd = cellstyle_insufficient_black_sheet1;
                 datarow15 = (HSSFRow)sheet1.CreateRow(++N0);
@@ -437,7 +437,7 @@ namespace LanroVel.Utils
             }
             else
             {
-                if (LanroVelar.AlarmStatusDownTempDesc[0] == T._("正常"))
+                if (loggerPar.AlarmStatusDownTempDesc[0] == T._("正常"))
                 {
                     preastaradd = cellstyle_insufficient_black_sheet1;
                 }
@@ -447,8 +447,8 @@ namespace LanroVel.Utils
                 }
                 datarow15 = (HSSFRow)sheet1.CreateRow(++N0);
                 datarow15.HeightInPoints = 25;
-                datarow15.CreateCell(0).SetCellValue(T._("低于1:") + LanroVelar.LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
-                datarow15.CreateCell(1).SetCellValue(LanroVelar.AlarmStatusDownTempDesc[0]);
+                datarow15.CreateCell(0).SetCellValue(T._("低于1:") + loggerPar.LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                datarow15.CreateCell(1).SetCellValue(loggerPar.AlarmStatusDownTempDesc[0]);
                 datarow15.CreateCell(2).SetCellValue(string.Empty);
                 datarow15.GetCell(0).CellStyle = preastaradd;
                 datarow15.GetCell(1).CellStyle = preastaradd;
@@ -457,9 +457,9 @@ namespace LanroVel.Utils
      
 
             HSSFRow datarow17;
-            if (LanroVelar.Sensor2AlarmAviable)
+            if (loggerPar.Sensor2AlarmAviable)
             {
-                if (LanroVelar.UpperLimitHumiValue[0] == Public.UnsedUpperSensor2(LanroVelar) && LanroVelar.UpperLimitHumiValue[0] == Public.UnsedLowerSensor2(LanroVelar))
+                if (loggerPar.UpperLimitHumiValue[0] == Public.UnsedUpperSensor2(loggerPar) && loggerPar.UpperLimitHumiValue[0] == Public.UnsedLowerSensor2(loggerPar))
                 {
                     preastaradd = cellstyle_insufficient_black_sheet1;
                     datarow17 = (HSSFRow)sheet1.CreateRow(++N0);
@@ -473,7 +473,7 @@ namespace LanroVel.Utils
                 }
                 else
                 {
-                    if (LanroVelar.AlarmStatusUpHumiDesc[0] == T._("正常"))
+                    if (loggerPar.AlarmStatusUpHumiDesc[0] == T._("正常"))
                     {
                         preastaradd = cellstyle_insufficient_black_sheet1;
                     }
@@ -483,8 +483,8 @@ namespace LanroVel.Utils
                     }
                     datarow17 = (HSSFRow)sheet1.CreateRow(++N0);
                     datarow17.HeightInPoints = 25;
-                    datarow17.CreateCell(0).SetCellValue(T._("高于:") + LanroVelar.UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
-                    datarow17.CreateCell(1).SetCellValue(LanroVelar.AlarmStatusUpHumiDesc[0]);
+                    datarow17.CreateCell(0).SetCellValue(T._("高于:") + loggerPar.UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
+                    datarow17.CreateCell(1).SetCellValue(loggerPar.AlarmStatusUpHumiDesc[0]);
                     datarow17.CreateCell(2).SetCellValue(string.Empty);
                     datarow17.GetCell(0).CellStyle = preastaradd;
                     datarow17.GetCell(1).CellStyle = preastaradd;
@@ -501,7 +501,7 @@ namespace LanroVel.Utils
                 datarow16.GetCell(2).CellStyle = cellstyle_insufficient_black_sheet1_DR0;
 
                 HSSFRow datarow18;
-                if (LanroVelar.LowerLimitHumiValue[0] == -Public.UnsedUpperSensor2(LanroVelar) && LanroVelar.LowerLimitHumiValue[0] == -Public.UnsedLowerSensor2(LanroVelar))
+                if (loggerPar.LowerLimitHumiValue[0] == -Public.UnsedUpperSensor2(loggerPar) && loggerPar.LowerLimitHumiValue[0] == -Public.UnsedLowerSensor2(loggerPar))
                 {
                     preastaradd = cellstyle_insufficient_black_sheet1;
                     datarow18 = (HSSFRow)sheet1.CreateRow(++N0);
@@ -515,7 +515,7 @@ namespace LanroVel.Utils
                 }
                 else
                 {
-                    if (LanroVelar.AlarmStatusDownHumiDesc[0] == T._("正常"))
+                    if (loggerPar.AlarmStatusDownHumiDesc[0] == T._("正常"))
                     {
                         preastaradd = cellstyle_insufficient_black_sheet1;
                     }
@@ -525,8 +525,8 @@ namespace LanroVel.Utils
                     }
                     datarow18 = (HSSFRow)sheet1.CreateRow(++N0);
                     datarow18.HeightInPoints = 25;
-                    datarow18.CreateCell(0).SetCellValue(T._("低于:") + LanroVelar.LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
-                    datarow18.CreateCell(1).SetCellValue(LanroVelar.AlarmStatusDownHumiDesc[0]);
+                    datarow18.CreateCell(0).SetCellValue(T._("低于:") + loggerPar.LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
+                    datarow18.CreateCell(1).SetCellValue(loggerPar.AlarmStatusDownHumiDesc[0]);
                     datarow18.CreateCell(2).SetCellValue(string.Empty);
                     datarow18.GetCell(0).CellStyle = preastaradd;
                     datarow18.GetCell(1).CellStyle = preastaradd;
@@ -548,10 +548,10 @@ namespace LanroVel.Utils
             HSSFRow datarow20 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow20.HeightInPoints = 25;
             datarow20.CreateCell(0).SetCellValue(T._("已记录次数"));
-            datarow20.CreateCell(1).SetCellValue(LanroVelar.RecordsNumberActual.ToString());
+            datarow20.CreateCell(1).SetCellValue(loggerPar.RecordsNumberActual.ToString());
             datarow20.CreateCell(2).SetCellValue(string.Empty);
             datarow20.CreateCell(3).SetCellValue(T._("平均动力学温度(MKT)"));
-            datarow20.CreateCell(4).SetCellValue(LanroVelar.MKTDSC);
+            datarow20.CreateCell(4).SetCellValue(loggerPar.MKTDSC);
             datarow20.GetCell(0).CellStyle = cellstyle_travel_black;
             datarow20.GetCell(1).CellStyle = cellstyle_travel_black;
             datarow20.GetCell(2).CellStyle = cellstyle_travel_black;
@@ -560,10 +560,10 @@ namespace LanroVel.Utils
             HSSFRow datarow21 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow21.HeightInPoints = 25;
             datarow21.CreateCell(0).SetCellValue(T._("首条记录时间"));
-            datarow21.CreateCell(1).SetCellValue(LanroVelar.FirstRecordTimeDSC);
+            datarow21.CreateCell(1).SetCellValue(loggerPar.FirstRecordTimeDSC);
             datarow21.CreateCell(2).SetCellValue(string.Empty);
             datarow21.CreateCell(3).SetCellValue(T._("末条记录时间"));
-            datarow21.CreateCell(4).SetCellValue(LanroVelar.LastRecordTIimeDSC);
+            datarow21.CreateCell(4).SetCellValue(loggerPar.LastRecordTIimeDSC);
             datarow21.GetCell(0).CellStyle = cellstyle_travel_black;
             datarow21.GetCell(1).CellStyle = cellstyle_travel_blackNormal_topE;
             datarow21.GetCell(2).CellStyle = cellstyle_travel_black;
@@ -572,23 +572,23 @@ namespace LanroVel.Utils
             HSSFRow datarow22 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow22.HeightInPoints = 25;
             datarow22.CreateCell(0).SetCellValue(T._("最大值") + "(" + Public.Sensor1Name + ")");
-            if (LanroVelar.MaxTemValue == LanroVel.Consts.Default.ErrorValueSoftware || LanroVelar.MaxTemValue == Default.ErrorValueSoftware)
+            if (loggerPar.MaxTemValue == LanroVel.Consts.Default.ErrorValueSoftware || loggerPar.MaxTemValue == Default.ErrorValueSoftware)
             {
                 datarow22.CreateCell(1).SetCellValue(Default.NotApplicable);
             }
             else
             {
-                datarow22.CreateCell(1).SetCellValue(LanroVelar.MaxTemDSC);
+                datarow22.CreateCell(1).SetCellValue(loggerPar.MaxTemDSC);
             }
             datarow22.CreateCell(2).SetCellValue(string.Empty);
             datarow22.CreateCell(3).SetCellValue(T._("最小值")+ "(" + Public.Sensor1Name + ")");
-            if (LanroVelar.MinTemValue == LanroVel.Consts.Default.ErrorValueSoftware || LanroVelar.MinTemValue == Default.ErrorValueSoftware)
+            if (loggerPar.MinTemValue == LanroVel.Consts.Default.ErrorValueSoftware || loggerPar.MinTemValue == Default.ErrorValueSoftware)
             {
                 datarow22.CreateCell(4).SetCellValue(Default.NotApplicable);
             }
             else
             {
-                 datarow22.CreateCell(4).SetCellValue(LanroVelar.MinTemDSC);
+                 datarow22.CreateCell(4).SetCellValue(loggerPar.MinTemDSC);
             }
             datarow22.GetCell(0).CellStyle = cellstyle_travel_black;
             datarow22.GetCell(1).CellStyle = cellstyle_travel_blackNormal_topE;
@@ -599,17 +599,17 @@ namespace LanroVel.Utils
             HSSFRow datarow23 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow23.HeightInPoints = 25;
             datarow23.CreateCell(0).SetCellValue(T._("平均值") + "(" + Public.Sensor1Name + ")");
-            if (LanroVelar.AverageTemValue == LanroVel.Consts.Default.ErrorValueSoftware || LanroVelar.MinTemValue == Default.ErrorValueSoftware)
+            if (loggerPar.AverageTemValue == LanroVel.Consts.Default.ErrorValueSoftware || loggerPar.MinTemValue == Default.ErrorValueSoftware)
             {
                 datarow23.CreateCell(1).SetCellValue(Default.NotApplicable);
             }
             else
             {
-                datarow23.CreateCell(1).SetCellValue(LanroVelar.AverageTemDSC);
+                datarow23.CreateCell(1).SetCellValue(loggerPar.AverageTemDSC);
             }
             datarow23.CreateCell(2).SetCellValue(string.Empty);
             datarow23.CreateCell(3).SetCellValue(T._("记录时长"));
-            datarow23.CreateCell(4).SetCellValue(LanroVelar.ElapsedTimeDesc);
+            datarow23.CreateCell(4).SetCellValue(loggerPar.ElapsedTimeDesc);
             datarow23.GetCell(0).CellStyle = cellstyle_travel_black;
             datarow23.GetCell(1).CellStyle = cellstyle_travel_black;
             datarow23.GetCell(2).CellStyle = cellstyle_travel_black;
@@ -619,7 +619,7 @@ namespace LanroVel.Utils
             HSSFRow datarow24 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow24.HeightInPoints = 25;
             datarow24.CreateCell(0).SetCellValue(T._("首次报警") + "(" + Public.Sensor1Name + ")");
-            datarow24.CreateCell(1).SetCellValue(LanroVelar.FirstTiggeredTempDSC);
+            datarow24.CreateCell(1).SetCellValue(loggerPar.FirstTiggeredTempDSC);
             datarow24.CreateCell(2).SetCellValue(string.Empty);
             datarow24.CreateCell(3).SetCellValue(string.Empty);
             datarow24.CreateCell(4).SetCellValue(string.Empty);
@@ -634,26 +634,26 @@ namespace LanroVel.Utils
             datarow26.HeightInPoints = 25;
             HSSFRow datarow27 = (HSSFRow)sheet1.CreateRow(++N0);
             datarow27.HeightInPoints = 25;
-            if (LanroVelar.Sensor2AlarmAviable)
+            if (loggerPar.Sensor2AlarmAviable)
             {
                 datarow25.CreateCell(0).SetCellValue(T._("最大值") + "(" + Public.Sensor2Name + ")");
-                if (LanroVelar.MaxHumiValue == LanroVel.Consts.Default.ErrorValueSoftware)
+                if (loggerPar.MaxHumiValue == LanroVel.Consts.Default.ErrorValueSoftware)
                 {
                     datarow25.CreateCell(1).SetCellValue(Default.NotApplicable);
                 }
                 else
                 {
-                    datarow25.CreateCell(1).SetCellValue(LanroVelar.MaxHumiDSC + Public.Sensor2Unit);
+                    datarow25.CreateCell(1).SetCellValue(loggerPar.MaxHumiDSC + Public.Sensor2Unit);
                 }
                 datarow25.CreateCell(2).SetCellValue(string.Empty);
                 datarow25.CreateCell(3).SetCellValue(T._("最小值") + "(" + Public.Sensor2Name + ")");
-                if (LanroVelar.MinHumiValue == LanroVel.Consts.Default.ErrorValueSoftware)
+                if (loggerPar.MinHumiValue == LanroVel.Consts.Default.ErrorValueSoftware)
                 {
                     datarow25.CreateCell(4).SetCellValue(Default.NotApplicable);
                 }
                 else
                 {
-                    datarow25.CreateCell(4).SetCellValue(LanroVelar.MinHumiDSC + Public.Sensor2Unit);
+                    datarow25.CreateCell(4).SetCellValue(loggerPar.MinHumiDSC + Public.Sensor2Unit);
                 }
                 datarow25.GetCell(0).CellStyle = cellstyle_travel_black;
                 datarow25.GetCell(1).CellStyle = cellstyle_travel_blackNormal_topE;
@@ -662,13 +662,13 @@ namespace LanroVel.Utils
                 datarow25.GetCell(4).CellStyle = cellstyle_travel_blackNormal_topE;
 
                 datarow26.CreateCell(0).SetCellValue(T._("平均值") + "(" + Public.Sensor2Name + ")");
-                if (LanroVelar.AverageHumiValue == LanroVel.Consts.Default.ErrorValueSoftware)
+                if (loggerPar.AverageHumiValue == LanroVel.Consts.Default.ErrorValueSoftware)
                 {
                     datarow26.CreateCell(1).SetCellValue(Default.NotApplicable);
                 }
                 else
                 {
-                    datarow26.CreateCell(1).SetCellValue(LanroVelar.AverageHumiDSC + Public.Sensor2Unit);
+                    datarow26.CreateCell(1).SetCellValue(loggerPar.AverageHumiDSC + Public.Sensor2Unit);
                 }
                 datarow26.CreateCell(2).SetCellValue(string.Empty);
                 datarow26.CreateCell(3).SetCellValue(string.Empty);
@@ -680,7 +680,7 @@ namespace LanroVel.Utils
                 datarow26.GetCell(4).CellStyle = cellstyle_travel_black;
 
                 datarow27.CreateCell(0).SetCellValue(T._("首次报警") + "(" + Public.Sensor2Name + ")");
-                datarow27.CreateCell(1).SetCellValue(LanroVelar.FirstTiggeredHumiDSC);
+                datarow27.CreateCell(1).SetCellValue(loggerPar.FirstTiggeredHumiDSC);
                 datarow27.CreateCell(2).SetCellValue(string.Empty);
                 datarow27.CreateCell(3).SetCellValue(string.Empty);
                 datarow27.CreateCell(4).SetCellValue(string.Empty);
@@ -748,7 +748,7 @@ namespace LanroVel.Utils
             HSSFCellStyle cellstyle1 = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
             N1++;
 
-            foreach (DataRow dr in LanroVelar.RecordDT.Rows)
+            foreach (DataRow dr in loggerPar.RecordDT.Rows)
             {
                 HSSFRow dataRow = (HSSFRow)sheet1.CreateRow(N1);
                 if ((float)dr["Value1"] == LanroVel.Consts.Default.ErrorValueSoftware)
@@ -758,12 +758,12 @@ namespace LanroVel.Utils
                 }
                 else
                 {
-                    if ((float)dr["Value1"] >= LanroVelar.UpperLimitTempValue[0])
+                    if ((float)dr["Value1"] >= loggerPar.UpperLimitTempValue[0])
                     {
                         cellstyle2 = cellstyle_insufficient_red_sheet2;
                         cellstyle1 = cellstyle_travel_value_red_topE;
                     }
-                    else if ((float)dr["Value1"] <= LanroVelar.LowerLimitTempValue[0])
+                    else if ((float)dr["Value1"] <= loggerPar.LowerLimitTempValue[0])
                     {
                         cellstyle2 = cellstyle_travel_value_orange;
                         cellstyle1 = cellstyle_travel_value_orange_topE;
@@ -775,18 +775,18 @@ namespace LanroVel.Utils
                     }
                 }
 
-                if (LanroVelar.Sensor2AlarmAviable)
+                if (loggerPar.Sensor2AlarmAviable)
                 {
                     try
                     { 
                         if (cellstyle2 == cellstyle_travel_value_black_topE)
                         {
-                            if ((float)dr["Value2"] >= LanroVelar.UpperLimitHumiValue[0])
+                            if ((float)dr["Value2"] >= loggerPar.UpperLimitHumiValue[0])
                             {
                                 cellstyle2 = cellstyle_insufficient_red_sheet2;
                                 cellstyle1 = cellstyle_travel_value_red_topE;
                             }
-                            else if ((float)dr["Value2"] <= LanroVelar.LowerLimitHumiValue[0])
+                            else if ((float)dr["Value2"] <= loggerPar.LowerLimitHumiValue[0])
                             {
                                 cellstyle2 = cellstyle_travel_value_orange;
                                 cellstyle1 = cellstyle_travel_value_orange_topE;
@@ -843,7 +843,7 @@ namespace LanroVel.Utils
                         dr3.CellStyle = cellstyle2;
                     }
 
-                    if (LanroVelar.Sensor2AlarmAviable)
+                    if (loggerPar.Sensor2AlarmAviable)
                     {
                         try
                         {
@@ -873,7 +873,7 @@ namespace LanroVel.Utils
             }
 
             //导出签注数据
-            List<SignInfo> signInfos = Report.Helper.GetSignInfos(LanroVelar);
+            List<SignInfo> signInfos = Report.Helper.GetSignInfos(loggerPar);
             if (signInfos.Count > 0)
             {
                 HSSFSheet sheet3 = (HSSFSheet)hssfworkbook.CreateSheet(T._("签注信息"));
@@ -881,7 +881,7 @@ namespace LanroVel.Utils
             }
 
             //导出操作日志
-            List<UserLog> userLogs = Report.Helper.GetLogInfos(LanroVelar);
+            List<UserLog> userLogs = Report.Helper.GetLogInfos(loggerPar);
             if (userLogs.Count > 0)
             {
                 HSSFSheet sheet4 = (HSSFSheet)hssfworkbook.CreateSheet(T._("审计信息"));

@@ -17,13 +17,13 @@ namespace LanroVel.Utils {
     using System.IO;
 
     internal partial class ExportReport {
-        internal MemoryStream ExportExcelSingleUsb(USBParameters LanroVelar, string time, string picPath) {
+        internal MemoryStream ExportExcelSingleUsb(USBParameters loggerPar, string time, string picPath) {
             string temp = string.Empty;
             HSSFWorkbook workbook = new HSSFWorkbook();
             HSSFSheet sheet = null;
             HSSFSheet sheet_1 = null;
             string sheetName = T._("数据表");
-            if (LanroVelar.RecordsNumberRead >= 65535) {
+            if (loggerPar.RecordsNumberRead >= 65535) {
                 sheetName = T._("数据表") + "_1";
                 sheet = (HSSFSheet)workbook.CreateSheet(sheetName);
                 sheet_1 = (HSSFSheet)workbook.CreateSheet(T._("数据表") + "_2");
@@ -212,16 +212,16 @@ namespace LanroVel.Utils {
             HSSFRow createRow2 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             createRow2.HeightInPoints = 25;
             createRow2.CreateCell(0).SetCellValue(T._("设备型号"));
-            createRow2.CreateCell(1).SetCellValue(LanroVelar.ModelDesc);
+            createRow2.CreateCell(1).SetCellValue(loggerPar.ModelDesc);
             createRow2.CreateCell(2).SetCellValue(string.Empty);
             createRow2.CreateCell(3).SetCellValue(T._("传感器类型"));
-            if (!LanroVelar.Sensor2AlarmAviable) {
-                createRow2.CreateCell(4).SetCellValue(Public.Sensor1Name + "(" + LanroVelar.SensorTypeTempDesc + ")");
+            if (!loggerPar.Sensor2AlarmAviable) {
+                createRow2.CreateCell(4).SetCellValue(Public.Sensor1Name + "(" + loggerPar.SensorTypeTempDesc + ")");
             } else {
-                if (LanroVelar.IsGSP8AProduct() && LanroVelar.SensorTypeTempDesc == T._("内置")) {
-                    createRow2.CreateCell(4).SetCellValue(Public.Sensor1Name + "(" + LanroVelar.SensorTypeTempDesc + ")");
+                if (loggerPar.IsGSP8AProduct() && loggerPar.SensorTypeTempDesc == T._("内置")) {
+                    createRow2.CreateCell(4).SetCellValue(Public.Sensor1Name + "(" + loggerPar.SensorTypeTempDesc + ")");
                 } else {
-                    createRow2.CreateCell(4).SetCellValue(Public.Sensor1Name + " & " + Public.Sensor2Name + "(" + LanroVelar.SensorTypeTempDesc + ")");
+                    createRow2.CreateCell(4).SetCellValue(Public.Sensor1Name + " & " + Public.Sensor2Name + "(" + loggerPar.SensorTypeTempDesc + ")");
                 }
             }
             createRow2.GetCell(0).CellStyle = cellReportStyle_1;
@@ -234,10 +234,10 @@ namespace LanroVel.Utils {
             HSSFRow createRow3 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             createRow3.HeightInPoints = 25;
             createRow3.CreateCell(0).SetCellValue(T._("序列号"));
-            createRow3.CreateCell(1).SetCellValue(LanroVelar.SerialNum);
+            createRow3.CreateCell(1).SetCellValue(loggerPar.SerialNum);
             createRow3.CreateCell(2).SetCellValue(string.Empty);
             createRow3.CreateCell(3).SetCellValue(T._("固件版本号"));
-            createRow3.CreateCell(4).SetCellValue(LanroVelar.FirmwareVersionDesc);
+            createRow3.CreateCell(4).SetCellValue(loggerPar.FirmwareVersionDesc);
             createRow3.GetCell(0).CellStyle = cellReportStyle_1;
             createRow3.GetCell(1).CellStyle = cellReportStyle_1;
             createRow3.GetCell(2).CellStyle = cellReportStyle_1;
@@ -255,7 +255,7 @@ namespace LanroVel.Utils {
             HSSFRow createRow5 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             createRow5.HeightInPoints = 25;
             createRow5.CreateCell(0).SetCellValue(T._("行程编码"));
-            createRow5.CreateCell(1).SetCellValue(LanroVelar.TravelNum);
+            createRow5.CreateCell(1).SetCellValue(loggerPar.TravelNum);
             createRow5.GetCell(0).CellStyle = cellReportStyle_1;
             createRow5.GetCell(1).CellStyle = cellReportStyle_1;
 
@@ -263,7 +263,7 @@ namespace LanroVel.Utils {
             HSSFRow createRow6 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             createRow6.HeightInPoints = 25;
             createRow6.CreateCell(0).SetCellValue(T._("行程描述"));
-            createRow6.CreateCell(1).SetCellValue(LanroVelar.TravelDesc);
+            createRow6.CreateCell(1).SetCellValue(loggerPar.TravelDesc);
             createRow6.GetCell(0).CellStyle = cellReportStyle_1;
             createRow6.GetCell(1).CellStyle = cellReportStyle_1;
 
@@ -278,10 +278,10 @@ namespace LanroVel.Utils {
             HSSFRow createRow8 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             createRow8.HeightInPoints = 25;
             createRow8.CreateCell(0).SetCellValue(T._("启动模式"));
-            createRow8.CreateCell(1).SetCellValue(LanroVelar.StartModelDesc);
+            createRow8.CreateCell(1).SetCellValue(loggerPar.StartModelDesc);
             createRow8.CreateCell(2).SetCellValue(string.Empty);
             createRow8.CreateCell(3).SetCellValue(T._("记录间隔"));
-            createRow8.CreateCell(4).SetCellValue(LanroVelar.IntervalDesc);
+            createRow8.CreateCell(4).SetCellValue(loggerPar.IntervalDesc);
             createRow8.GetCell(0).CellStyle = cellReportStyle_1;
             createRow8.GetCell(1).CellStyle = cellReportStyle_1;
             createRow8.GetCell(2).CellStyle = cellReportStyle_1;
@@ -292,10 +292,10 @@ namespace LanroVel.Utils {
             HSSFRow createRow9 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             createRow9.HeightInPoints = 25;
             createRow9.CreateCell(0).SetCellValue(T._("启动延时"));
-            createRow9.CreateCell(1).SetCellValue(LanroVelar.DelayTimeDSC);
+            createRow9.CreateCell(1).SetCellValue(loggerPar.DelayTimeDSC);
             createRow9.CreateCell(2).SetCellValue(string.Empty);
             createRow9.CreateCell(3).SetCellValue(T._("多重启动"));
-            createRow9.CreateCell(4).SetCellValue(LanroVelar.RepeatedlyStartDesc);
+            createRow9.CreateCell(4).SetCellValue(loggerPar.RepeatedlyStartDesc);
             createRow9.GetCell(0).CellStyle = cellReportStyle_1;
             createRow9.GetCell(1).CellStyle = cellReportStyle_1;
             createRow9.GetCell(2).CellStyle = cellReportStyle_1;
@@ -306,10 +306,10 @@ namespace LanroVel.Utils {
             HSSFRow createRow10 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             createRow10.HeightInPoints = 25;
             createRow10.CreateCell(0).SetCellValue(T._("时区"));
-            createRow10.CreateCell(1).SetCellValue(LanroVelar.TimeZoneDesc);
+            createRow10.CreateCell(1).SetCellValue(loggerPar.TimeZoneDesc);
             createRow10.CreateCell(2).SetCellValue(string.Empty);
             createRow10.CreateCell(3).SetCellValue(T._("停止模式"));
-            createRow10.CreateCell(4).SetCellValue(LanroVelar.StopModeSetDesc);
+            createRow10.CreateCell(4).SetCellValue(loggerPar.StopModeSetDesc);
             createRow10.GetCell(0).CellStyle = cellReportStyle_1;
             createRow10.GetCell(1).CellStyle = cellReportStyle_1;
             createRow10.GetCell(2).CellStyle = cellReportStyle_1;
@@ -320,18 +320,18 @@ namespace LanroVel.Utils {
             HSSFRow createRow11 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             createRow11.HeightInPoints = 25;
             createRow11.CreateCell(0).SetCellValue(T._("光照"));
-            createRow11.CreateCell(1).SetCellValue(LanroVelar.IlluminationDesc);
+            createRow11.CreateCell(1).SetCellValue(loggerPar.IlluminationDesc);
             createRow11.CreateCell(2).SetCellValue(string.Empty);
             createRow11.CreateCell(3).SetCellValue(T._("超限后间隔缩短"));
-            createRow11.CreateCell(4).SetCellValue(LanroVelar.IntervalShortenedDesc);
+            createRow11.CreateCell(4).SetCellValue(loggerPar.IntervalShortenedDesc);
             HSSFCellStyle useStyle = cellReportStyle_1;
-            if (!LanroVelar.IlluminationAviable) {
+            if (!loggerPar.IlluminationAviable) {
                 useStyle = cellStyle1_state_grey;
             }
             createRow11.GetCell(0).CellStyle = useStyle;
             createRow11.GetCell(1).CellStyle = useStyle;
             createRow11.GetCell(2).CellStyle = useStyle;
-            if (LanroVelar.IntervalShortenedAvailable) {
+            if (loggerPar.IntervalShortenedAvailable) {
                 useStyle = cellReportStyle_1;
             } else {
                 useStyle = cellStyle1_state_grey;
@@ -350,9 +350,9 @@ namespace LanroVel.Utils {
             markTimeContenRow1.HeightInPoints = 25;    // 此行的高度
             HSSFRow markTimeContenRow2 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             markTimeContenRow2.HeightInPoints = 25;
-            if (LanroVelar.MarkRecord.Count > 0) {
-                for (int markTimeIndex = 0; markTimeIndex < LanroVelar.MarkRecord.Count; markTimeIndex++) {
-                    string markTimeContent = Report.Helper.GetMarkRecord(LanroVelar, LanroVelar.MarkRecord[markTimeIndex]);
+            if (loggerPar.MarkRecord.Count > 0) {
+                for (int markTimeIndex = 0; markTimeIndex < loggerPar.MarkRecord.Count; markTimeIndex++) {
+                    string markTimeContent = Report.Helper.GetMarkRecord(loggerPar, loggerPar.MarkRecord[markTimeIndex]);
                     HSSFCellStyle markTimeStyle = cellStyle1_brightgreen;
                     if (markTimeIndex < 5) {
                         markTimeContenRow1.CreateCell(markTimeIndex).SetCellValue(markTimeContent);
@@ -381,9 +381,9 @@ namespace LanroVel.Utils {
             createRow9_sub.GetCell(3).CellStyle = cellReportStyle_data;
             createRow9_sub.GetCell(4).CellStyle = cellReportStyle_data;
 
-            if (LanroVelar.AlarmModeTempValue == 2) {
+            if (loggerPar.AlarmModeTempValue == 2) {
                 // 高于 3
-                if (LanroVelar.UpperLimitTempValue[2] == Public.UnsedUpperSensor1(LanroVelar) || LanroVelar.UpperLimitTempValue[2] == Public.UnsedLowerSensor1(LanroVelar)) {
+                if (loggerPar.UpperLimitTempValue[2] == Public.UnsedUpperSensor1(loggerPar) || loggerPar.UpperLimitTempValue[2] == Public.UnsedLowerSensor1(loggerPar)) {
                     HSSFCellStyle rowStyle = cellStyle1_state;
                     HSSFRow createCtempRow_3 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createCtempRow_3.HeightInPoints = 25; //此行的高度
@@ -399,18 +399,18 @@ namespace LanroVel.Utils {
                     createCtempRow_3.GetCell(4).CellStyle = rowStyle;
                 } else {
                     HSSFCellStyle rowStyle;
-                    if (LanroVelar.AlarmStatusUpTempDesc[2] == T._("正常")) {
+                    if (loggerPar.AlarmStatusUpTempDesc[2] == T._("正常")) {
                         rowStyle = cellStyle1_state;
                     } else {
                         rowStyle = cellStyle1_state_red;
                     }
                     HSSFRow createCtempRow_3 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createCtempRow_3.HeightInPoints = 25;   //此行的高度
-                    createCtempRow_3.CreateCell(0).SetCellValue(T._("高于3:") + LanroVelar.UpperLimitTempValue[2].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
-                    createCtempRow_3.CreateCell(1).SetCellValue(LanroVelar.AlarmDelayUpperTempDesc[2]);
-                    createCtempRow_3.CreateCell(2).SetCellValue(LanroVelar.TotalTimeUpTempDesc[2]);
-                    createCtempRow_3.CreateCell(3).SetCellValue(LanroVelar.AlarmEventUpTemp[2].ToString());
-                    createCtempRow_3.CreateCell(4).SetCellValue(LanroVelar.AlarmStatusUpTempDesc[2]);
+                    createCtempRow_3.CreateCell(0).SetCellValue(T._("高于3:") + loggerPar.UpperLimitTempValue[2].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                    createCtempRow_3.CreateCell(1).SetCellValue(loggerPar.AlarmDelayUpperTempDesc[2]);
+                    createCtempRow_3.CreateCell(2).SetCellValue(loggerPar.TotalTimeUpTempDesc[2]);
+                    createCtempRow_3.CreateCell(3).SetCellValue(loggerPar.AlarmEventUpTemp[2].ToString());
+                    createCtempRow_3.CreateCell(4).SetCellValue(loggerPar.AlarmStatusUpTempDesc[2]);
                     createCtempRow_3.GetCell(0).CellStyle = rowStyle;
                     createCtempRow_3.GetCell(1).CellStyle = rowStyle;
                     createCtempRow_3.GetCell(2).CellStyle = rowStyle;
@@ -419,7 +419,7 @@ namespace LanroVel.Utils {
                 }
 
                 // 高于 2
-                if (LanroVelar.UpperLimitTempValue[1] == Public.UnsedUpperSensor1(LanroVelar) || LanroVelar.UpperLimitTempValue[1] == Public.UnsedLowerSensor1(LanroVelar)) {
+                if (loggerPar.UpperLimitTempValue[1] == Public.UnsedUpperSensor1(loggerPar) || loggerPar.UpperLimitTempValue[1] == Public.UnsedLowerSensor1(loggerPar)) {
                     HSSFCellStyle rowStyle = cellStyle1_state;
                     HSSFRow createCtempRow_2 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createCtempRow_2.HeightInPoints = 25;   //此行的高度
@@ -435,18 +435,18 @@ namespace LanroVel.Utils {
                     createCtempRow_2.GetCell(4).CellStyle = rowStyle;
                 } else {
                     HSSFCellStyle rowStyle;
-                    if (LanroVelar.AlarmStatusUpTempDesc[1] == T._("正常")) {
+                    if (loggerPar.AlarmStatusUpTempDesc[1] == T._("正常")) {
                         rowStyle = cellStyle1_state;
                     } else {
                         rowStyle = cellStyle1_state_red;
                     }
                     HSSFRow createCtempRow_2 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createCtempRow_2.HeightInPoints = 25;   //此行的高度
-                    createCtempRow_2.CreateCell(0).SetCellValue(T._("高于2:") + LanroVelar.UpperLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
-                    createCtempRow_2.CreateCell(1).SetCellValue(LanroVelar.AlarmDelayUpperTempDesc[1]);
-                    createCtempRow_2.CreateCell(2).SetCellValue(LanroVelar.TotalTimeUpTempDesc[1]);
-                    createCtempRow_2.CreateCell(3).SetCellValue(LanroVelar.AlarmEventUpTemp[1].ToString());
-                    createCtempRow_2.CreateCell(4).SetCellValue(LanroVelar.AlarmStatusUpTempDesc[1]);
+                    createCtempRow_2.CreateCell(0).SetCellValue(T._("高于2:") + loggerPar.UpperLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                    createCtempRow_2.CreateCell(1).SetCellValue(loggerPar.AlarmDelayUpperTempDesc[1]);
+                    createCtempRow_2.CreateCell(2).SetCellValue(loggerPar.TotalTimeUpTempDesc[1]);
+                    createCtempRow_2.CreateCell(3).SetCellValue(loggerPar.AlarmEventUpTemp[1].ToString());
+                    createCtempRow_2.CreateCell(4).SetCellValue(loggerPar.AlarmStatusUpTempDesc[1]);
                     createCtempRow_2.GetCell(0).CellStyle = rowStyle;
                     createCtempRow_2.GetCell(1).CellStyle = rowStyle;
                     createCtempRow_2.GetCell(2).CellStyle = rowStyle;
@@ -456,18 +456,18 @@ namespace LanroVel.Utils {
 
                 //  高于1 
                 HSSFCellStyle tempC;
-                if (LanroVelar.AlarmStatusUpTempDesc[0] == T._("正常")) {
+                if (loggerPar.AlarmStatusUpTempDesc[0] == T._("正常")) {
                     tempC = cellStyle1_state;
                 } else {
                     tempC = cellStyle1_state_red;
                 }
                 HSSFRow createCtempRow_1 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                 createCtempRow_1.HeightInPoints = 25;    //此行的高度
-                createCtempRow_1.CreateCell(0).SetCellValue(T._("高于1:") + LanroVelar.UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
-                createCtempRow_1.CreateCell(1).SetCellValue(LanroVelar.AlarmDelayUpperTempDesc[0]);
-                createCtempRow_1.CreateCell(2).SetCellValue(LanroVelar.TotalTimeUpTempDesc[0]);
-                createCtempRow_1.CreateCell(3).SetCellValue(LanroVelar.AlarmEventUpTemp[0].ToString());
-                createCtempRow_1.CreateCell(4).SetCellValue(LanroVelar.AlarmStatusUpTempDesc[0]);
+                createCtempRow_1.CreateCell(0).SetCellValue(T._("高于1:") + loggerPar.UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                createCtempRow_1.CreateCell(1).SetCellValue(loggerPar.AlarmDelayUpperTempDesc[0]);
+                createCtempRow_1.CreateCell(2).SetCellValue(loggerPar.TotalTimeUpTempDesc[0]);
+                createCtempRow_1.CreateCell(3).SetCellValue(loggerPar.AlarmEventUpTemp[0].ToString());
+                createCtempRow_1.CreateCell(4).SetCellValue(loggerPar.AlarmStatusUpTempDesc[0]);
                 createCtempRow_1.GetCell(0).CellStyle = tempC;
                 createCtempRow_1.GetCell(1).CellStyle = tempC;
                 createCtempRow_1.GetCell(2).CellStyle = tempC;
@@ -479,7 +479,7 @@ namespace LanroVel.Utils {
                 createCtempRow_0.HeightInPoints = 25;   // 此行高度
                 createCtempRow_0.CreateCell(0).SetCellValue(T._("理想区域"));
                 createCtempRow_0.CreateCell(1).SetCellValue(T._("不限"));
-                createCtempRow_0.CreateCell(2).SetCellValue(LanroVelar.ReasonableTimeTempDSC);
+                createCtempRow_0.CreateCell(2).SetCellValue(loggerPar.ReasonableTimeTempDSC);
                 createCtempRow_0.CreateCell(3).SetCellValue(string.Empty);
                 createCtempRow_0.CreateCell(4).SetCellValue(string.Empty);
                 createCtempRow_0.GetCell(0).CellStyle = cellStyle1_state_grey;
@@ -490,18 +490,18 @@ namespace LanroVel.Utils {
 
                 // 低于 1
                 HSSFCellStyle useCell;
-                if (LanroVelar.AlarmStatusDownTempDesc[0] == T._("正常")) {
+                if (loggerPar.AlarmStatusDownTempDesc[0] == T._("正常")) {
                     useCell = cellStyle1_state;
                 } else {
                     useCell = cellStyle1_blue;
                 }
                 HSSFRow createCtempRow_u3 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                 createCtempRow_u3.HeightInPoints = 25;  //此行的高度
-                createCtempRow_u3.CreateCell(0).SetCellValue(T._("低于1:") + LanroVelar.LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
-                createCtempRow_u3.CreateCell(1).SetCellValue(LanroVelar.AlarmDelayLowerTempDesc[0]);
-                createCtempRow_u3.CreateCell(2).SetCellValue(LanroVelar.TotalTimeDownTempDesc[0]);
-                createCtempRow_u3.CreateCell(3).SetCellValue(LanroVelar.AlarmEventDownTemp[0].ToString());
-                createCtempRow_u3.CreateCell(4).SetCellValue(LanroVelar.AlarmStatusDownTempDesc[0]);
+                createCtempRow_u3.CreateCell(0).SetCellValue(T._("低于1:") + loggerPar.LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                createCtempRow_u3.CreateCell(1).SetCellValue(loggerPar.AlarmDelayLowerTempDesc[0]);
+                createCtempRow_u3.CreateCell(2).SetCellValue(loggerPar.TotalTimeDownTempDesc[0]);
+                createCtempRow_u3.CreateCell(3).SetCellValue(loggerPar.AlarmEventDownTemp[0].ToString());
+                createCtempRow_u3.CreateCell(4).SetCellValue(loggerPar.AlarmStatusDownTempDesc[0]);
                 createCtempRow_u3.GetCell(0).CellStyle = useCell;
                 createCtempRow_u3.GetCell(1).CellStyle = useCell;
                 createCtempRow_u3.GetCell(2).CellStyle = useCell;
@@ -509,7 +509,7 @@ namespace LanroVel.Utils {
                 createCtempRow_u3.GetCell(4).CellStyle = useCell;
 
                 //低于2
-                if (LanroVelar.LowerLimitTempValue[1] == Public.UnsedUpperSensor1(LanroVelar) || LanroVelar.LowerLimitTempValue[1] == Public.UnsedLowerSensor1(LanroVelar)) {
+                if (loggerPar.LowerLimitTempValue[1] == Public.UnsedUpperSensor1(loggerPar) || loggerPar.LowerLimitTempValue[1] == Public.UnsedLowerSensor1(loggerPar)) {
                     HSSFCellStyle rowStyle = cellStyle1_state;
                     HSSFRow createCtempRow_u2 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createCtempRow_u2.HeightInPoints = 25;  //此行的高度
@@ -525,18 +525,18 @@ namespace LanroVel.Utils {
                     createCtempRow_u2.GetCell(4).CellStyle = rowStyle;
                 } else {
                     HSSFCellStyle rowStyle;
-                    if (LanroVelar.AlarmStatusDownTempDesc[1] == T._("正常")) {
+                    if (loggerPar.AlarmStatusDownTempDesc[1] == T._("正常")) {
                         rowStyle = cellStyle1_state;
                     } else {
                         rowStyle = cellStyle1_blue;
                     }
                     HSSFRow createCtempRow_u2 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createCtempRow_u2.HeightInPoints = 25;  //此行的高度
-                    createCtempRow_u2.CreateCell(0).SetCellValue(T._("低于2:") + LanroVelar.LowerLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
-                    createCtempRow_u2.CreateCell(1).SetCellValue(LanroVelar.AlarmDelayLowerTempDesc[1]);
-                    createCtempRow_u2.CreateCell(2).SetCellValue(LanroVelar.TotalTimeDownTempDesc[1]);
-                    createCtempRow_u2.CreateCell(3).SetCellValue(LanroVelar.AlarmEventDownTemp[1].ToString());
-                    createCtempRow_u2.CreateCell(4).SetCellValue(LanroVelar.AlarmStatusDownTempDesc[1]);
+                    createCtempRow_u2.CreateCell(0).SetCellValue(T._("低于2:") + loggerPar.LowerLimitTempValue[1].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                    createCtempRow_u2.CreateCell(1).SetCellValue(loggerPar.AlarmDelayLowerTempDesc[1]);
+                    createCtempRow_u2.CreateCell(2).SetCellValue(loggerPar.TotalTimeDownTempDesc[1]);
+                    createCtempRow_u2.CreateCell(3).SetCellValue(loggerPar.AlarmEventDownTemp[1].ToString());
+                    createCtempRow_u2.CreateCell(4).SetCellValue(loggerPar.AlarmStatusDownTempDesc[1]);
                     createCtempRow_u2.GetCell(0).CellStyle = rowStyle;
                     createCtempRow_u2.GetCell(1).CellStyle = rowStyle;
                     createCtempRow_u2.GetCell(2).CellStyle = rowStyle;
@@ -545,11 +545,11 @@ namespace LanroVel.Utils {
                 }
 
                 // 传感器2报警
-                if (LanroVelar.Sensor2AlarmAviable) {
-                    if (LanroVelar.IsGSP8AProduct() && LanroVelar.SensorTypeTempDesc == T._("内置")) {
+                if (loggerPar.Sensor2AlarmAviable) {
+                    if (loggerPar.IsGSP8AProduct() && loggerPar.SensorTypeTempDesc == T._("内置")) {
                         //没有这一栏
                     } else {
-                        if (LanroVelar.UpperLimitHumiValue[0] == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.UpperLimitHumiValue[0] == Public.UnsedLowerSensor2(LanroVelar)) {
+                        if (loggerPar.UpperLimitHumiValue[0] == Public.UnsedUpperSensor2(loggerPar) || loggerPar.UpperLimitHumiValue[0] == Public.UnsedLowerSensor2(loggerPar)) {
                             HSSFCellStyle rowStyle = cellStyle1_state;
                             HSSFRow createCtempRow_21 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                             createCtempRow_21.HeightInPoints = 25;
@@ -565,18 +565,18 @@ namespace LanroVel.Utils {
                             createCtempRow_21.GetCell(4).CellStyle = rowStyle;
                         } else {
                             HSSFCellStyle rowStyle;
-                            if (LanroVelar.AlarmStatusUpHumiDesc[0] == T._("正常")) {
+                            if (loggerPar.AlarmStatusUpHumiDesc[0] == T._("正常")) {
                                 rowStyle = cellStyle1_state;
                             } else {
                                 rowStyle = cellStyle1_state_red;
                             }
                             HSSFRow createCtempRow_21 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                             createCtempRow_21.HeightInPoints = 25; //此行的高度
-                            createCtempRow_21.CreateCell(0).SetCellValue(T._("高于:") + LanroVelar.UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
-                            createCtempRow_21.CreateCell(1).SetCellValue(LanroVelar.AlarmDelayUpperHumiDesc[0]);
-                            createCtempRow_21.CreateCell(2).SetCellValue(LanroVelar.TotalTimeUpHumiDesc[0]);
-                            createCtempRow_21.CreateCell(3).SetCellValue(LanroVelar.AlarmEventUpHumi[0].ToString());
-                            createCtempRow_21.CreateCell(4).SetCellValue(LanroVelar.AlarmStatusUpHumiDesc[0]);
+                            createCtempRow_21.CreateCell(0).SetCellValue(T._("高于:") + loggerPar.UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
+                            createCtempRow_21.CreateCell(1).SetCellValue(loggerPar.AlarmDelayUpperHumiDesc[0]);
+                            createCtempRow_21.CreateCell(2).SetCellValue(loggerPar.TotalTimeUpHumiDesc[0]);
+                            createCtempRow_21.CreateCell(3).SetCellValue(loggerPar.AlarmEventUpHumi[0].ToString());
+                            createCtempRow_21.CreateCell(4).SetCellValue(loggerPar.AlarmStatusUpHumiDesc[0]);
                             createCtempRow_21.GetCell(0).CellStyle = rowStyle;
                             createCtempRow_21.GetCell(1).CellStyle = rowStyle;
                             createCtempRow_21.GetCell(2).CellStyle = rowStyle;
@@ -587,10 +587,10 @@ namespace LanroVel.Utils {
                         createCtempRow_02.HeightInPoints = 25; //此行的高度
                         createCtempRow_02.CreateCell(0).SetCellValue(T._("理想区域"));
                         createCtempRow_02.CreateCell(1).SetCellValue(T._("不限"));
-                        if (LanroVelar.UpperLimitHumiValue[0] == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.UpperLimitHumiValue[0] == Public.UnsedLowerSensor1(LanroVelar) || (LanroVelar.LowerLimitHumiValue[0] == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.LowerLimitHumiValue[0] == Public.UnsedLowerSensor2(LanroVelar))) {
+                        if (loggerPar.UpperLimitHumiValue[0] == Public.UnsedUpperSensor2(loggerPar) || loggerPar.UpperLimitHumiValue[0] == Public.UnsedLowerSensor1(loggerPar) || (loggerPar.LowerLimitHumiValue[0] == Public.UnsedUpperSensor2(loggerPar) || loggerPar.LowerLimitHumiValue[0] == Public.UnsedLowerSensor2(loggerPar))) {
                             createCtempRow_02.CreateCell(2).SetCellValue(string.Empty);
                         } else {
-                            createCtempRow_02.CreateCell(2).SetCellValue(LanroVelar.ReasonableTimeHumiDSC);
+                            createCtempRow_02.CreateCell(2).SetCellValue(loggerPar.ReasonableTimeHumiDSC);
                         }
                         createCtempRow_02.CreateCell(3).SetCellValue(string.Empty);
                         createCtempRow_02.CreateCell(4).SetCellValue(string.Empty);
@@ -600,7 +600,7 @@ namespace LanroVel.Utils {
                         createCtempRow_02.GetCell(3).CellStyle = cellStyle1_grey;
                         createCtempRow_02.GetCell(4).CellStyle = cellStyle1_grey;
 
-                        if (LanroVelar.LowerLimitHumiValue[0] == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.LowerLimitHumiValue[0] == Public.UnsedLowerSensor2(LanroVelar)) {
+                        if (loggerPar.LowerLimitHumiValue[0] == Public.UnsedUpperSensor2(loggerPar) || loggerPar.LowerLimitHumiValue[0] == Public.UnsedLowerSensor2(loggerPar)) {
                             HSSFCellStyle rowStyle = cellStyle1_state;
                             HSSFRow createCtempRow_3u = (HSSFRow)sheet.CreateRow(++_rowIndex);
                             createCtempRow_3u.HeightInPoints = 25; //此行的高度
@@ -616,18 +616,18 @@ namespace LanroVel.Utils {
                             createCtempRow_3u.GetCell(4).CellStyle = rowStyle;
                         } else {
                             HSSFCellStyle rowStyle;
-                            if (LanroVelar.AlarmStatusDownHumiDesc[0] == T._("正常")) {
+                            if (loggerPar.AlarmStatusDownHumiDesc[0] == T._("正常")) {
                                 rowStyle = cellStyle1_state;
                             } else {
                                 rowStyle = cellStyle1_blue;
                             }
                             HSSFRow createCtempRow_3u = (HSSFRow)sheet.CreateRow(++_rowIndex);
                             createCtempRow_3u.HeightInPoints = 25; //此行的高度
-                            createCtempRow_3u.CreateCell(0).SetCellValue(T._("低于:") + LanroVelar.LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
-                            createCtempRow_3u.CreateCell(1).SetCellValue(LanroVelar.AlarmDelayLowerHumiDesc[0]);
-                            createCtempRow_3u.CreateCell(2).SetCellValue(LanroVelar.TotalTimeDownHumiDesc[0]);
-                            createCtempRow_3u.CreateCell(3).SetCellValue(LanroVelar.AlarmEventDwonHumi[0].ToString());
-                            createCtempRow_3u.CreateCell(4).SetCellValue(LanroVelar.AlarmStatusDownHumiDesc[0]);
+                            createCtempRow_3u.CreateCell(0).SetCellValue(T._("低于:") + loggerPar.LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
+                            createCtempRow_3u.CreateCell(1).SetCellValue(loggerPar.AlarmDelayLowerHumiDesc[0]);
+                            createCtempRow_3u.CreateCell(2).SetCellValue(loggerPar.TotalTimeDownHumiDesc[0]);
+                            createCtempRow_3u.CreateCell(3).SetCellValue(loggerPar.AlarmEventDwonHumi[0].ToString());
+                            createCtempRow_3u.CreateCell(4).SetCellValue(loggerPar.AlarmStatusDownHumiDesc[0]);
                             createCtempRow_3u.GetCell(0).CellStyle = rowStyle;
                             createCtempRow_3u.GetCell(1).CellStyle = rowStyle;
                             createCtempRow_3u.GetCell(2).CellStyle = rowStyle;
@@ -636,8 +636,8 @@ namespace LanroVel.Utils {
                         }
                     }
                 }
-            } else if (LanroVelar.AlarmModeTempValue == 1) {
-                if (LanroVelar.UpperLimitTempValue[0] == Public.UnsedUpperSensor1(LanroVelar) || LanroVelar.UpperLimitTempValue[0] == Public.UnsedLowerSensor1(LanroVelar)) {
+            } else if (loggerPar.AlarmModeTempValue == 1) {
+                if (loggerPar.UpperLimitTempValue[0] == Public.UnsedUpperSensor1(loggerPar) || loggerPar.UpperLimitTempValue[0] == Public.UnsedLowerSensor1(loggerPar)) {
                     HSSFCellStyle rowStyle = cellStyle1_state;
                     HSSFRow createpowerRow_1 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createpowerRow_1.HeightInPoints = 25; //此行的高度
@@ -655,18 +655,18 @@ namespace LanroVel.Utils {
                     createpowerRow_1.GetCell(5).CellStyle = rowStyle;
                 } else {
                     HSSFCellStyle rowStyle;
-                    if (LanroVelar.AlarmStatusUpTempDesc[0] == T._("正常")) {
+                    if (loggerPar.AlarmStatusUpTempDesc[0] == T._("正常")) {
                         rowStyle = cellStyle1_state;
                     } else {
                         rowStyle = cellStyle1_state_red;
                     }
                     HSSFRow createpowerRow_1 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createpowerRow_1.HeightInPoints = 25;   //此行的高度
-                    createpowerRow_1.CreateCell(0).SetCellValue(T._("高于1:") + LanroVelar.UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
-                    createpowerRow_1.CreateCell(1).SetCellValue(LanroVelar.AlarmDelayUpperTempDesc[0]);
-                    createpowerRow_1.CreateCell(2).SetCellValue(LanroVelar.TotalTimeUpTempDesc[0]);
-                    createpowerRow_1.CreateCell(3).SetCellValue(LanroVelar.AlarmEventUpTemp[0].ToString());
-                    createpowerRow_1.CreateCell(4).SetCellValue(LanroVelar.AlarmStatusUpTempDesc[0]);
+                    createpowerRow_1.CreateCell(0).SetCellValue(T._("高于1:") + loggerPar.UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                    createpowerRow_1.CreateCell(1).SetCellValue(loggerPar.AlarmDelayUpperTempDesc[0]);
+                    createpowerRow_1.CreateCell(2).SetCellValue(loggerPar.TotalTimeUpTempDesc[0]);
+                    createpowerRow_1.CreateCell(3).SetCellValue(loggerPar.AlarmEventUpTemp[0].ToString());
+                    createpowerRow_1.CreateCell(4).SetCellValue(loggerPar.AlarmStatusUpTempDesc[0]);
                     createpowerRow_1.GetCell(0).CellStyle = rowStyle;
                     createpowerRow_1.GetCell(1).CellStyle = rowStyle;
                     createpowerRow_1.GetCell(2).CellStyle = rowStyle;
@@ -686,7 +686,7 @@ namespace LanroVel.Utils {
                 createpowerRow_0.GetCell(3).CellStyle = cellStyle1_state_grey;
                 createpowerRow_0.GetCell(4).CellStyle = cellStyle1_state_grey;
 
-                if (LanroVelar.LowerLimitTempValue[0] == Public.UnsedUpperSensor1(LanroVelar) || LanroVelar.LowerLimitTempValue[0] == Public.UnsedLowerSensor1(LanroVelar)) {
+                if (loggerPar.LowerLimitTempValue[0] == Public.UnsedUpperSensor1(loggerPar) || loggerPar.LowerLimitTempValue[0] == Public.UnsedLowerSensor1(loggerPar)) {
                     HSSFCellStyle rowStyle = cellStyle1_state;
                     HSSFRow createpowerRow_u1 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createpowerRow_u1.HeightInPoints = 25;  //此行的高度
@@ -704,18 +704,18 @@ namespace LanroVel.Utils {
                     createpowerRow_u1.GetCell(5).CellStyle = rowStyle;
                 } else {
                     HSSFCellStyle rowStyle;
-                    if (LanroVelar.AlarmStatusDownTempDesc[0] == T._("正常")) {
+                    if (loggerPar.AlarmStatusDownTempDesc[0] == T._("正常")) {
                         rowStyle = cellStyle1_state;
                     } else {
                         rowStyle = cellStyle1_blue;
                     }
                     HSSFRow createpowerRow_u1 = (HSSFRow)sheet.CreateRow(++_rowIndex);
                     createpowerRow_u1.HeightInPoints = 25;  //此行的高度
-                    createpowerRow_u1.CreateCell(0).SetCellValue(T._("低于1:") + LanroVelar.LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
-                    createpowerRow_u1.CreateCell(1).SetCellValue(LanroVelar.AlarmDelayLowerTempDesc[0]);
-                    createpowerRow_u1.CreateCell(2).SetCellValue(LanroVelar.TotalTimeDownTempDesc[0]);
-                    createpowerRow_u1.CreateCell(3).SetCellValue(LanroVelar.AlarmEventDownTemp[0].ToString());
-                    createpowerRow_u1.CreateCell(4).SetCellValue(LanroVelar.AlarmStatusDownTempDesc[0]);
+                    createpowerRow_u1.CreateCell(0).SetCellValue(T._("低于1:") + loggerPar.LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
+                    createpowerRow_u1.CreateCell(1).SetCellValue(loggerPar.AlarmDelayLowerTempDesc[0]);
+                    createpowerRow_u1.CreateCell(2).SetCellValue(loggerPar.TotalTimeDownTempDesc[0]);
+                    createpowerRow_u1.CreateCell(3).SetCellValue(loggerPar.AlarmEventDownTemp[0].ToString());
+                    createpowerRow_u1.CreateCell(4).SetCellValue(loggerPar.AlarmStatusDownTempDesc[0]);
                     createpowerRow_u1.GetCell(0).CellStyle = rowStyle;
                     createpowerRow_u1.GetCell(1).CellStyle = rowStyle;
                     createpowerRow_u1.GetCell(2).CellStyle = rowStyle;
@@ -753,27 +753,27 @@ namespace LanroVel.Utils {
             createRow13.HeightInPoints = 25;
             createRow13.CreateCell(0).SetCellValue(T._("最大值"));
 
-            if (LanroVelar.MaxTemValue == Public.UnsedUpperSensor1(LanroVelar) || LanroVelar.MaxTemValue == Public.UnsedLowerSensor1(LanroVelar)) {
+            if (loggerPar.MaxTemValue == Public.UnsedUpperSensor1(loggerPar) || loggerPar.MaxTemValue == Public.UnsedLowerSensor1(loggerPar)) {
                 temp += Default.NotApplicable;
             } else {
-                temp += LanroVelar.MaxTemDSC;
+                temp += loggerPar.MaxTemDSC;
             }
 
-            if (LanroVelar.Sensor2AlarmAviable) {
-                if (LanroVelar.IsGSP8AProduct() && LanroVelar.SensorTypeTempDesc == T._("内置")) {
+            if (loggerPar.Sensor2AlarmAviable) {
+                if (loggerPar.IsGSP8AProduct() && loggerPar.SensorTypeTempDesc == T._("内置")) {
                     //没有
                 } else {
-                    if (LanroVelar.MaxHumiValue == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.MaxHumiValue == Public.UnsedLowerSensor1(LanroVelar)) {
+                    if (loggerPar.MaxHumiValue == Public.UnsedUpperSensor2(loggerPar) || loggerPar.MaxHumiValue == Public.UnsedLowerSensor1(loggerPar)) {
                         temp += " / " + Default.NotApplicable;
                     } else {
-                        temp += " / " + LanroVelar.MaxHumiDSC + (LanroVelar.MaxHumiDSC == Default.NotApplicable ? string.Empty : Public.Sensor2Unit);
+                        temp += " / " + loggerPar.MaxHumiDSC + (loggerPar.MaxHumiDSC == Default.NotApplicable ? string.Empty : Public.Sensor2Unit);
                     }
                 }
             }
             createRow13.CreateCell(1).SetCellValue(temp);
             createRow13.CreateCell(2).SetCellValue(string.Empty);
             createRow13.CreateCell(3).SetCellValue(T._("首条记录时间"));
-            createRow13.CreateCell(4).SetCellValue(LanroVelar.FirstRecordTimeDSC);
+            createRow13.CreateCell(4).SetCellValue(loggerPar.FirstRecordTimeDSC);
             createRow13.GetCell(0).CellStyle = cellReportStyle_1;
             createRow13.GetCell(1).CellStyle = cellReportStyle_1;
             createRow13.GetCell(2).CellStyle = cellReportStyle_1;
@@ -787,20 +787,20 @@ namespace LanroVel.Utils {
 
             temp = string.Empty;
 
-            if (LanroVelar.MinTemValue == Public.UnsedUpperSensor1(LanroVelar) || LanroVelar.MinTemValue == Public.UnsedLowerSensor1(LanroVelar)) {
+            if (loggerPar.MinTemValue == Public.UnsedUpperSensor1(loggerPar) || loggerPar.MinTemValue == Public.UnsedLowerSensor1(loggerPar)) {
                 temp += Default.NotApplicable;
             } else {
-                temp += LanroVelar.MinTemDSC;
+                temp += loggerPar.MinTemDSC;
             }
 
-            if (LanroVelar.Sensor2AlarmAviable) {
-                if (LanroVelar.IsGSP8AProduct() && LanroVelar.SensorTypeTempDesc == T._("内置")) {
+            if (loggerPar.Sensor2AlarmAviable) {
+                if (loggerPar.IsGSP8AProduct() && loggerPar.SensorTypeTempDesc == T._("内置")) {
                     //没有
                 } else {
-                    if (LanroVelar.MinHumiValue == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.MinHumiValue == Public.UnsedLowerSensor2(LanroVelar)) {
+                    if (loggerPar.MinHumiValue == Public.UnsedUpperSensor2(loggerPar) || loggerPar.MinHumiValue == Public.UnsedLowerSensor2(loggerPar)) {
                         temp += " / " + Default.NotApplicable;
                     } else {
-                        temp += " / " + LanroVelar.MinHumiDSC + (LanroVelar.MinHumiDSC == Default.NotApplicable ? string.Empty : Public.Sensor2Unit);
+                        temp += " / " + loggerPar.MinHumiDSC + (loggerPar.MinHumiDSC == Default.NotApplicable ? string.Empty : Public.Sensor2Unit);
                     }
                 }
 
@@ -809,7 +809,7 @@ namespace LanroVel.Utils {
             createRow14.CreateCell(1).SetCellValue(temp);
             createRow14.CreateCell(2).SetCellValue(string.Empty);
             createRow14.CreateCell(3).SetCellValue(T._("末条记录时间"));
-            createRow14.CreateCell(4).SetCellValue(LanroVelar.LastRecordTIimeDSC + "(" + LanroVelar.StopModeActualDesc + ")");
+            createRow14.CreateCell(4).SetCellValue(loggerPar.LastRecordTIimeDSC + "(" + loggerPar.StopModeActualDesc + ")");
             createRow14.GetCell(0).CellStyle = cellReportStyle_1;
             createRow14.GetCell(1).CellStyle = cellReportStyle_1;
             createRow14.GetCell(2).CellStyle = cellReportStyle_1;
@@ -822,21 +822,21 @@ namespace LanroVel.Utils {
             createRow15.CreateCell(0).SetCellValue(T._("平均值"));
 
             temp = string.Empty;
-            if (LanroVelar.AverageTemValue == Public.UnsedUpperSensor1(LanroVelar) || LanroVelar.AverageTemValue == Public.UnsedLowerSensor1(LanroVelar)) {
+            if (loggerPar.AverageTemValue == Public.UnsedUpperSensor1(loggerPar) || loggerPar.AverageTemValue == Public.UnsedLowerSensor1(loggerPar)) {
                 temp += Default.NotApplicable;
             } else {
-                temp += LanroVelar.AverageTemDSC;
+                temp += loggerPar.AverageTemDSC;
             }
 
 
-            if (LanroVelar.Sensor2AlarmAviable) {
-                if (LanroVelar.IsGSP8AProduct() && LanroVelar.SensorTypeTempDesc == T._("内置")) {
+            if (loggerPar.Sensor2AlarmAviable) {
+                if (loggerPar.IsGSP8AProduct() && loggerPar.SensorTypeTempDesc == T._("内置")) {
                     //没有
                 } else {
-                    if (LanroVelar.AverageHumiValue == Public.UnsedUpperSensor2(LanroVelar) || LanroVelar.AverageHumiValue == Public.UnsedLowerSensor2(LanroVelar)) {
+                    if (loggerPar.AverageHumiValue == Public.UnsedUpperSensor2(loggerPar) || loggerPar.AverageHumiValue == Public.UnsedLowerSensor2(loggerPar)) {
                         temp += " / " + Default.NotApplicable;
                     } else {
-                        temp += " / " + LanroVelar.AverageHumiDSC + (LanroVelar.AverageHumiDSC == Default.NotApplicable ? string.Empty : Public.Sensor2Unit);
+                        temp += " / " + loggerPar.AverageHumiDSC + (loggerPar.AverageHumiDSC == Default.NotApplicable ? string.Empty : Public.Sensor2Unit);
                     }
                 }
             }
@@ -844,7 +844,7 @@ namespace LanroVel.Utils {
             createRow15.CreateCell(1).SetCellValue(temp);
             createRow15.CreateCell(2).SetCellValue(string.Empty);
             createRow15.CreateCell(3).SetCellValue(T._("记录时长"));
-            createRow15.CreateCell(4).SetCellValue(LanroVelar.ElapsedTimeDesc);
+            createRow15.CreateCell(4).SetCellValue(loggerPar.ElapsedTimeDesc);
             createRow15.GetCell(0).CellStyle = cellReportStyle_1;
             createRow15.GetCell(1).CellStyle = cellReportStyle_1;
             createRow15.GetCell(2).CellStyle = cellReportStyle_1;
@@ -855,15 +855,15 @@ namespace LanroVel.Utils {
             HSSFRow createRow16 = (HSSFRow)sheet.CreateRow(++_rowIndex);
             createRow16.HeightInPoints = 25;
             createRow16.CreateCell(0).SetCellValue(T._("平均动力学温度(MKT)"));
-            if (LanroVelar.MKTValue == Public.UnsedUpperSensor1(LanroVelar)) {
+            if (loggerPar.MKTValue == Public.UnsedUpperSensor1(loggerPar)) {
                 createRow16.CreateCell(1).SetCellValue(Default.NotApplicable);
 
             } else {
-                createRow16.CreateCell(1).SetCellValue(LanroVelar.MKTDSC + Public.Sensor1Unit);
+                createRow16.CreateCell(1).SetCellValue(loggerPar.MKTDSC + Public.Sensor1Unit);
             }
             createRow16.CreateCell(2).SetCellValue(string.Empty);
             createRow16.CreateCell(3).SetCellValue(T._("数据点数"));
-            createRow16.CreateCell(4).SetCellValue(LanroVelar.RecordsNumberActual.ToString());
+            createRow16.CreateCell(4).SetCellValue(loggerPar.RecordsNumberActual.ToString());
             createRow16.GetCell(0).CellStyle = cellReportStyle_1;
             createRow16.GetCell(1).CellStyle = cellReportStyle_1;
             createRow16.GetCell(2).CellStyle = cellReportStyle_1;
@@ -875,10 +875,10 @@ namespace LanroVel.Utils {
             createRow17.HeightInPoints = 25;
 
             createRow17.CreateCell(0).SetCellValue(T._("首次报警") + "(" + Public.Sensor1Name + ")");
-            createRow17.CreateCell(1).SetCellValue(LanroVelar.FirstTiggeredTempDSC);
+            createRow17.CreateCell(1).SetCellValue(loggerPar.FirstTiggeredTempDSC);
             createRow17.CreateCell(2).SetCellValue(string.Empty);
             createRow17.CreateCell(3).SetCellValue(T._("首次报警") + "(" + Public.Sensor2Name + ")");
-            createRow17.CreateCell(4).SetCellValue(LanroVelar.FirstTiggeredHumiDSC);
+            createRow17.CreateCell(4).SetCellValue(loggerPar.FirstTiggeredHumiDSC);
             createRow17.GetCell(0).CellStyle = cellReportStyle_1;
             createRow17.GetCell(1).CellStyle = cellReportStyle_1;
             createRow17.GetCell(2).CellStyle = cellReportStyle_1;
@@ -925,8 +925,8 @@ namespace LanroVel.Utils {
             createRow20.GetCell(1).CellStyle = style3;
             createRow20.CreateCell(2).SetCellValue(Public.Sensor1Name + Public.Sensor1Unit);
             createRow20.GetCell(2).CellStyle = style3;
-            if (LanroVelar.Sensor2AlarmAviable) {
-                if (LanroVelar.IsGSP8AProduct() && LanroVelar.SensorTypeTempDesc == T._("内置")) {
+            if (loggerPar.Sensor2AlarmAviable) {
+                if (loggerPar.IsGSP8AProduct() && loggerPar.SensorTypeTempDesc == T._("内置")) {
                     // no
                 } else {
                     createRow20.CreateCell(3).SetCellValue(Public.Sensor2Name + Public.Sensor2Unit);
@@ -937,7 +937,7 @@ namespace LanroVel.Utils {
 
             ++_rowIndex;
 
-            foreach (DataRow row in LanroVelar.RecordDT.Rows) {
+            foreach (DataRow row in loggerPar.RecordDT.Rows) {
                 HSSFRow row0 = null;
                 if (sheet.LastRowNum >= 65535) {
                     if (_rowIndex == 65536) {
@@ -958,8 +958,8 @@ namespace LanroVel.Utils {
                         xlist1Row0.GetCell(1).CellStyle = xlist1Style3;
                         xlist1Row0.CreateCell(2).SetCellValue(Public.Sensor1Name + Public.Sensor1Unit);
                         xlist1Row0.GetCell(2).CellStyle = xlist1Style3;
-                        if (LanroVelar.Sensor2AlarmAviable) {
-                            if (LanroVelar.IsGSP8AProduct() && LanroVelar.SensorTypeTempDesc == T._("内置")) {
+                        if (loggerPar.Sensor2AlarmAviable) {
+                            if (loggerPar.IsGSP8AProduct() && loggerPar.SensorTypeTempDesc == T._("内置")) {
                                 // no
                             } else {
                                 xlist1Row0.CreateCell(3).SetCellValue(Public.Sensor2Name + Public.Sensor2Unit);
@@ -970,23 +970,23 @@ namespace LanroVel.Utils {
                         ++_rowIndex;
                     }
                     row0 = (HSSFRow)sheet_1.CreateRow(_rowIndex);
-                    DataTableExcel(LanroVelar, sheet_1, _rowIndex, row, cellStyle1_grey, cellStyle0_Grey, cellStyle1_red, cellStyle0_Red, cellStyle1_black, cellStyle0_Black, cellStyle1_blue, cellStyle0_Blue, cellStyle1_brightgreen, cellStyle0_BrightGreen, ref row0, 0);
+                    DataTableExcel(loggerPar, sheet_1, _rowIndex, row, cellStyle1_grey, cellStyle0_Grey, cellStyle1_red, cellStyle0_Red, cellStyle1_black, cellStyle0_Black, cellStyle1_blue, cellStyle0_Blue, cellStyle1_brightgreen, cellStyle0_BrightGreen, ref row0, 0);
                 } else {
                     row0 = (HSSFRow)sheet.CreateRow(_rowIndex);
-                    DataTableExcel(LanroVelar, sheet, _rowIndex, row, cellStyle1_grey, cellStyle0_Grey, cellStyle1_red, cellStyle0_Red, cellStyle1_black, cellStyle0_Black, cellStyle1_blue, cellStyle0_Blue, cellStyle1_brightgreen, cellStyle0_BrightGreen, ref row0, 0);
+                    DataTableExcel(loggerPar, sheet, _rowIndex, row, cellStyle1_grey, cellStyle0_Grey, cellStyle1_red, cellStyle0_Red, cellStyle1_black, cellStyle0_Black, cellStyle1_blue, cellStyle0_Blue, cellStyle1_brightgreen, cellStyle0_BrightGreen, ref row0, 0);
                 }
 
                 ++_rowIndex;
             }
 
             // 这里添加签名信息
-            List<SignInfo> signInfos = Report.Helper.GetSignInfos(LanroVelar);
+            List<SignInfo> signInfos = Report.Helper.GetSignInfos(loggerPar);
             if (signInfos.Count > 0) {
                 HSSFSheet signSheet = (HSSFSheet)workbook.CreateSheet(T._("签名信息"));
                 Report.Export.SignTableExcel(signSheet, cellStyle1_black, signInfos);
             }
             // 审计信息
-            List<UserLog> LogInfos = Report.Helper.GetLogInfos(LanroVelar);
+            List<UserLog> LogInfos = Report.Helper.GetLogInfos(loggerPar);
             if (LogInfos.Count > 0) {
                 HSSFSheet LogSheet = (HSSFSheet)workbook.CreateSheet(T._("审计信息"));
                 Report.Export.RecentLogsTableEXCEL(LogSheet, cellStyle1_black, LogInfos);

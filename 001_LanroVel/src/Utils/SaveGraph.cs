@@ -2292,7 +2292,7 @@ namespace LanroVel.Utils
         /// <summary>
         /// 用来画出曲线图的上下限控制线
         /// </summary>
-        /// <param name="LanroVelar">传感器设置参数</param>
+        /// <param name="loggerPar">传感器设置参数</param>
         /// <param name="alarmUp">温度曲线的上限数值</param>
         /// <param name="alarmDown">湿度曲线的下限数值</param>
         /// <param name="middle_Y">Y轴上中心温度湿度的具体数值</param>
@@ -2300,7 +2300,7 @@ namespace LanroVel.Utils
         /// <param name="pen_Up">警戒上限线笔</param>
         /// <param name="pen_Down">警戒下限线笔</param>
         /// <param name="kedu">不明数组，No Use</param>
-        private void drawLmitLine(Parameters LanroVelar, float[] alarmUp, float[] alarmDown, float middle_Y, float y_Interval, Pen pen_Up, Pen pen_Down, float kedu)
+        private void drawLmitLine(Parameters loggerPar, float[] alarmUp, float[] alarmDown, float middle_Y, float y_Interval, Pen pen_Up, Pen pen_Down, float kedu)
         {
             try
             {
@@ -2313,7 +2313,7 @@ namespace LanroVel.Utils
                 //Temperature Upper limit Notice Line
                 for (int i = 0; i < alarmUp.Length; i++)
                 {
-                    if (LanroVelar.UpperLimitTempDSC[i] == Default.NotApplicable)
+                    if (loggerPar.UpperLimitTempDSC[i] == Default.NotApplicable)
                     {
                         continue;
                     }
@@ -2356,7 +2356,7 @@ namespace LanroVel.Utils
                 //Temperature Downer Limit Notice Line       
                 for (int i = 0; i < alarmDown.Length - 1; i++)
                 {
-                    if (LanroVelar.LowerLimitTempDSC[i] == Default.NotApplicable)
+                    if (loggerPar.LowerLimitTempDSC[i] == Default.NotApplicable)
                     {
                         continue;
                     }
