@@ -320,7 +320,7 @@ namespace LanroVel.Utils
                                     cell = new PdfPCell(new Paragraph("    " + T._("低电压"), fL));
                                 }
                                 else
-                                { //gross
+                                {
                                     if (columnNumber == 2)
                                         cell = new PdfPCell(new Paragraph("     " + Convert.ToSingle(loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"]).ToString(Default.OneDecimalPoint), fL));
                                     else if (columnNumber == 3)
@@ -764,7 +764,7 @@ namespace LanroVel.Utils
 
             #endregion
 
-            #region gross motion
+            #region sensor 1
             if ((bool)row["Pause"])
             {
                 excelColumnIndex++;
@@ -805,8 +805,8 @@ namespace LanroVel.Utils
                     {
                         excelColumnIndex++;
                         HSSFCell cell7 = (HSSFCell)hssfrow.CreateCell(excelColumnIndex);
-                        double gross = Math.Round(Convert.ToSingle(row["Value1"]), 1);
-                        cell7.SetCellValue(gross);
+                        double value1 = Math.Round(Convert.ToSingle(row["Value1"]), 1);
+                        cell7.SetCellValue(value1);
                         cell7.CellStyle = cellStyle;
                     }
                 }
@@ -849,8 +849,8 @@ namespace LanroVel.Utils
                         {
                             try
                             {
-                                double soil = Math.Round(Convert.ToSingle(row["Value2"]), 1);
-                                cell8.SetCellValue(soil);
+                                double value2 = Math.Round(Convert.ToSingle(row["Value2"]), 1);
+                                cell8.SetCellValue(value2);
                                 cell8.CellStyle = cellStyle;
                             }
                             catch (Exception)

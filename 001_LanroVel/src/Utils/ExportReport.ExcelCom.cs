@@ -379,38 +379,38 @@ namespace LanroVel.Utils
             datarow12.GetCell(1).CellStyle = cellstyle_title_time;
             datarow12.GetCell(2).CellStyle = cellstyle_title_time;
 
-            HSSFCellStyle preastaradd;
+            HSSFCellStyle limitRowStyle;
             HSSFRow datarow13 = (HSSFRow)sheet1.CreateRow(++N0);
           
           
             if (loggerPar.UpperLimitTempValue[0] == Public.UnsedUpperSensor1(loggerPar))
             {
-                preastaradd = cellstyle_insufficient_black_sheet1;
+                limitRowStyle = cellstyle_insufficient_black_sheet1;
                 datarow13.HeightInPoints = 25;
                 datarow13.CreateCell(0).SetCellValue(T._("高于1:"));
                 datarow13.CreateCell(1).SetCellValue(string.Empty);
                 datarow13.CreateCell(2).SetCellValue(string.Empty);
-                datarow13.GetCell(0).CellStyle = preastaradd;
-                datarow13.GetCell(1).CellStyle = preastaradd;
-                datarow13.GetCell(2).CellStyle = preastaradd;
+                datarow13.GetCell(0).CellStyle = limitRowStyle;
+                datarow13.GetCell(1).CellStyle = limitRowStyle;
+                datarow13.GetCell(2).CellStyle = limitRowStyle;
             }
             else
             {
                 if (loggerPar.AlarmStatusUpTempDesc[0] == T._("正常"))
                 {
-                    preastaradd = cellstyle_insufficient_black_sheet1;
+                    limitRowStyle = cellstyle_insufficient_black_sheet1;
                 }
                 else
                 {
-                    preastaradd = cellstyle_insufficient_orange_sheet1;
+                    limitRowStyle = cellstyle_insufficient_orange_sheet1;
                 }
                 datarow13.HeightInPoints = 25;
                 datarow13.CreateCell(0).SetCellValue(T._("高于1:") + loggerPar.UpperLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
                 datarow13.CreateCell(1).SetCellValue(loggerPar.AlarmStatusUpTempDesc[0]);
                 datarow13.CreateCell(2).SetCellValue(string.Empty);
-                datarow13.GetCell(0).CellStyle = preastaradd;
-                datarow13.GetCell(1).CellStyle = preastaradd;
-                datarow13.GetCell(2).CellStyle = preastaradd;
+                datarow13.GetCell(0).CellStyle = limitRowStyle;
+                datarow13.GetCell(1).CellStyle = limitRowStyle;
+                datarow13.GetCell(2).CellStyle = limitRowStyle;
             }
 
             HSSFRow datarow14 = (HSSFRow)sheet1.CreateRow(++N0);
@@ -425,34 +425,34 @@ namespace LanroVel.Utils
             HSSFRow datarow15;
             if (loggerPar.LowerLimitTempValue[0] == Public.UnsedLowerSensor1(loggerPar))
             {
-                preastaradd = cellstyle_insufficient_black_sheet1;
+                limitRowStyle = cellstyle_insufficient_black_sheet1;
                 datarow15 = (HSSFRow)sheet1.CreateRow(++N0);
                 datarow15.HeightInPoints = 25;
                 datarow15.CreateCell(0).SetCellValue(T._("低于1:"));
                 datarow15.CreateCell(1).SetCellValue(string.Empty);
                 datarow15.CreateCell(2).SetCellValue(string.Empty);
-                datarow15.GetCell(0).CellStyle = preastaradd;
-                datarow15.GetCell(1).CellStyle = preastaradd;
-                datarow15.GetCell(2).CellStyle = preastaradd;
+                datarow15.GetCell(0).CellStyle = limitRowStyle;
+                datarow15.GetCell(1).CellStyle = limitRowStyle;
+                datarow15.GetCell(2).CellStyle = limitRowStyle;
             }
             else
             {
                 if (loggerPar.AlarmStatusDownTempDesc[0] == T._("正常"))
                 {
-                    preastaradd = cellstyle_insufficient_black_sheet1;
+                    limitRowStyle = cellstyle_insufficient_black_sheet1;
                 }
                 else
                 {
-                    preastaradd = cellstyle_travel_value_orange_topE;
+                    limitRowStyle = cellstyle_travel_value_orange_topE;
                 }
                 datarow15 = (HSSFRow)sheet1.CreateRow(++N0);
                 datarow15.HeightInPoints = 25;
                 datarow15.CreateCell(0).SetCellValue(T._("低于1:") + loggerPar.LowerLimitTempValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor1Unit);
                 datarow15.CreateCell(1).SetCellValue(loggerPar.AlarmStatusDownTempDesc[0]);
                 datarow15.CreateCell(2).SetCellValue(string.Empty);
-                datarow15.GetCell(0).CellStyle = preastaradd;
-                datarow15.GetCell(1).CellStyle = preastaradd;
-                datarow15.GetCell(2).CellStyle = preastaradd;
+                datarow15.GetCell(0).CellStyle = limitRowStyle;
+                datarow15.GetCell(1).CellStyle = limitRowStyle;
+                datarow15.GetCell(2).CellStyle = limitRowStyle;
             }
      
 
@@ -461,34 +461,34 @@ namespace LanroVel.Utils
             {
                 if (loggerPar.UpperLimitHumiValue[0] == Public.UnsedUpperSensor2(loggerPar) && loggerPar.UpperLimitHumiValue[0] == Public.UnsedLowerSensor2(loggerPar))
                 {
-                    preastaradd = cellstyle_insufficient_black_sheet1;
+                    limitRowStyle = cellstyle_insufficient_black_sheet1;
                     datarow17 = (HSSFRow)sheet1.CreateRow(++N0);
                     datarow17.HeightInPoints = 25;
                     datarow17.CreateCell(0).SetCellValue(T._("高于:"));
                     datarow17.CreateCell(1).SetCellValue(string.Empty);
                     datarow17.CreateCell(2).SetCellValue(string.Empty);
-                    datarow17.GetCell(0).CellStyle = preastaradd;
-                    datarow17.GetCell(1).CellStyle = preastaradd;
-                    datarow17.GetCell(2).CellStyle = preastaradd;
+                    datarow17.GetCell(0).CellStyle = limitRowStyle;
+                    datarow17.GetCell(1).CellStyle = limitRowStyle;
+                    datarow17.GetCell(2).CellStyle = limitRowStyle;
                 }
                 else
                 {
                     if (loggerPar.AlarmStatusUpHumiDesc[0] == T._("正常"))
                     {
-                        preastaradd = cellstyle_insufficient_black_sheet1;
+                        limitRowStyle = cellstyle_insufficient_black_sheet1;
                     }
                     else
                     {
-                        preastaradd = cellstyle_insufficient_orange_sheet1;
+                        limitRowStyle = cellstyle_insufficient_orange_sheet1;
                     }
                     datarow17 = (HSSFRow)sheet1.CreateRow(++N0);
                     datarow17.HeightInPoints = 25;
                     datarow17.CreateCell(0).SetCellValue(T._("高于:") + loggerPar.UpperLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
                     datarow17.CreateCell(1).SetCellValue(loggerPar.AlarmStatusUpHumiDesc[0]);
                     datarow17.CreateCell(2).SetCellValue(string.Empty);
-                    datarow17.GetCell(0).CellStyle = preastaradd;
-                    datarow17.GetCell(1).CellStyle = preastaradd;
-                    datarow17.GetCell(2).CellStyle = preastaradd;
+                    datarow17.GetCell(0).CellStyle = limitRowStyle;
+                    datarow17.GetCell(1).CellStyle = limitRowStyle;
+                    datarow17.GetCell(2).CellStyle = limitRowStyle;
                 }
 
                 HSSFRow datarow16 = (HSSFRow)sheet1.CreateRow(++N0);
@@ -503,34 +503,34 @@ namespace LanroVel.Utils
                 HSSFRow datarow18;
                 if (loggerPar.LowerLimitHumiValue[0] == -Public.UnsedUpperSensor2(loggerPar) && loggerPar.LowerLimitHumiValue[0] == -Public.UnsedLowerSensor2(loggerPar))
                 {
-                    preastaradd = cellstyle_insufficient_black_sheet1;
+                    limitRowStyle = cellstyle_insufficient_black_sheet1;
                     datarow18 = (HSSFRow)sheet1.CreateRow(++N0);
                     datarow18.HeightInPoints = 25;
                     datarow18.CreateCell(0).SetCellValue(T._("低于:"));
                     datarow18.CreateCell(1).SetCellValue(string.Empty);
                     datarow18.CreateCell(2).SetCellValue(string.Empty);
-                    datarow18.GetCell(0).CellStyle = preastaradd;
-                    datarow18.GetCell(1).CellStyle = preastaradd;
-                    datarow18.GetCell(2).CellStyle = preastaradd;
+                    datarow18.GetCell(0).CellStyle = limitRowStyle;
+                    datarow18.GetCell(1).CellStyle = limitRowStyle;
+                    datarow18.GetCell(2).CellStyle = limitRowStyle;
                 }
                 else
                 {
                     if (loggerPar.AlarmStatusDownHumiDesc[0] == T._("正常"))
                     {
-                        preastaradd = cellstyle_insufficient_black_sheet1;
+                        limitRowStyle = cellstyle_insufficient_black_sheet1;
                     }
                     else
                     {
-                        preastaradd = cellstyle_travel_value_orange_topE;
+                        limitRowStyle = cellstyle_travel_value_orange_topE;
                     }
                     datarow18 = (HSSFRow)sheet1.CreateRow(++N0);
                     datarow18.HeightInPoints = 25;
                     datarow18.CreateCell(0).SetCellValue(T._("低于:") + loggerPar.LowerLimitHumiValue[0].ToString(Default.OneDecimalPoint) + Public.Sensor2Unit);
                     datarow18.CreateCell(1).SetCellValue(loggerPar.AlarmStatusDownHumiDesc[0]);
                     datarow18.CreateCell(2).SetCellValue(string.Empty);
-                    datarow18.GetCell(0).CellStyle = preastaradd;
-                    datarow18.GetCell(1).CellStyle = preastaradd;
-                    datarow18.GetCell(2).CellStyle = preastaradd;
+                    datarow18.GetCell(0).CellStyle = limitRowStyle;
+                    datarow18.GetCell(1).CellStyle = limitRowStyle;
+                    datarow18.GetCell(2).CellStyle = limitRowStyle;
                 }
             }
 

@@ -2281,12 +2281,12 @@ namespace LanroVel.Utils
 
                 for (int i = 0; i < DL.Count; i++)
                 {
-                    bool monitoringCupIlluminationSensor = false;
+                    bool containIllumination = false;
 
                     if (LanroVel.Consts.Public.ContainProperty(DL[i], "IlluminationAviable"))
                     {
                         if (DL[i].IlluminationAviable)
-                            monitoringCupIlluminationSensor = true;
+                            containIllumination = true;
                     }
 
                     int columncount = dataTableColumnNumber(DL[i]) + 1;
@@ -2307,7 +2307,7 @@ namespace LanroVel.Utils
                         StatishData219.GetCell(4 + i * columncount).CellStyle = cellStyle;
                     }
                     //有sensor1,sensor2传感器
-                    else if (columncount == 3 && !monitoringCupIlluminationSensor)
+                    else if (columncount == 3 && !containIllumination)
                     {
                         StatishData219.CreateCell(0 + i * columncount).SetCellValue(T._("序号"));
                         StatishData219.CreateCell((1 + i * columncount)).SetCellValue(T._("时间"));
@@ -2320,7 +2320,7 @@ namespace LanroVel.Utils
                         StatishData219.GetCell(3 + i * columncount).CellStyle = cellStyle;
                     }
                     //有sensor1，illumination传感器
-                    else if (columncount == 3 && monitoringCupIlluminationSensor)
+                    else if (columncount == 3 && containIllumination)
                     {
                         StatishData219.CreateCell(0 + i * columncount).SetCellValue(T._("序号"));
                         StatishData219.CreateCell((1 + i * columncount)).SetCellValue(T._("时间"));

@@ -639,36 +639,36 @@ namespace LanroVel.Utils
                     XAxisLabelInterval = xAxisIntervalMin;
                 }
 
-                foreach (Parameters draggble in DataLoggerEntityList)
+                foreach (Parameters loggerPar in DataLoggerEntityList)
                 {
-                    for (int i = 0; i < draggble.UpperLimitTempValue.Length - 1; i++)
+                    for (int i = 0; i < loggerPar.UpperLimitTempValue.Length - 1; i++)
                     {
-                        if (draggble.UpperLimitTempDSC[i] != Default.NotApplicable)
+                        if (loggerPar.UpperLimitTempDSC[i] != Default.NotApplicable)
                         {
-                            TempUpperLimit.Add(draggble.UpperLimitTempValue[i]);
+                            TempUpperLimit.Add(loggerPar.UpperLimitTempValue[i]);
                         }
                     }
-                    for (int i = 0; i < draggble.LowerLimitTempValue.Length - 1; i++)
+                    for (int i = 0; i < loggerPar.LowerLimitTempValue.Length - 1; i++)
                     {
-                        if (draggble.LowerLimitTempDSC[i] != Default.NotApplicable)
+                        if (loggerPar.LowerLimitTempDSC[i] != Default.NotApplicable)
                         {
-                            TempLowerLimit.Add(draggble.LowerLimitTempValue[i]);
+                            TempLowerLimit.Add(loggerPar.LowerLimitTempValue[i]);
                         }
                     }
-                    if (draggble.UpperLimitHumiDSC[0] != Default.NotApplicable)
+                    if (loggerPar.UpperLimitHumiDSC[0] != Default.NotApplicable)
                     {
                         HumiAlarmExist = true;
-                        if (HumiUpperLimit < draggble.UpperLimitHumiValue[0])
+                        if (HumiUpperLimit < loggerPar.UpperLimitHumiValue[0])
                         {
-                            HumiUpperLimit = draggble.UpperLimitHumiValue[0];
+                            HumiUpperLimit = loggerPar.UpperLimitHumiValue[0];
                         }
                     }
-                    if (draggble.LowerLimitHumiDSC[0] != Default.NotApplicable)
+                    if (loggerPar.LowerLimitHumiDSC[0] != Default.NotApplicable)
                     {
                         HumiAlarmExist = true;
-                        if (HumiLowerLimit > draggble.LowerLimitHumiValue[0])
+                        if (HumiLowerLimit > loggerPar.LowerLimitHumiValue[0])
                         {
-                            HumiLowerLimit = draggble.LowerLimitHumiValue[0];
+                            HumiLowerLimit = loggerPar.LowerLimitHumiValue[0];
                         }
                     }
                 }
@@ -1794,8 +1794,8 @@ namespace LanroVel.Utils
             Point curvePointH1 = new Point();
             Point curvePointH2 = new Point();
 
-            Point LavaikaT = new Point();
-            Point LavaikaH = new Point();
+            Point startPointT = new Point();
+            Point startPointH = new Point();
 
             markNumber = recordPar.MarkRecord.Count - recordPar.MarkCountAvailable;
             //取出数据表
@@ -1815,26 +1815,26 @@ namespace LanroVel.Utils
             {
                 if (this.CurveShowType == 0)
                 {
-                    LavaikaT = firstLogerValueToPoint(UpRangeTem, DownRangeTem, DT, "Value1", yAxisCentralT, yAxisPracticalScaleT);
+                    startPointT = firstLogerValueToPoint(UpRangeTem, DownRangeTem, DT, "Value1", yAxisCentralT, yAxisPracticalScaleT);
                     if (Convert.ToSingle(DT.Rows[0]["Value1"]) >= UpRangeTem | Convert.ToSingle(DT.Rows[0]["Value1"]) <= DownRangeTem | (bool)DT.Rows[0]["Pause"])
                     {
-                        errorStartPointT = LavaikaT;
+                        errorStartPointT = startPointT;
                         errorCounterT++;
                     }
 
-                    LavaikaH = firstLogerValueToPoint(UpRangeHum, DownRangeHum, DT, "Value2", yAxisCentralH, yAxisPracticalScaleH);
+                    startPointH = firstLogerValueToPoint(UpRangeHum, DownRangeHum, DT, "Value2", yAxisCentralH, yAxisPracticalScaleH);
                     if (Convert.ToSingle(DT.Rows[0]["Value2"]) >= UpRangeHum | Convert.ToSingle(DT.Rows[0]["Value2"]) <= DownRangeHum | (bool)DT.Rows[0]["Pause"])
                     {
-                        errorStartPointH = LavaikaH;
+                        errorStartPointH = startPointH;
                         errorCounterH++;
                     }
                 }
                 else if (this.CurveShowType == 1)
                 {
-                    LavaikaT = firstLogerValueToPoint(UpRangeTem, DownRangeTem, DT, "Value1", yAxisCentralT, yAxisPracticalScaleT);
+                    startPointT = firstLogerValueToPoint(UpRangeTem, DownRangeTem, DT, "Value1", yAxisCentralT, yAxisPracticalScaleT);
                     if (Convert.ToSingle(DT.Rows[0]["Value1"]) >= UpRangeTem | Convert.ToSingle(DT.Rows[0]["Value1"]) <= DownRangeTem | (bool)DT.Rows[0]["Pause"])
                     {
-                        errorStartPointT = LavaikaT;
+                        errorStartPointT = startPointT;
                         errorCounterT++;
                     }
                 }
@@ -1842,42 +1842,42 @@ namespace LanroVel.Utils
                 {
                     if (recordPar.Sensor2AlarmAviable)
                     {
-                        LavaikaH = firstLogerValueToPoint(UpRangeHum, DownRangeHum, DT, "Value2", yAxisCentralH, yAxisPracticalScaleH);
+                        startPointH = firstLogerValueToPoint(UpRangeHum, DownRangeHum, DT, "Value2", yAxisCentralH, yAxisPracticalScaleH);
                         if (Convert.ToSingle(DT.Rows[0]["Value2"]) >= UpRangeHum | Convert.ToSingle(DT.Rows[0]["Value2"]) <= DownRangeHum | (bool)DT.Rows[0]["Pause"])
                         {
-                            errorStartPointH = LavaikaH;
+                            errorStartPointH = startPointH;
                             errorCounterH++;
                         }
                     }
                 }
                 else if (this.CurveShowType == 3)
                 {
-                    LavaikaT = firstLogerValueToPoint(UpRangeTem, DownRangeTem, DT, "Value1", yAxisCentralT, yAxisPracticalScaleT);
+                    startPointT = firstLogerValueToPoint(UpRangeTem, DownRangeTem, DT, "Value1", yAxisCentralT, yAxisPracticalScaleT);
                     if (Convert.ToSingle(DT.Rows[0]["Value1"]) > UpRangeTem | Convert.ToSingle(DT.Rows[0]["Value1"]) < DownRangeTem | (bool)DT.Rows[0]["Pause"])
                     {
-                        errorStartPointT = LavaikaT;
+                        errorStartPointT = startPointT;
                         errorCounterT++;
                     }
-                    LavaikaH = firstLogerValueToPoint(UpRangeHum, DownRangeHum, DT, "Value2", yAxisCentralT, yAxisPracticalScaleT);
+                    startPointH = firstLogerValueToPoint(UpRangeHum, DownRangeHum, DT, "Value2", yAxisCentralT, yAxisPracticalScaleT);
                     if (Convert.ToSingle(DT.Rows[0]["Value2"]) >= UpRangeHum | Convert.ToSingle(DT.Rows[0]["Value2"]) <= DownRangeHum | (bool)DT.Rows[0]["Pause"])
                     {
-                        errorStartPointH = LavaikaH;
+                        errorStartPointH = startPointH;
                         errorCounterH++;
                     }
                 }
             }
             catch (Exception ex)
             {
-                LavaikaT.X = (int)(bmpCurve.Width * 0.05);
-                LavaikaT.Y = (int)(0.9 * bmpCurve.Height);
-                LavaikaH.X = LavaikaT.X;
-                LavaikaH.Y = LavaikaT.Y;
+                startPointT.X = (int)(bmpCurve.Width * 0.05);
+                startPointT.Y = (int)(0.9 * bmpCurve.Height);
+                startPointH.X = startPointT.X;
+                startPointH.Y = startPointT.Y;
             }
 
             //////////////绘制曲线开始的点
             FirstPoint = new Point();
-            curvePointT1 = LavaikaT;
-            curvePointH1 = LavaikaH;
+            curvePointT1 = startPointT;
+            curvePointH1 = startPointH;
             float XWith = (int)(GraphWidth * 0.9) / XAxisLabelNumber / (XAxisLabelInterval / xAxisIntervalMin);
 
             for (int i = 1; i <= DT.Rows.Count - 1; i++)
@@ -1930,27 +1930,27 @@ namespace LanroVel.Utils
                     curvePointH1 = curvePointH2;
                     if (i == 0)
                     {
-                        FirstPoint = LavaikaT;
+                        FirstPoint = startPointT;
                     }
                     if (this.CurveShowType == 0 || this.CurveShowType == 3)
                     {
                         drawPointToPoint(recordPar, i, "Value1", UpRangeTem, DownRangeTem, recordPar.UpperLimitTempValue[0], recordPar.LowerLimitTempValue[0],
-                            ref LavaikaT, ref curvePointT2, ref errorStartPointT, ref errorFinishPointT, ref errorCounterT, p_normalT, p_alarmTUp, p_alarmTDown, p_wrong);
+                            ref startPointT, ref curvePointT2, ref errorStartPointT, ref errorFinishPointT, ref errorCounterT, p_normalT, p_alarmTUp, p_alarmTDown, p_wrong);
                         drawPointToPoint(recordPar, i, "Value2", UpRangeHum, DownRangeHum, recordPar.UpperLimitHumiValue[0], recordPar.LowerLimitHumiValue[0],
-                            ref LavaikaH, ref curvePointH2, ref errorStartPointH, ref errorFinishPointH, ref errorCounterH, p_normalH, p_alarmHUp, p_alarmHDown, p_wrong);
+                            ref startPointH, ref curvePointH2, ref errorStartPointH, ref errorFinishPointH, ref errorCounterH, p_normalH, p_alarmHUp, p_alarmHDown, p_wrong);
 
                     }
                     else if (this.CurveShowType == 1)
                     {
                         drawPointToPoint(recordPar, i, "Value1", UpRangeTem, DownRangeTem, recordPar.UpperLimitTempValue[0], recordPar.LowerLimitTempValue[0],
-                             ref LavaikaT, ref curvePointT2, ref errorStartPointT, ref errorFinishPointT, ref errorCounterT, p_normalT, p_alarmTUp, p_alarmTDown, p_wrong);
+                             ref startPointT, ref curvePointT2, ref errorStartPointT, ref errorFinishPointT, ref errorCounterT, p_normalT, p_alarmTUp, p_alarmTDown, p_wrong);
                     }
                     else if (this.CurveShowType == 2)
                     {
                         if (recordPar.Sensor2AlarmAviable)
                         {
                             drawPointToPoint(recordPar, i, "Value2", UpRangeHum, DownRangeHum, recordPar.UpperLimitHumiValue[0], recordPar.LowerLimitHumiValue[0],
-                             ref LavaikaH, ref curvePointH2, ref errorStartPointH, ref errorFinishPointH, ref errorCounterH, p_normalH, p_alarmHUp, p_alarmHDown, p_wrong);
+                             ref startPointH, ref curvePointH2, ref errorStartPointH, ref errorFinishPointH, ref errorCounterH, p_normalH, p_alarmHUp, p_alarmHDown, p_wrong);
                         }
 
                     }
@@ -1986,10 +1986,10 @@ namespace LanroVel.Utils
 
                 }
                 //Assign end point to start point for next iteration
-                LavaikaT.X = curvePointT2.X;
-                LavaikaT.Y = curvePointT2.Y;
-                LavaikaH.X = curvePointH2.X;
-                LavaikaH.Y = curvePointH2.Y;
+                startPointT.X = curvePointT2.X;
+                startPointT.Y = curvePointT2.Y;
+                startPointH.X = curvePointH2.X;
+                startPointH.Y = curvePointH2.Y;
             }
         }
 

@@ -559,15 +559,15 @@ namespace LanroVel.Devices.COM
                         {
                             //追加数据到原数组后面
 
-                            byte[] srtbane = new byte[reecivedReturnByte.Length + PropertyAccessorial.Length];
+                            byte[] combined = new byte[reecivedReturnByte.Length + PropertyAccessorial.Length];
 
-                            System.Array.Copy(reecivedReturnByte, 0, srtbane, 0, reecivedReturnByte.Length);
+                            System.Array.Copy(reecivedReturnByte, 0, combined, 0, reecivedReturnByte.Length);
 
-                            System.Array.Copy(PropertyAccessorial, 0, srtbane, reecivedReturnByte.Length, PropertyAccessorial.Length);
+                            System.Array.Copy(PropertyAccessorial, 0, combined, reecivedReturnByte.Length, PropertyAccessorial.Length);
 
-                            reecivedReturnByte = new byte[srtbane.Length];
+                            reecivedReturnByte = new byte[combined.Length];
 
-                            System.Array.Copy(srtbane, reecivedReturnByte, srtbane.Length);
+                            System.Array.Copy(combined, reecivedReturnByte, combined.Length);
                             return true;
                         }
                         else
