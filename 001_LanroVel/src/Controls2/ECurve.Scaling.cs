@@ -297,115 +297,115 @@ namespace LanroVel.Controls2
                         }
                     }
 
-                    var max = yMinVT;
-                    var min = yMaxVT;
-                    var minu = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : max;
-                    var maxu = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : min;
+                    var axisMin = yMinVT;
+                    var axisMax = yMaxVT;
+                    var lowestLimit = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : axisMin;
+                    var highestLimit = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : axisMax;
                     if (TempUpperLimit.Count > 0 && TempLowerLimit.Count > 0)
                     {
                         var tempmin = Math.Min(TempLowerLimit.Min(), TempUpperLimit.Min());
                         var tempmax = Math.Max(TempLowerLimit.Max(), TempUpperLimit.Max());
-                        minu = Math.Min(tempmin, max);
-                        maxu = Math.Max(tempmax, min);
+                        lowestLimit = Math.Min(tempmin, axisMin);
+                        highestLimit = Math.Max(tempmax, axisMax);
                     }
                     else if (TempUpperLimit.Count > 0)
                     {
-                        minu = Math.Min(TempUpperLimit.Min(), max);
-                        maxu = Math.Max(TempUpperLimit.Max(), min);
+                        lowestLimit = Math.Min(TempUpperLimit.Min(), axisMin);
+                        highestLimit = Math.Max(TempUpperLimit.Max(), axisMax);
                     }
                     else if (TempLowerLimit.Count > 0)
                     {
-                        minu = Math.Min(TempLowerLimit.Min(), max);
-                        maxu = Math.Max(TempLowerLimit.Max(), min);
+                        lowestLimit = Math.Min(TempLowerLimit.Min(), axisMin);
+                        highestLimit = Math.Max(TempLowerLimit.Max(), axisMax);
                     }
-                    if (max > minu)
+                    if (axisMin > lowestLimit)
                     {
-                        max = minu;
+                        axisMin = lowestLimit;
                     }
 
-                    if (min < maxu)
+                    if (axisMax < highestLimit)
                     {
-                        min = maxu;
+                        axisMax = highestLimit;
                     }
-                    min = (float)(max + (Math.Ceiling((min - max) / 11f) * 11));
+                    axisMax = (float)(axisMin + (Math.Ceiling((axisMax - axisMin) / 11f) * 11));
 
-                    if (max == min)
+                    if (axisMin == axisMax)
                     {
                         //处理温度一直没有变化的情况
-                        max -= 5;
-                        min += 5;
+                        axisMin -= 5;
+                        axisMax += 5;
                     }
 
-                    var value = (float)Math.Round((min - max) / 11f, 1);
+                    var value = (float)Math.Round((axisMax - axisMin) / 11f, 1);
                     var height = Math.Abs((int)(GraphHeight * 0.1) - 5 - ((int)(GraphHeight * 0.9) + 5));
                     var width = height / 12f;
                     YAxisOneTenthTemp = width / (value * 10f);
-                    YAxisMinValueTemp = max;
-                    YAxisMaxValueTemp = min;
+                    YAxisMinValueTemp = axisMin;
+                    YAxisMaxValueTemp = axisMax;
                     YFirstPointTemp = (int)(GraphHeight * 0.9) + 5;
 
 
-                    max = yMinVH;
-                    min = yMaxVH;
-                    minu = HumiLowerLimit.Count > 0 ? HumiLowerLimit.Min() : max;
-                    maxu = HumiUpperLimit.Count > 0 ? HumiUpperLimit.Max() : min;
+                    axisMin = yMinVH;
+                    axisMax = yMaxVH;
+                    lowestLimit = HumiLowerLimit.Count > 0 ? HumiLowerLimit.Min() : axisMin;
+                    highestLimit = HumiUpperLimit.Count > 0 ? HumiUpperLimit.Max() : axisMax;
 
-                    if (max > minu)
+                    if (axisMin > lowestLimit)
                     {
-                        max = minu;
+                        axisMin = lowestLimit;
                     }
 
-                    if (min < maxu)
+                    if (axisMax < highestLimit)
                     {
-                        min = maxu;
+                        axisMax = highestLimit;
                     }
-                    min = (float)(max + (Math.Ceiling((min - max) / 11f) * 11));
+                    axisMax = (float)(axisMin + (Math.Ceiling((axisMax - axisMin) / 11f) * 11));
 
-                    if (max == min)
+                    if (axisMin == axisMax)
                     {
                         //处理湿度一直没有变化的情况
-                        max -= 5;
-                        min += 5;
+                        axisMin -= 5;
+                        axisMax += 5;
                     }
-                    value = (float)Math.Round((min - max) / 11f, 1);
+                    value = (float)Math.Round((axisMax - axisMin) / 11f, 1);
                     width = height / 12f;
                     YAxisOneTenthHumi = width / (value * 10f);
-                    YAxisMinValueHumi = max;
-                    YAxisMaxValueHumi = min;
+                    YAxisMinValueHumi = axisMin;
+                    YAxisMaxValueHumi = axisMax;
                     YFirstPointHumi = (int)(GraphHeight * 0.9) + 5;
 
                     if (curveShowType == (int)MyEnumer.CurveShowType.温湿差)
                     {
-                        max = Math.Min(yMinVT, yMinVH);
-                        min = Math.Max(yMaxVT, yMaxVH);
+                        axisMin = Math.Min(yMinVT, yMinVH);
+                        axisMax = Math.Max(yMaxVT, yMaxVH);
 
-                        var tempminu = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : max;
-                        var tempmaxu = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : min;
+                        var tempminu = TempLowerLimit.Count > 0 ? TempLowerLimit.Min() : axisMin;
+                        var tempmaxu = TempUpperLimit.Count > 0 ? TempUpperLimit.Max() : axisMax;
 
-                        var humiminu = HumiLowerLimit.Count > 0 ? HumiLowerLimit.Min() : max;
-                        var humimaxu = HumiUpperLimit.Count > 0 ? HumiUpperLimit.Max() : min;
+                        var humiminu = HumiLowerLimit.Count > 0 ? HumiLowerLimit.Min() : axisMin;
+                        var humimaxu = HumiUpperLimit.Count > 0 ? HumiUpperLimit.Max() : axisMax;
 
                         var minselect = Math.Min(tempminu, humiminu);
                         var maxselect = Math.Max(tempmaxu, humimaxu);
 
 
-                        max = Math.Min(minselect, max);
-                        min = Math.Max(maxselect, min);
+                        axisMin = Math.Min(minselect, axisMin);
+                        axisMax = Math.Max(maxselect, axisMax);
 
-                        min = (float)(max + (Math.Ceiling((min - max) / 11f) * 11));
+                        axisMax = (float)(axisMin + (Math.Ceiling((axisMax - axisMin) / 11f) * 11));
 
-                        if (max == min)
+                        if (axisMin == axisMax)
                         {
                             //处理温度一直没有变化的情况
-                            max -= 5;
-                            min += 5;
+                            axisMin -= 5;
+                            axisMax += 5;
                         }
 
-                        value = (float)Math.Round((min - max) / 11f, 1);
+                        value = (float)Math.Round((axisMax - axisMin) / 11f, 1);
                         width = height / 12f;
                         YAxisOneTenthTemp = width / (value * 10f);
-                        YAxisMinValueTemp = max;
-                        YAxisMaxValueTemp = min;
+                        YAxisMinValueTemp = axisMin;
+                        YAxisMaxValueTemp = axisMax;
                         YFirstPointTemp = (int)(GraphHeight * 0.9) + 5;
 
                         YAxisOneTenthHumi = YAxisOneTenthTemp;
