@@ -440,7 +440,7 @@ namespace LanroVel.Forms.Setting.USB
         }
         #endregion
 
-        #region 0523
+        #region Dispose
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -57,7 +57,7 @@ namespace LanroVel.Forms.Setting.USB
             chkTempAlarmH2.Enabled = chkTempAlarmH1.Checked;
             chkTempAlarmH3.Enabled = chkTempAlarmH2.Checked;
             chkTempAlarmL2.Enabled = chkTempAlarmL1.Checked;
-            // DLG-6 内置探头不支持湿度报警
+            // 内置探头不支持湿度报警
             bool humi = Parameters.Sensor2AlarmAviable && !(Parameters.IsGSP8AProduct() && Parameters.SensorTypeTempDesc == T._("内置"));
             chkHumiAlarmH1.Enabled = humi;
             chkHumiAlarmL1.Enabled = humi;

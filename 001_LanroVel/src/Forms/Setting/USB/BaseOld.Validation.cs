@@ -193,10 +193,10 @@ namespace LanroVel.Forms.Setting.USB
             {
                 Parameters.SetDisplayTime("15S");
             }
-            // DLBM-248新增变更记录间隔缩短开关 //GSP系列使用
+            // 新增变更记录间隔缩短开关 //GSP系列使用
             if (Parameters.IntervalShortenedAvailable)
                 Parameters.SetIntervalShortened(lcbxShortended.Text);
-            // DLBM-1234GSP8增加参数设置灯闪烁开关
+            // GSP8增加参数设置灯闪烁开关
             if (lcbxLEDFlashing.Enabled)
             {
                 Parameters.LEDFlashingValue = lcbxLEDFlashing.SelectedIndex;
@@ -998,7 +998,7 @@ namespace LanroVel.Forms.Setting.USB
                 chkTempAlarmH2.Enabled = false;
                 if (Parameters.Sensor2AlarmAviable)
                 {
-                    // DLG-6基本探头改485/sht3x探头，探头2不支持温度报警，增加设备类型判断，解决界面选择内置和额外探头，报警项控制设置的问题
+                    // 基本探头改485/sht3x探头，探头2不支持温度报警，增加设备类型判断，解决界面选择内置和额外探头，报警项控制设置的问题
                     if (Parameters.IsGSP8AProduct() && Parameters.SensorTypeTempDesc == T._("内置"))
                     {
                         DisableHumiAlarmL1();
