@@ -199,7 +199,7 @@ namespace LanroVel.Monitor
                         //没有遍历通过 就可以继续重新遍历 
                         if (this.currCmd == null)
                         {
-                            Thread.Sleep(0xA);
+                            Thread.Sleep(MONITOR_SLEEP_TIME);
                             continue;
                         }
                     }
@@ -214,7 +214,7 @@ namespace LanroVel.Monitor
                     setStop();
                     firmwareUpdate(this.currCmd);
 
-                    Thread.Sleep(0xA);
+                    Thread.Sleep(MONITOR_SLEEP_TIME);
                 }
                 catch (Exception)
                 {

@@ -40,18 +40,18 @@ namespace LanroVel.Models.CommonFile
             {
                 using (FileStream fs = File.OpenRead(filePath))//读文件头
                 {
-                    if (fs.Length < 128)
+                    if (fs.Length < FileHead.MIN_HEAD_SIZE)
                         throw new Exception(T._("非法的文件格式"));
                     if (fs.Length > maxFileSize)
                         throw new Exception(T._("文件大小超出允许范围"));
 
 
 
-                    byte[] head = new byte[128];
+                    byte[] head = new byte[FileHead.MIN_HEAD_SIZE];
                     fs.Read(head, 0, head.Length);
                     FileHead fileHead = new FileHead();
                     fileHead.In(head);
-                    if (fileHead.RealHeadSize > 128)//读实际的头
+                    if (fileHead.RealHeadSize > FileHead.MIN_HEAD_SIZE)//读实际的头
                     {
                         if (fileHead.RealHeadSize > fs.Length)
                             throw new Exception(T._("非法的文件格式"));
@@ -61,7 +61,7 @@ namespace LanroVel.Models.CommonFile
                         fileHead.In(newhead);
                     }
 
-                    if (fileHead.FileHeadName != "BelsaviaShareFile".Substring(0, 16))//文件格式错误（文件头的标志码只存16字节）
+                    if (fileHead.FileHeadName != FileHead.DefaultFileHeadName.Substring(0, 16))//文件格式错误（文件头的标志码只存16字节）
                         throw new Exception(T._("非法的文件格式"));
 
 
@@ -450,7 +450,7 @@ namespace LanroVel.Models.CommonFile
             byte[] head = new FileHead((int)Segment.Type, guid,
                 compressData.Length,
                 crc32,
-                "BelsaviaShareFile",
+                FileHead.DefaultFileHeadName,
                 0x10,
                 EnumDataFormat.Json,
                 EnumDataCompress.Zip,
