@@ -822,8 +822,8 @@ namespace LanroVel.Controls2
                 this.AlarmLineDownPen = AlarmDownTemPen;
                 this.AlarmLineDownPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                 this.ErrorValue = LanroVel.Consts.Default.ErrorValueSoftware; // 显示故障的边界值
-                this.USBTempVAL = -1001;
-                this.LowDataVAL = -1002;
+                this.USBTempVAL = LanroVel.Consts.Default.USBValueSoftware;
+                this.LowDataVAL = LanroVel.Consts.Default.LowValueSoftware;
                 this.TemUnit = "C";
                 tsProbeMode.TextBox.Cursor = Cursors.Default;
             }

@@ -36,12 +36,12 @@ namespace LanroVel.Report
             }
             else
             {
-                if (!((float)row["Value1"] != Default.ErrorValueSoftware && (float)row["Value1"] != -1001f) || (bool)row["Pause"])
+                if (!((float)row["Value1"] != Default.ErrorValueSoftware && (float)row["Value1"] != Default.USBValueSoftware) || (bool)row["Pause"])
                 {
                     cellStyle = cellStylePause;
                     cellStyle2 = dateStylePause;
                 }
-                else if ((float)row["Value1"] == -1002f)
+                else if ((float)row["Value1"] == Default.LowValueSoftware)
                 {
                     cellStyle = cellStyleUp;
                     cellStyle2 = dateStyleUp;
@@ -135,7 +135,7 @@ namespace LanroVel.Report
             }
             else
             {
-                if ((float)row["Value1"] == -1002f)
+                if ((float)row["Value1"] == Default.LowValueSoftware)
                 {
                     text = T._("低电压");
                 }
@@ -155,7 +155,7 @@ namespace LanroVel.Report
             }
             else if (!(row["Value1"] is DBNull))
             {
-                if ((float)row["Value1"] == -1001f)
+                if ((float)row["Value1"] == Default.USBValueSoftware)
                 {
                     excelColumnIndex++;
                     HSSFCell hssfcell3 = (HSSFCell)hssfrow1.CreateCell(excelColumnIndex);
@@ -169,7 +169,7 @@ namespace LanroVel.Report
                     hssfcell3.SetCellValue(T._("NC"));
                     hssfcell3.CellStyle = cellStyle;
                 }
-                else if ((float)row["Value1"] == -1002f)
+                else if ((float)row["Value1"] == Default.LowValueSoftware)
                 {
                     excelColumnIndex++;
                     HSSFCell hssfcell3 = (HSSFCell)hssfrow1.CreateCell(excelColumnIndex);
@@ -200,7 +200,7 @@ namespace LanroVel.Report
                         hssfcell3.SetCellValue(T._("暂停"));
                         hssfcell3.CellStyle = cellStyle;
                     }
-                    else if (!(row["Value1"] is DBNull) && (float)row["Value1"] == -1001f)
+                    else if (!(row["Value1"] is DBNull) && (float)row["Value1"] == Default.USBValueSoftware)
                     {
                         hssfcell3.SetCellValue(T._("USB"));
                         hssfcell3.CellStyle = cellStyle;
@@ -275,8 +275,8 @@ namespace LanroVel.Report
                 {
                     cellStyle = pauseStyle;
                 }
-                else if (tempVal == Default.ErrorValueSoftware || tempVal == -1001f ||
-                    tempVal == -1002f || tempVal == -1003f)
+                else if (tempVal == Default.ErrorValueSoftware || tempVal == Default.USBValueSoftware ||
+                    tempVal == Default.LowValueSoftware || tempVal == Default.UnsedValue)
                 {
                     cellStyle = pauseStyle;
                 }
@@ -338,8 +338,8 @@ namespace LanroVel.Report
                             {
                                 cellStyle2 = pauseStyle;
                             }
-                            else if (humiVal == Default.ErrorValueSoftware || humiVal == -1001f ||
-                                humiVal == -1002f || humiVal == -1003f)
+                            else if (humiVal == Default.ErrorValueSoftware || humiVal == Default.USBValueSoftware ||
+                                humiVal == Default.LowValueSoftware || humiVal == Default.UnsedValue)
                             {
                                 cellStyle2 = pauseStyle;
                             }
@@ -422,11 +422,11 @@ namespace LanroVel.Report
                         {
                             cell6.SetCellValue(T._("NC"));
                         }
-                        else if (tempVal == -1003f)
+                        else if (tempVal == Default.UnsedValue)
                         {
                             cell6.SetCellValue("--");
                         }
-                        else if (tempVal == -1001f)
+                        else if (tempVal == Default.USBValueSoftware)
                         {
                             cell6.SetCellValue(T._("USB"));
                         }
@@ -434,7 +434,7 @@ namespace LanroVel.Report
                         {
                             cell6.SetCellValue(T._("NC"));
                         }
-                        else if (tempVal == -1002f)
+                        else if (tempVal == Default.LowValueSoftware)
                         {
                             cell6.SetCellValue(T._("低电压"));
                         }
@@ -478,11 +478,11 @@ namespace LanroVel.Report
                             {
                                 cell8.SetCellValue(T._("NC"));
                             }
-                            else if (humiVal == -1003f)
+                            else if (humiVal == Default.UnsedValue)
                             {
                                 cell8.SetCellValue("--");
                             }
-                            else if (humiVal == -1001f)
+                            else if (humiVal == Default.USBValueSoftware)
                             {
                                 cell8.SetCellValue(T._("USB"));
                             }
@@ -490,7 +490,7 @@ namespace LanroVel.Report
                             {
                                 cell8.SetCellValue(T._("NC"));
                             }
-                            else if (humiVal == -1002f)
+                            else if (humiVal == Default.LowValueSoftware)
                             {
                                 cell8.SetCellValue(T._("低电压"));
                             }

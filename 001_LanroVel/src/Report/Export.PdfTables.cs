@@ -116,15 +116,15 @@ namespace LanroVel.Report
                             }
                             else if (p.Sensor1AlarmAviable != false)
                             {
-                                if ((float)dataRow["Value1"] == Consts.Default.ErrorValueSoftware || (float)dataRow["Value1"] == -1001f)
+                                if ((float)dataRow["Value1"] == Consts.Default.ErrorValueSoftware || (float)dataRow["Value1"] == Default.USBValueSoftware)
                                 {
                                     fontData1 = fontDataStop;
                                 }
-                                else if ((float)dataRow["Value1"] == -1002f)
+                                else if ((float)dataRow["Value1"] == Default.LowValueSoftware)
                                 {
                                     fontData1 = fontDataStop;
                                 }
-                                else if ((float)dataRow["Value1"] == -1003f)
+                                else if ((float)dataRow["Value1"] == Default.UnsedValue)
                                 {
                                     fontData1 = fontDataDefault;
                                 }
@@ -161,15 +161,15 @@ namespace LanroVel.Report
                                     {
                                         fontData2 = fontDataStop;
                                     }
-                                    else if ((float)dataRow["Value2"] == Consts.Default.ErrorValueSoftware || (float)dataRow["Value2"] == -1001f)
+                                    else if ((float)dataRow["Value2"] == Consts.Default.ErrorValueSoftware || (float)dataRow["Value2"] == Default.USBValueSoftware)
                                     {
                                         fontData2 = fontDataStop;
                                     }
-                                    else if ((float)dataRow["Value2"] == -1002f)
+                                    else if ((float)dataRow["Value2"] == Default.LowValueSoftware)
                                     {
                                         fontData2 = fontDataStop;
                                     }
-                                    else if ((float)dataRow["Value2"] == -1003f)
+                                    else if ((float)dataRow["Value2"] == Default.UnsedValue)
                                     {
                                         fontData2 = fontDataDefault;
                                     }
@@ -253,11 +253,11 @@ namespace LanroVel.Report
                             }
                             else if (p.Sensor1AlarmAviable != false)
                             {
-                                if ((float)dataRow["Value1"] == -1003f)
+                                if ((float)dataRow["Value1"] == Default.UnsedValue)
                                 {
                                     headerPdfCell = new PdfPCell(new Paragraph("   --", fontData));
                                 }
-                                else if ((float)dataRow["Value1"] == -1001f)
+                                else if ((float)dataRow["Value1"] == Default.USBValueSoftware)
                                 {
                                     headerPdfCell = new PdfPCell(new Paragraph("   " + T._("USB"), fontData));
                                 }
@@ -265,7 +265,7 @@ namespace LanroVel.Report
                                 {
                                     headerPdfCell = new PdfPCell(new Paragraph("   " + T._("NC"), fontData));
                                 }
-                                else if ((float)dataRow["Value1"] == -1002f)
+                                else if ((float)dataRow["Value1"] == Default.LowValueSoftware)
                                 {
                                     if (isCHS)
                                     {
@@ -283,11 +283,11 @@ namespace LanroVel.Report
                             }
                             else
                             {
-                                if ((float)dataRow["Value2"] == -1003f)
+                                if ((float)dataRow["Value2"] == Default.UnsedValue)
                                 {
                                     headerPdfCell = new PdfPCell(new Paragraph("   --", fontData));
                                 }
-                                else if ((float)dataRow["Value2"] == -1001f)
+                                else if ((float)dataRow["Value2"] == Default.USBValueSoftware)
                                 {
                                     headerPdfCell = new PdfPCell(new Paragraph("   " + T._("USB"), fontData));
                                 }
@@ -295,7 +295,7 @@ namespace LanroVel.Report
                                 {
                                     headerPdfCell = new PdfPCell(new Paragraph("   " + T._("NC"), fontData));
                                 }
-                                else if ((float)dataRow["Value2"] == -1002f)
+                                else if ((float)dataRow["Value2"] == Default.LowValueSoftware)
                                 {
                                     if (isCHS)
                                     {
@@ -367,11 +367,11 @@ namespace LanroVel.Report
                                         }
                                         else
                                         {
-                                            if ((float)dataRow["Value2"] == -1003f)
+                                            if ((float)dataRow["Value2"] == Default.UnsedValue)
                                             {
                                                 headerPdfCell = new PdfPCell(new Paragraph("   --", fontData));
                                             }
-                                            else if ((float)dataRow["Value2"] == -1001f)
+                                            else if ((float)dataRow["Value2"] == Default.USBValueSoftware)
                                             {
                                                 headerPdfCell = new PdfPCell(new Paragraph("   " + T._("USB"), fontData));
                                             }
@@ -379,7 +379,7 @@ namespace LanroVel.Report
                                             {
                                                 headerPdfCell = new PdfPCell(new Paragraph("   " + T._("NC"), fontData));
                                             }
-                                            else if ((float)dataRow["Value2"] == -1002f)
+                                            else if ((float)dataRow["Value2"] == Default.LowValueSoftware)
                                             {
                                                 if (isCHS)
                                                 {

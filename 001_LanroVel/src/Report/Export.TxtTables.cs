@@ -53,7 +53,7 @@ namespace LanroVel.Report
                 }
                 else
                 {
-                    if ((float)row["Value1"] == -1003)
+                    if ((float)row["Value1"] == Default.UnsedValue)
                     {
                         rowDataStr = "--";
                     }
@@ -86,7 +86,7 @@ namespace LanroVel.Report
                         }
                         else
                         {
-                            if ((float)row["Value2"] == -1003)
+                            if ((float)row["Value2"] == Default.UnsedValue)
                             {
                                 rowDataStr = "--";
                             }

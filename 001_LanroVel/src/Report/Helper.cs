@@ -1814,11 +1814,11 @@ namespace LanroVel.Report
         public static string ConvertToDesc(float value, bool isAsiaFont)
         {
             string result = "";
-            if (value == -1003f || value == -9999f)
+            if (value == Default.UnsedValue || value == -9999f)
             {
                 result = Default.NullValueDesc;
             }
-            else if (value == -1001f)
+            else if (value == Default.USBValueSoftware)
             {
                 result = T._("USB");
             }
@@ -1826,7 +1826,7 @@ namespace LanroVel.Report
             {
                 result = T._("NC");
             }
-            else if (value == -1002f)
+            else if (value == Default.LowValueSoftware)
             {
                 if (isAsiaFont)
                 {

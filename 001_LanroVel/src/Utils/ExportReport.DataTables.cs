@@ -184,7 +184,7 @@ namespace LanroVel.Utils
                         if (i + j + colSmallTableRowNum * (colTable - 1) < loggerPar.RecordsNumberRead) // 剔除子记录总数不足100倍数的尾数
                         {
                             if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == Default.ErrorValueSoftware
-                                | (float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == -1001f) //sensor fault or usb delay
+                                | (float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == Default.USBValueSoftware) //sensor fault or usb delay
                             {
                                 fL = fontPause;
 
@@ -193,7 +193,7 @@ namespace LanroVel.Utils
                             {//pause
                                 fL = fontPause;
                             }
-                            else if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == -1002f) //低电量
+                            else if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == Default.LowValueSoftware) //低电量
                             {
                                 fL = fontPause;
                             }
@@ -250,7 +250,7 @@ namespace LanroVel.Utils
                             }
 
 
-                            if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == -1002f)
+                            if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == Default.LowValueSoftware)
                             {
                                 str_pl = "  " + T._("低电压");
                                 fL = fontRed;
@@ -307,7 +307,7 @@ namespace LanroVel.Utils
                             }
                             else
                             {
-                                if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == -1001f)
+                                if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == Default.USBValueSoftware)
                                 {
                                     cell = new PdfPCell(new Paragraph("   " + T._("USB"), fL)); //usb
                                 }
@@ -315,7 +315,7 @@ namespace LanroVel.Utils
                                 {
                                     cell = new PdfPCell(new Paragraph("   " + T._("NC"), fL));//nc
                                 }
-                                else if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == -1002f)
+                                else if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value1"] == Default.LowValueSoftware)
                                 {
                                     cell = new PdfPCell(new Paragraph("    " + T._("低电压"), fL));
                                 }
@@ -382,7 +382,7 @@ namespace LanroVel.Utils
 
                                     try
                                     {
-                                        if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value2"] == -1001f)
+                                        if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value2"] == Default.USBValueSoftware)
                                         {
                                             cell = new PdfPCell(new Paragraph("   " + T._("USB"), fL)); //usb
                                         }
@@ -390,7 +390,7 @@ namespace LanroVel.Utils
                                         {
                                             cell = new PdfPCell(new Paragraph("   " + T._("NC"), fL));//nc
                                         }
-                                        else if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value2"] == -1002f)
+                                        else if ((float)loggerPar.RecordDT.Rows[i + j + colSmallTableRowNum * (colTable - 1)]["Value2"] == Default.LowValueSoftware)
                                         {
                                             cell = new PdfPCell(new Paragraph(T._("低电压"), fL));
                                         }
@@ -642,7 +642,7 @@ namespace LanroVel.Utils
             }
             else
             {
-                if (((float)row["Value1"] == Default.ErrorValueSoftware | (float)row["Value1"] == -1001f))
+                if (((float)row["Value1"] == Default.ErrorValueSoftware | (float)row["Value1"] == Default.USBValueSoftware))
                  {
                     cellStyle = cellStylePause;
                     dateStyle = dateStylePause;
@@ -652,7 +652,7 @@ namespace LanroVel.Utils
                    cellStyle = cellStylePause;
                     dateStyle = dateStylePause;
                 }
-                else if ((float)row["Value1"] == -1002f)
+                else if ((float)row["Value1"] == Default.LowValueSoftware)
                 {
                     cellStyle = cellStyleUp;
                     dateStyle = dateStyleUp;
@@ -750,7 +750,7 @@ namespace LanroVel.Utils
             }
             else
             {
-                if ((float)row["Value1"] == -1002f)
+                if ((float)row["Value1"] == Default.LowValueSoftware)
                 {
                     strCell2 = T._("低电压");
                 }
@@ -779,7 +779,7 @@ namespace LanroVel.Utils
 
                 else
                 {
-                    if ((float)row["Value1"] == -1001f)
+                    if ((float)row["Value1"] == Default.USBValueSoftware)
                     {
                         excelColumnIndex++;
                         HSSFCell cell4 = (HSSFCell)hssfrow.CreateCell(excelColumnIndex);
@@ -793,7 +793,7 @@ namespace LanroVel.Utils
                         cell5.SetCellValue(T._("NC"));
                         cell5.CellStyle = cellStyle;
                     }
-                    else if ((float)row["Value1"] == -1002f)
+                    else if ((float)row["Value1"] == Default.LowValueSoftware)
                     {
                         excelColumnIndex++;
                         HSSFCell cell6 = (HSSFCell)hssfrow.CreateCell(excelColumnIndex);
@@ -835,7 +835,7 @@ namespace LanroVel.Utils
                     {
                        
 
-                        if (!(temp is DBNull) && (float)row["Value1"] == -1001f)
+                        if (!(temp is DBNull) && (float)row["Value1"] == Default.USBValueSoftware)
                         {
                             cell8.SetCellValue(T._("USB"));
                             cell8.CellStyle = cellStyle;

@@ -400,8 +400,8 @@ namespace LanroVel.Utils
                 AlarmLineDownPen.DashStyle = Drawing2D.DashStyle.Solid;
 
                 ErrorValue = Consts.Default.ErrorValueSoftware;
-                USBTempVAL = -1001;
-                LowDataVAL = -1002;
+                USBTempVAL = Default.USBValueSoftware;
+                LowDataVAL = Default.LowValueSoftware;
 
                 TemUnit = "C";
             }
