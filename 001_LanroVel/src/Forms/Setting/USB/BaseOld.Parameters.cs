@@ -65,9 +65,9 @@ namespace LanroVel.Forms.Setting.USB
             lcbxTempUnit.AddItem("°F");
             lcbxTempUnit.SelectedIndex = 0;
             cbxCycle.Items.Clear();
-            foreach (int num3 in p.LoggingCycleCollection)
+            foreach (int days in p.LoggingCycleCollection)
             {
-                cbxCycle.Items.Add(num3.ToString());
+                cbxCycle.Items.Add(days.ToString());
             }
             cbxCycle.SelectedIndex = 0;
             if (!((!p.IsGSP8AProduct() || p.FirmwareVersionValue != 12U) && !p.IsGSP8A228W()))
@@ -75,39 +75,39 @@ namespace LanroVel.Forms.Setting.USB
                 rbtnCycle.Enabled = false;
             }
             calcIntervalToDays();
-            foreach (string str in p.AlarmTypeDescCollection)
+            foreach (string item in p.AlarmTypeDescCollection)
             {
-                cbxTempAlarmH1.Items.Add(str);
+                cbxTempAlarmH1.Items.Add(item);
             }
             cbxTempAlarmH1.SelectedIndex = 0;
-            foreach (string str2 in p.AlarmTypeDescCollection)
+            foreach (string item in p.AlarmTypeDescCollection)
             {
-                cbxTempAlarmH2.Items.Add(str2);
+                cbxTempAlarmH2.Items.Add(item);
             }
             cbxTempAlarmH2.SelectedIndex = 0;
-            foreach (string str3 in p.AlarmTypeDescCollection)
+            foreach (string item in p.AlarmTypeDescCollection)
             {
-                cbxTempAlarmH3.Items.Add(str3);
+                cbxTempAlarmH3.Items.Add(item);
             }
             cbxTempAlarmH3.SelectedIndex = 0;
-            foreach (string str4 in p.AlarmTypeDescCollection)
+            foreach (string item in p.AlarmTypeDescCollection)
             {
-                cbxTempAlarmL1.Items.Add(str4);
+                cbxTempAlarmL1.Items.Add(item);
             }
             cbxTempAlarmL1.SelectedIndex = 0;
-            foreach (string str5 in p.AlarmTypeDescCollection)
+            foreach (string item in p.AlarmTypeDescCollection)
             {
-                cbxTempAlarmL2.Items.Add(str5);
+                cbxTempAlarmL2.Items.Add(item);
             }
             cbxTempAlarmL2.SelectedIndex = 0;
-            foreach (string str6 in p.AlarmTypeDescCollection)
+            foreach (string item in p.AlarmTypeDescCollection)
             {
-                cbxHumiAlarmH1.Items.Add(str6);
+                cbxHumiAlarmH1.Items.Add(item);
             }
             cbxHumiAlarmH1.SelectedIndex = 0;
-            foreach (string str7 in p.AlarmTypeDescCollection)
+            foreach (string item in p.AlarmTypeDescCollection)
             {
-                cbxHumiAlarmL1.Items.Add(str7);
+                cbxHumiAlarmL1.Items.Add(item);
             }
             cbxHumiAlarmL1.SelectedIndex = 0;
             if (p.DeviceStateDesc == T._("生产测试"))
@@ -257,34 +257,34 @@ namespace LanroVel.Forms.Setting.USB
                         rdbSinglAlarm.Checked = true;
                     }
                     chkTempAlarmH1.Checked = true;
-                    for (int num5 = 0; num5 < p.UpperLimitTempValue.Length; num5++)
+                    for (int i = 0; i < p.UpperLimitTempValue.Length; i++)
                     {
-                        if (p.UpperLimitTempValue[num5] != Public.UnsedUpperSensor1(p))
+                        if (p.UpperLimitTempValue[i] != Public.UnsedUpperSensor1(p))
                         {
-                            switch (num5)
+                            switch (i)
                             {
                                 case 0:
                                     chkTempAlarmH1.Checked = true;
-                                    txtTempAlarmValueH1.Text = p.UpperLimitTempValue[num5].ToString(Default.OneDecimalPoint);
-                                    cbxTempAlarmH1.Text = p.AlarmTypeUpperTempDesc[num5];
-                                    adbTempAlarmDelayH1.Value = p.AlarmDelayUpperTempValue[num5] * 10;
+                                    txtTempAlarmValueH1.Text = p.UpperLimitTempValue[i].ToString(Default.OneDecimalPoint);
+                                    cbxTempAlarmH1.Text = p.AlarmTypeUpperTempDesc[i];
+                                    adbTempAlarmDelayH1.Value = p.AlarmDelayUpperTempValue[i] * 10;
                                     break;
                                 case 1:
                                     chkTempAlarmH2.Checked = true;
-                                    txtTempAlarmValueH2.Text = p.UpperLimitTempValue[num5].ToString(Default.OneDecimalPoint);
-                                    cbxTempAlarmH2.Text = p.AlarmTypeUpperTempDesc[num5];
-                                    adbTempAlarmDelayH2.Value = p.AlarmDelayUpperTempValue[num5] * 10;
+                                    txtTempAlarmValueH2.Text = p.UpperLimitTempValue[i].ToString(Default.OneDecimalPoint);
+                                    cbxTempAlarmH2.Text = p.AlarmTypeUpperTempDesc[i];
+                                    adbTempAlarmDelayH2.Value = p.AlarmDelayUpperTempValue[i] * 10;
                                     break;
                                 case 2:
                                     chkTempAlarmH3.Checked = true;
-                                    txtTempAlarmValueH3.Text = p.UpperLimitTempValue[num5].ToString(Default.OneDecimalPoint);
-                                    cbxTempAlarmH3.Text = p.AlarmTypeUpperTempDesc[num5];
-                                    adbTempAlarmDelayH3.Value = p.AlarmDelayUpperTempValue[num5] * 10;
+                                    txtTempAlarmValueH3.Text = p.UpperLimitTempValue[i].ToString(Default.OneDecimalPoint);
+                                    cbxTempAlarmH3.Text = p.AlarmTypeUpperTempDesc[i];
+                                    adbTempAlarmDelayH3.Value = p.AlarmDelayUpperTempValue[i] * 10;
                                     break;
                             }
                             continue;
                         }
-                        switch (num5)
+                        switch (i)
                         {
                             case 0:
                                 chkTempAlarmH1.Checked = false;
@@ -297,28 +297,28 @@ namespace LanroVel.Forms.Setting.USB
                                 break;
                         }
                     }
-                    for (int num6 = 0; num6 < p.LowerLimitTempValue.Length; num6++)
+                    for (int i = 0; i < p.LowerLimitTempValue.Length; i++)
                     {
-                        if (p.LowerLimitTempValue[num6] != Public.UnsedLowerSensor1(p))
+                        if (p.LowerLimitTempValue[i] != Public.UnsedLowerSensor1(p))
                         {
-                            switch (num6)
+                            switch (i)
                             {
                                 case 0:
                                     chkTempAlarmL1.Checked = true;
-                                    txtTempAlarmValueL1.Text = p.LowerLimitTempValue[num6].ToString(Default.OneDecimalPoint);
-                                    cbxTempAlarmL1.Text = p.AlarmTypeLowerTempDesc[num6];
-                                    adbTempAlarmDelayL1.Value = p.AlarmDelayLowerTempValue[num6] * 10;
+                                    txtTempAlarmValueL1.Text = p.LowerLimitTempValue[i].ToString(Default.OneDecimalPoint);
+                                    cbxTempAlarmL1.Text = p.AlarmTypeLowerTempDesc[i];
+                                    adbTempAlarmDelayL1.Value = p.AlarmDelayLowerTempValue[i] * 10;
                                     break;
                                 case 1:
                                     chkTempAlarmL2.Checked = true;
-                                    txtTempAlarmValueL2.Text = p.LowerLimitTempValue[num6].ToString(Default.OneDecimalPoint);
-                                    cbxTempAlarmL2.Text = p.AlarmTypeLowerTempDesc[num6];
-                                    adbTempAlarmDelayL2.Value = p.AlarmDelayLowerTempValue[num6] * 10;
+                                    txtTempAlarmValueL2.Text = p.LowerLimitTempValue[i].ToString(Default.OneDecimalPoint);
+                                    cbxTempAlarmL2.Text = p.AlarmTypeLowerTempDesc[i];
+                                    adbTempAlarmDelayL2.Value = p.AlarmDelayLowerTempValue[i] * 10;
                                     break;
                             }
                             continue;
                         }
-                        switch (num6)
+                        switch (i)
                         {
                             case 0:
                                 chkTempAlarmL1.Checked = false;
@@ -367,9 +367,9 @@ namespace LanroVel.Forms.Setting.USB
                 }
                 loadFinish = true;
                 lcbxKeyTone.Enabled = p.KeyToneAllowAvailable;
-                foreach (string str8 in p.EnableDisableCollection)
+                foreach (string item in p.EnableDisableCollection)
                 {
-                    lcbxKeyTone.AddItem(str8);
+                    lcbxKeyTone.AddItem(item);
                 }
                 if (p.KeyToneAllowAvailable)
                     lcbxKeyTone.Text = p.KeyToneAllowDesc;
@@ -379,16 +379,16 @@ namespace LanroVel.Forms.Setting.USB
                 lcbxMarkFuncSw.Enabled = p.MarkFuncAvailable;
                 lcbxMarkFuncSw.Visible = p.MarkFuncAvailable;
                 lcbxAlarmTone.Enabled = p.AlarmToneAllowAvailable;
-                foreach (string str9 in p.AlarmToneAllowCollection)
+                foreach (string item in p.AlarmToneAllowCollection)
                 {
-                    lcbxAlarmTone.AddItem(str9);
+                    lcbxAlarmTone.AddItem(item);
                 }
                 if (p.AlarmToneAllowAvailable)
                     lcbxAlarmTone.Text = p.AlarmToneAllowDesc;
                 lcbxAlarmToneInterval.Enabled = p.AlarmToneInervalAvailable && (lcbxAlarmTone.SelectedIndex != 0);
-                foreach (string str10 in p.AlarmToneInervalCollection)
+                foreach (string item in p.AlarmToneInervalCollection)
                 {
-                    lcbxAlarmToneInterval.AddItem(str10);
+                    lcbxAlarmToneInterval.AddItem(item);
                 }
                 if (p.AlarmToneInervalAvailable)
                     lcbxAlarmToneInterval.Text = p.AlarmToneInervalDesc;
@@ -402,23 +402,23 @@ namespace LanroVel.Forms.Setting.USB
 					"5M"
 				};
                 lcbxShortended.Enabled = p.IntervalShortenedAvailable;
-                foreach (string str11 in list)
+                foreach (string item in list)
                 {
-                    lcbxShortended.AddItem(str11);
+                    lcbxShortended.AddItem(item);
                 }
                 if (p.IntervalShortenedAvailable)
                     lcbxShortended.Text = p.IntervalShortenedDesc;
                 lcbxDisplayTime.Enabled = p.DispalyTimeAvailable;
-                foreach (string str12 in p.DisplayTimeCollection)
+                foreach (string item in p.DisplayTimeCollection)
                 {
-                    lcbxDisplayTime.AddItem(str12);
+                    lcbxDisplayTime.AddItem(item);
                 }
                 if (p.DispalyTimeAvailable)
                     lcbxDisplayTime.Text = p.DisplayTimeDesc;
                 lcbxLight.Enabled = p.LightAvailable;
-                foreach (string str13 in p.EnableDisableCollection)
+                foreach (string item in p.EnableDisableCollection)
                 {
-                    lcbxLight.AddItem(str13);
+                    lcbxLight.AddItem(item);
                 }
                 if (p.LightAvailable)
                     lcbxLight.Text = p.LightDesc;
@@ -629,25 +629,25 @@ namespace LanroVel.Forms.Setting.USB
                     return false;
                 }
                 int validIndex = 12;
-                byte flag = source[7];
-                if (flag != 0 && flag != 1)
+                byte encryptFlag = source[7];
+                if (encryptFlag != 0 && encryptFlag != 1)
                 {
                     return false;
                 }
-                bool flag2 = source[7] == 1;
+                bool encrypted = source[7] == 1;
 
                 byte[] data = new byte[source.Length];
                 System.Array.Copy(source, data, source.Length);
 
-                if (flag2)
+                if (encrypted)
                 {
-                    byte b2 = 128;
+                    byte key = 128;
                     for (int i = validIndex; i < source.Length; i++)
                     {
-                        data[i] = Utils.EncryptUtil.DecryptionEncryption1(source[i], b2);
+                        data[i] = Utils.EncryptUtil.DecryptionEncryption1(source[i], key);
                     }
                 }
-                uint num3 = Crc32Algorithm.Compute(data, validIndex, data.Length - validIndex);
+                uint crc = Crc32Algorithm.Compute(data, validIndex, data.Length - validIndex);
                 byte[] bytes = new byte[]
 				{
 					source[8],
@@ -659,8 +659,8 @@ namespace LanroVel.Forms.Setting.USB
                 {
                     Array.Reverse(bytes);
                 }
-                uint num7 = BitConverter.ToUInt32(bytes, 0);
-                if (num3 != num7)
+                uint fileCrc = BitConverter.ToUInt32(bytes, 0);
+                if (crc != fileCrc)
                 {
                     return false;
                 }
