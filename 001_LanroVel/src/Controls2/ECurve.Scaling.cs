@@ -161,15 +161,15 @@ namespace LanroVel.Controls2
                         for (int i = 0; i < DataLoggerEntityList.Count; i++)
                         {
                             // 统计最高温度、最低温度
-                            if (yAxisMaxValue < (float)DataLoggerEntityList[i].MaxTemValue)
+                            if (yAxisMaxValue < DataLoggerEntityList[i].MaxTemValue)
                             {
-                                yAxisMaxValue = (float)DataLoggerEntityList[i].MaxTemValue;
+                                yAxisMaxValue = DataLoggerEntityList[i].MaxTemValue;
                                 statisticalMaxTimeT = DataLoggerEntityList[i].MaxRecordTime;
                                 statisticalMaxSerialT = DataLoggerEntityList[i].SerialNum + "_" + DataLoggerEntityList[i].TravelNum;
                             }
-                            if (yAxisMinValue > (float)DataLoggerEntityList[i].MinTemValue)
+                            if (yAxisMinValue > DataLoggerEntityList[i].MinTemValue)
                             {
-                                yAxisMinValue = (float)DataLoggerEntityList[i].MinTemValue;
+                                yAxisMinValue = DataLoggerEntityList[i].MinTemValue;
                                 statisticalMinTimeT = DataLoggerEntityList[i].MinRecordTime;
                                 statisticalMinSerialT = DataLoggerEntityList[i].SerialNum + "_" + DataLoggerEntityList[i].TravelNum;
                             }
@@ -195,10 +195,10 @@ namespace LanroVel.Controls2
                         var temMinValue = 400.0F;
                         for (int i = 0; i < this.DataLoggerEntityList.Count; i++)
                         {
-                            temHumMaxValue = temHumMaxValue < (float)DataLoggerEntityList[i].MaxTemValue ? (float)DataLoggerEntityList[i].MaxTemValue : temHumMaxValue;
-                            humTemMaxValue = humTemMaxValue < (float)DataLoggerEntityList[i].MaxHumiValue ? (float)DataLoggerEntityList[i].MaxHumiValue : humTemMaxValue;
-                            temMinValue = temMinValue > (float)DataLoggerEntityList[i].MinTemValue ? (float)DataLoggerEntityList[i].MinTemValue : temMinValue;
-                            humMinValue = humMinValue > (float)DataLoggerEntityList[i].MinHumiValue ? (float)DataLoggerEntityList[i].MinHumiValue : humMinValue;
+                            temHumMaxValue = temHumMaxValue < DataLoggerEntityList[i].MaxTemValue ? DataLoggerEntityList[i].MaxTemValue : temHumMaxValue;
+                            humTemMaxValue = humTemMaxValue < DataLoggerEntityList[i].MaxHumiValue ? DataLoggerEntityList[i].MaxHumiValue : humTemMaxValue;
+                            temMinValue = temMinValue > DataLoggerEntityList[i].MinTemValue ? DataLoggerEntityList[i].MinTemValue : temMinValue;
+                            humMinValue = humMinValue > DataLoggerEntityList[i].MinHumiValue ? DataLoggerEntityList[i].MinHumiValue : humMinValue;
                         }
                         yMaxVT = temHumMaxValue > humTemMaxValue ? temHumMaxValue : humTemMaxValue;
                         yMinVT = temMinValue < humMinValue ? temMinValue : humMinValue;
@@ -217,8 +217,8 @@ namespace LanroVel.Controls2
                         {
                             if (this.DataLoggerEntityList[i].Sensor2AlarmAviable)
                             {
-                                if (yAxisMaxValue < (float)DataLoggerEntityList[i].MaxHumiValue)yAxisMaxValue = DataLoggerEntityList[i].MaxHumiValue;
-                                if (yAxisMinValue > (float)DataLoggerEntityList[i].MinHumiValue)yAxisMinValue = DataLoggerEntityList[i].MinHumiValue;
+                                if (yAxisMaxValue < DataLoggerEntityList[i].MaxHumiValue)yAxisMaxValue = DataLoggerEntityList[i].MaxHumiValue;
+                                if (yAxisMinValue > DataLoggerEntityList[i].MinHumiValue)yAxisMinValue = DataLoggerEntityList[i].MinHumiValue;
                             }
                         }
                         yMaxVH = yAxisMaxValue;

@@ -43,8 +43,7 @@ namespace LanroVel.Monitor
         
         private CCOM()
         {
-            COMParameters cmdList = new COMParameters();
-            cmd = new COMCommand(cmdList);
+            cmd = new COMCommand(new COMParameters());
         }
 
         public static CCOM GetInstance()

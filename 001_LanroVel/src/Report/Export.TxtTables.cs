@@ -25,16 +25,16 @@ namespace LanroVel.Report
             {
                 if (p.IsGSP8ASingleTemperature())
                 {
-                    strbDataTable.Append(T._("序号").ToString() + "\t" + T._("时间").ToString() + "\t\t" + Public.Sensor1Unit + "\r\n");
+                    strbDataTable.Append(T._("序号") + "\t" + T._("时间") + "\t\t" + Public.Sensor1Unit + "\r\n");
                 }
                 else
                 {
-                    strbDataTable.Append(T._("序号").ToString() + "\t" + T._("时间").ToString() + "\t\t" + Public.Sensor1Unit + "\t" + Public.Sensor2Unit + "\r\n");
+                    strbDataTable.Append(T._("序号") + "\t" + T._("时间") + "\t\t" + Public.Sensor1Unit + "\t" + Public.Sensor2Unit + "\r\n");
                 }
             }
             else
             {
-                strbDataTable.Append(T._("序号").ToString() + "\t" + T._("时间").ToString() + "\t\t" + Public.Sensor1Unit + "\r\n");
+                strbDataTable.Append(T._("序号") + "\t" + T._("时间") + "\t\t" + Public.Sensor1Unit + "\r\n");
             }
 
             foreach (DataRow row in p.RecordDT.Rows)

@@ -28,11 +28,11 @@ namespace LanroVel.Utils
             #region 基础变量
 
             Font fontHeader = fontNormal;
-            Font fontBlack = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Black);
-            Font fontGray = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Gray);
-            Font fontGreen = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Green);
-            Font fontBlue = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Blue);
-            Font fontRed = FontFactory.GetFont("Arial", 5, (int)Font.NORMAL, BaseColor.Red);
+            Font fontBlack = FontFactory.GetFont("Arial", 5, Font.NORMAL, BaseColor.Black);
+            Font fontGray = FontFactory.GetFont("Arial", 5, Font.NORMAL, BaseColor.Gray);
+            Font fontGreen = FontFactory.GetFont("Arial", 5, Font.NORMAL, BaseColor.Green);
+            Font fontBlue = FontFactory.GetFont("Arial", 5, Font.NORMAL, BaseColor.Blue);
+            Font fontRed = FontFactory.GetFont("Arial", 5, Font.NORMAL, BaseColor.Red);
 
             fontNormal = fontBlack;
             fontPause = fontGray;

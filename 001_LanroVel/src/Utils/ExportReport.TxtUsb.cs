@@ -274,29 +274,29 @@ namespace LanroVel.Utils
                 case "zh":
                     if (!loggerPar.Sensor2AlarmAviable)
                     {
-                        mystring.Append(T._("序号").ToString().PadLeft(10, ' ') + T._("时间").ToString().PadLeft(IsWin10 ? 20 : 16, ' ') + T._("温度").ToString().PadLeft(IsWin10 ? 20 : 16, ' ') + Public.Sensor1Unit + "\r\n");
+                        mystring.Append(T._("序号").PadLeft(10, ' ') + T._("时间").PadLeft(IsWin10 ? 20 : 16, ' ') + T._("温度").PadLeft(IsWin10 ? 20 : 16, ' ') + Public.Sensor1Unit + "\r\n");
                     }
                     else if (loggerPar.IsGSP8AProduct() && loggerPar.SensorTypeTempDesc == T._("内置"))
                     {
-                        mystring.Append(T._("序号").ToString().PadLeft(10, ' ') + T._("时间").ToString().PadLeft(IsWin10 ? 20 : 16, ' ') + T._("温度").ToString().PadLeft(IsWin10 ? 17 : 8, ' ') + Public.Sensor1Unit + "\r\n");
+                        mystring.Append(T._("序号").PadLeft(10, ' ') + T._("时间").PadLeft(IsWin10 ? 20 : 16, ' ') + T._("温度").PadLeft(IsWin10 ? 17 : 8, ' ') + Public.Sensor1Unit + "\r\n");
                     }
                     else
                     {
-                        mystring.Append(T._("序号").ToString().PadLeft(10, ' ') + T._("时间").ToString().PadLeft(IsWin10 ? 20 : 16, ' ') + T._("温度").ToString().PadLeft(17, ' ') + Public.Sensor1Unit + T._("湿度").ToString().PadLeft(10, ' ') + Public.Sensor2Unit + "\r\n");
+                        mystring.Append(T._("序号").PadLeft(10, ' ') + T._("时间").PadLeft(IsWin10 ? 20 : 16, ' ') + T._("温度").PadLeft(17, ' ') + Public.Sensor1Unit + T._("湿度").PadLeft(10, ' ') + Public.Sensor2Unit + "\r\n");
                     }
                     break;
                 default:
                     if (!loggerPar.Sensor2AlarmAviable)
                     {
-                        mystring.Append(T._("序号").ToString().PadLeft(10, ' ') + T._("时间").ToString().PadLeft(IsWin10 ? 25 : 26, ' ') + T._("温度").ToString().PadLeft(IsWin10 ? 18 : 16, ' ') + Public.Sensor1Unit + "\r\n");
+                        mystring.Append(T._("序号").PadLeft(10, ' ') + T._("时间").PadLeft(IsWin10 ? 25 : 26, ' ') + T._("温度").PadLeft(IsWin10 ? 18 : 16, ' ') + Public.Sensor1Unit + "\r\n");
                     }
                     else if (loggerPar.IsGSP8AProduct() && loggerPar.SensorTypeTempDesc == T._("内置"))
                     {
-                        mystring.Append(T._("序号").ToString().PadLeft(10, ' ') + T._("时间").ToString().PadLeft(IsWin10 ? 25 : 25, ' ') + T._("温度").ToString().PadLeft(IsWin10 ? 18 : 16, ' ') + Public.Sensor1Unit + "\r\n");
+                        mystring.Append(T._("序号").PadLeft(10, ' ') + T._("时间").PadLeft(IsWin10 ? 25 : 25, ' ') + T._("温度").PadLeft(IsWin10 ? 18 : 16, ' ') + Public.Sensor1Unit + "\r\n");
                     }
                     else
                     {
-                        mystring.Append(T._("序号").ToString().PadLeft(10, ' ') + T._("时间").ToString().PadLeft(IsWin10 ? 25 : 25, ' ') + T._("温度").ToString().PadLeft(18, ' ') + Public.Sensor1Unit + T._("湿度").ToString().PadLeft(10, ' ') + Public.Sensor2Unit + "\r\n");
+                        mystring.Append(T._("序号").PadLeft(10, ' ') + T._("时间").PadLeft(IsWin10 ? 25 : 25, ' ') + T._("温度").PadLeft(18, ' ') + Public.Sensor1Unit + T._("湿度").PadLeft(10, ' ') + Public.Sensor2Unit + "\r\n");
                     }
                     break;
             }

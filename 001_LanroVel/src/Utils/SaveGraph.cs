@@ -546,15 +546,15 @@ namespace LanroVel.Utils
                 {
                     for (int j = 0; j < DataLoggerEntityList.Count; j++)
                     {
-                        if (MaxValueT < (float)DataLoggerEntityList[j].MaxTemValue)
+                        if (MaxValueT < DataLoggerEntityList[j].MaxTemValue)
                         {
-                            MaxValueT = (float)DataLoggerEntityList[j].MaxTemValue;
+                            MaxValueT = DataLoggerEntityList[j].MaxTemValue;
                             statisticalMaxTimeT = DataLoggerEntityList[j].MaxRecordTime;
                             statisticalMaxSerialT = DataLoggerEntityList[j].SerialNum + "_" + DataLoggerEntityList[j].TravelNum;
                         }
-                        if (MinValueT > (float)DataLoggerEntityList[j].MinTemValue)
+                        if (MinValueT > DataLoggerEntityList[j].MinTemValue)
                         {
-                            MinValueT = (float)DataLoggerEntityList[j].MinTemValue;
+                            MinValueT = DataLoggerEntityList[j].MinTemValue;
                             statisticalMinTimeT = DataLoggerEntityList[j].MinRecordTime;
                             statisticalMinSerialT = DataLoggerEntityList[j].SerialNum + "_" + DataLoggerEntityList[j].TravelNum;
                         }
@@ -600,10 +600,10 @@ namespace LanroVel.Utils
                     float tempMinHum = 400;
                     for (int i = 0; i < DataLoggerEntityList.Count; i++)
                     {
-                        tempMaxTem = Math.Max((float)DataLoggerEntityList[i].MaxTemValue, tempMaxTem);
-                        tempMinTem = Math.Min((float)DataLoggerEntityList[i].MinTemValue, tempMinTem);
-                        tempMaxHum = Math.Max((float)DataLoggerEntityList[i].MaxHumiValue, tempMaxHum);
-                        tempMinHum = Math.Min((float)DataLoggerEntityList[i].MinHumiValue, tempMinHum);
+                        tempMaxTem = Math.Max(DataLoggerEntityList[i].MaxTemValue, tempMaxTem);
+                        tempMinTem = Math.Min(DataLoggerEntityList[i].MinTemValue, tempMinTem);
+                        tempMaxHum = Math.Max(DataLoggerEntityList[i].MaxHumiValue, tempMaxHum);
+                        tempMinHum = Math.Min(DataLoggerEntityList[i].MinHumiValue, tempMinHum);
                     }
                     yMaxVT = Math.Max(tempMaxTem, tempMaxHum);
                     yMinVT = Math.Min(tempMinTem, tempMinHum);

@@ -423,8 +423,6 @@ namespace LanroVel.Forms.DataView
                 dgvParameters.Rows[RowIndex.DataSum].Cells[addIndex].Value = p.RecordsNumberActual.ToString();
                 dgvParameters.Rows[RowIndex.ElapsedTime].Cells[addIndex].Value = p.ElapsedTimeDesc;
 
-                if (p is COMParameters) { p = p as COMParameters; }
-                else if (p is USBParameters) { p = p as USBParameters; }
                 dgvParameters.Rows[RowIndex.H3Over].Cells[addIndex].Value = p.UpperLimitTempDSC[2] + " " + Public.Sensor1Unit;
                 dgvParameters.Rows[RowIndex.H2Over].Cells[addIndex].Value = p.UpperLimitTempDSC[1] + " " + Public.Sensor1Unit;
                 dgvParameters.Rows[RowIndex.H1Over].Cells[addIndex].Value = p.UpperLimitTempDSC[0] + " " + Public.Sensor1Unit;

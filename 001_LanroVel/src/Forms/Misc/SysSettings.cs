@@ -172,7 +172,6 @@ namespace LanroVel.Forms.Misc
         {
             try
             {
-                string[] Emailss = new string[6];
                 if (txtSmtp.Text.Trim() == "" | txtSendAddress.Text.Trim() == "" | txtEmailPassword.Text.Trim() == "" | txt_Port.Text.Trim() == "")
                 {
                     Utils.Message.ShowError(T._("邮箱参数不完整"));

@@ -619,7 +619,7 @@ namespace LanroVel.Forms.Setting.USB
                         {
                             int streamLen = (int)fs.Length;
                             source = new byte[streamLen];
-                            int res = fs.Read(source, 0, streamLen);
+                            fs.Read(source, 0, streamLen);
                             fs.Flush();
                         }
                     }
