@@ -250,27 +250,27 @@ namespace LanroVel.Consts
         /// <summary>
         /// 温度值C转F
         /// </summary>
-        /// <param name="V">要转换的值</param>
-        /// <param name="T">温度单位</param>
+        /// <param name="value">要转换的值</param>
+        /// <param name="unit">温度单位</param>
         /// <returns>转换之后的值</returns>
-        public static float TempValueCToF(float V, int T)
+        public static float TempValueCToF(float value, int unit)
         {
-            if (T == 19)
+            if (unit == 19)
             {
 
                 try
                 {
-                    float tempF = (float)Math.Round(32 + V * 1.8, 1);
+                    float tempF = (float)Math.Round(32 + value * 1.8, 1);
                     return tempF;
                 }
                 catch
                 {
-                    return V;
+                    return value;
                 }
             }
             else
             {
-                return V;
+                return value;
             }
         }
 

@@ -33,7 +33,7 @@ namespace LanroVel.Utils
                 par = ListPar[0] as COMParameters;
             }
 
-            BaseFont bf58;
+            BaseFont baseFont;
 
             bool isLanguage = T.CurrLang == "zh" || T.CurrLang == "zh-TW";
             FileStream pdfStream = null;
@@ -46,24 +46,24 @@ namespace LanroVel.Utils
                 {
                     if (T.CurrLang == "zh")
                     {
-                        bf58 = BaseFont.CreateFont(fontPath, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
+                        baseFont = BaseFont.CreateFont(fontPath, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
                         fontName = fontPath;
                     }
                     else if (T.CurrLang == "zh-TW")
                     {
                         fontPath = FontUtil.GetFontZhTW();
-                        bf58 = BaseFont.CreateFont(fontPath, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
+                        baseFont = BaseFont.CreateFont(fontPath, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
                         fontName = fontPath;
                     }
                     else
                     {
-                        bf58 = BaseFont.CreateFont("Arial", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
+                        baseFont = BaseFont.CreateFont("Arial", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
                         fontName = "Arial";
                     }
                 }
                 catch (Exception baseFontEx)
                 {
-                    bf58 = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
+                    baseFont = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
                     logger.Debug(Actions.SYSTEM_EVENT, baseFontEx.ToString());
                     fontName = "Arial";
                 }
@@ -73,35 +73,35 @@ namespace LanroVel.Utils
                 var fontTitle = FontFactory.GetFont(fontName, fontSize, Font.NORMAL, new BaseColor(50, 205, 50));
                 var fontminiHeader = FontFactory.GetFont(fontName, 6, Font.NORMAL, new BaseColor(50, 205, 50));
                 var fontminiHeader_gray = FontFactory.GetFont(fontName, 6, Font.NORMAL, new BaseColor(155, 155, 155));
-                var fontTextGray = new Font(bf58, fontSize, Font.NORMAL, new BaseColor(155, 155, 155));
-                var fontTextGrayMin = new Font(bf58, 7, Font.NORMAL, new BaseColor(155, 155, 155));
+                var fontTextGray = new Font(baseFont, fontSize, Font.NORMAL, new BaseColor(155, 155, 155));
+                var fontTextGrayMin = new Font(baseFont, 7, Font.NORMAL, new BaseColor(155, 155, 155));
                 var fontminiText = FontFactory.GetFont(fontName, 5, Font.NORMAL, new BaseColor(255, 0, 0));
-                var fontTextRB = new Font(bf58, fontSize, Font.NORMAL, new BaseColor(255, 0, 0));
-                var fontTextBlue = new Font(bf58, fontSize, Font.NORMAL, new BaseColor(0, 0, 255));
-                var fonBlacjMiddle = new Font(bf58, fontSize);
-                var fontblackNotBold = new Font(bf58, 10);
-                var fontblackBiggerNotBold = new Font(bf58, 10);
-                var fontminiHeader_Black = new Font(bf58, 8);
-                var fonSmalljBlack = new Font(bf58, 8);
-                var fontTitle_blackMin = new Font(bf58, 20, 3);
-                var fontsize10 = new Font(bf58, 10);
-                var fontLineGray = new Font(bf58, 15);
-                var fontTitle_blue = new Font(bf58, 24, 0, new BaseColor(0, 0, 255));
-                var fontMinBlack = new Font(bf58, 8, Font.NORMAL, new BaseColor(0, 0, 0));
+                var fontTextRB = new Font(baseFont, fontSize, Font.NORMAL, new BaseColor(255, 0, 0));
+                var fontTextBlue = new Font(baseFont, fontSize, Font.NORMAL, new BaseColor(0, 0, 255));
+                var fonBlacjMiddle = new Font(baseFont, fontSize);
+                var fontblackNotBold = new Font(baseFont, 10);
+                var fontblackBiggerNotBold = new Font(baseFont, 10);
+                var fontminiHeader_Black = new Font(baseFont, 8);
+                var fonSmalljBlack = new Font(baseFont, 8);
+                var fontTitle_blackMin = new Font(baseFont, 20, 3);
+                var fontsize10 = new Font(baseFont, 10);
+                var fontLineGray = new Font(baseFont, 15);
+                var fontTitle_blue = new Font(baseFont, 24, 0, new BaseColor(0, 0, 255));
+                var fontMinBlack = new Font(baseFont, 8, Font.NORMAL, new BaseColor(0, 0, 0));
 
                 var fontMinBlack_small = FontFactory.GetFont("Arial", 8, Font.BOLD, new BaseColor(0, 0, 0));
 
                 var fontMin_HR = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
 
-                var fonLittleNotBlodBlack = new Font(bf58, 8, Font.NORMAL, BaseColor.Black);
+                var fonLittleNotBlodBlack = new Font(baseFont, 8, Font.NORMAL, BaseColor.Black);
 
-                var fontblack = new Font(bf58, 10);
+                var fontblack = new Font(baseFont, 10);
                 var fontblackBigger = fontblack;
-                var fontminiHeader_black2 = new Font(bf58, 9);
+                var fontminiHeader_black2 = new Font(baseFont, 9);
 
-                var fonLittlejBlack = new Font(bf58, 8);
-                var fontLittleBlack = new Font(bf58, 8, Font.BOLD);
-                var fontSmallRed = new Font(bf58, 8, Font.NORMAL, BaseColor.Red);
+                var fonLittlejBlack = new Font(baseFont, 8);
+                var fontLittleBlack = new Font(baseFont, 8, Font.BOLD);
+                var fontSmallRed = new Font(baseFont, 8, Font.NORMAL, BaseColor.Red);
 
 
                 var fonLittlejBlack_small = FontFactory.GetFont("Arial", 8, Font.BOLD, BaseColor.Black);
@@ -140,7 +140,7 @@ namespace LanroVel.Utils
 
                 string website = Public.url;
                 website = Segment.WebsiteUrl;
-                writer.PageEvent = new HeaderEvent(bf58, par.SerialNum + "_" + par.TravelNum, par.RecordDT, website);
+                writer.PageEvent = new HeaderEvent(baseFont, par.SerialNum + "_" + par.TravelNum, par.RecordDT, website);
                 HeaderEvent.tpl = writer.DirectContent.CreateTemplate(100, 300);
 
                 PdfPTable t1 = new PdfPTable(10);
@@ -254,23 +254,23 @@ namespace LanroVel.Utils
                 t1.DefaultCell.Colspan = 3;
                 t1.AddCell(new Paragraph(Default.NotApplicable, fontMin_HR));
 
-                List<Phrase> _2List_tripInfo = new List<Phrase>();
+                List<Phrase> tripInfoList = new List<Phrase>();
 
                 if (par.MarkRecord.Count <= 0)
                 {
                     //无标记记录
-                    _2List_tripInfo.Add(new Paragraph(string.Empty, fonMiniBlack_nor));
+                    tripInfoList.Add(new Paragraph(string.Empty, fonMiniBlack_nor));
                     for (int i = 1; i < 10; i++)
-                        _2List_tripInfo.Add(new Paragraph(InitialValue, fonMiniBlack));
+                        tripInfoList.Add(new Paragraph(InitialValue, fonMiniBlack));
                 }
-                while (_2List_tripInfo.Count < 10)
-                    _2List_tripInfo.Add(new Paragraph(InitialValue, fonMiniBlack));
+                while (tripInfoList.Count < 10)
+                    tripInfoList.Add(new Paragraph(InitialValue, fonMiniBlack));
 
                 t1.DefaultCell.Rowspan = 1;
                 t1.DefaultCell.Colspan = 3;
-                t1.AddCell(_2List_tripInfo[0]);
+                t1.AddCell(tripInfoList[0]);
                 t1.DefaultCell.Colspan = 2;
-                t1.AddCell(_2List_tripInfo[1]);
+                t1.AddCell(tripInfoList[1]);
 
                 t1.DefaultCell.UseAscender = false;
                 t1.DefaultCell.UseDescender = false;
@@ -289,7 +289,7 @@ namespace LanroVel.Utils
                 for (int i = 2; i <= 9; i++)
                 {
                     t1.DefaultCell.Colspan = labelTest ? 2 : 3;
-                    t1.AddCell(_2List_tripInfo[i]);
+                    t1.AddCell(tripInfoList[i]);
                     labelTest = !labelTest;
                 }
 
@@ -851,7 +851,7 @@ namespace LanroVel.Utils
                 t1.AddCell(new Paragraph(string.Empty, _2Font_));
 
                 PdfPTable t2 = DataTablePDF4Post(fonBlacjMiddle, fontTextGray, fontTextRB, fontTextBlue, fontTitle, fontminiText, par);
-                PdfPTable signReport = Report.Export.SignTablePdf(bf58, par);
+                PdfPTable signReport = Report.Export.SignTablePdf(baseFont, par);
 
 
                 PdfPTable recentLogsReport = new PdfPTable(4);
@@ -884,9 +884,9 @@ namespace LanroVel.Utils
 
                 return true;
             }
-            catch (Exception e12)
+            catch (Exception ex)
             {
-                logger.Debug(Actions.SYSTEM_EVENT, e12.ToString());
+                logger.Debug(Actions.SYSTEM_EVENT, ex.ToString());
                 if (pdfStream != null)
                     pdfStream.Close();
                 return false;

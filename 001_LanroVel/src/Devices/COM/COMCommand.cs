@@ -689,14 +689,14 @@ namespace LanroVel.Devices.COM
 
                 }
                 int sum = 0x00;
-                int year = DateTime.Now.Year / 256;
-                int year1 = DateTime.Now.Year % 256;
+                int yearHigh = DateTime.Now.Year / 256;
+                int yearLow = DateTime.Now.Year % 256;
                 bytes[0] = 0x33;
                 bytes[1] = (byte)(ComItem.OldDeviceAddress);
                 bytes[2] = 0x07;
                 bytes[3] = 0x00;
-                bytes[4] = (byte)(year);
-                bytes[5] = (byte)(year1);
+                bytes[4] = (byte)(yearHigh);
+                bytes[5] = (byte)(yearLow);
                 bytes[6] = (byte)(DateTime.Now.Month);
                 bytes[7] = (byte)(DateTime.Now.Day);
                 bytes[8] = (byte)(DateTime.Now.Hour);
