@@ -58,7 +58,7 @@ namespace LanroVel.Utils
 
         public static string AddDevice(UploadConf conf,string deviceID,string name,CookieContainer cookies)
         {
-            string url = string.Format("http://{0}/apiDeviceAction.do",conf.IPAdd);
+            string url = string.Format("https://{0}/apiDeviceAction.do",conf.IPAdd);
            HttpWebRequest request=(HttpWebRequest)WebRequest.Create(url);
 
             request.Method = "POST";
@@ -88,7 +88,7 @@ namespace LanroVel.Utils
                 string modelTime = "2016-11-03 14:17:25";
                 string modelEncrypt = "<MODEL_ENCRYPT_KEY>";
 
-                string upLoadUrl = string.Format("http://{0}/apiDeviceDataAction.do?method=addRecorderData",conf.IPAdd);
+                string upLoadUrl = string.Format("https://{0}/apiDeviceDataAction.do?method=addRecorderData",conf.IPAdd);
 
                 FileStream fd = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 byte[] fileByte = new byte[fd.Length];

@@ -153,7 +153,7 @@ namespace LanroVel.Forms.Misc
             }
 
            Task task = new Task(() => {
-                HttpHelper.LoginCloud($"http://{txtID.Text.Trim()}/apiLoginAction.do", txtUser.Text.Trim(), txtCloudPassword.Text.Trim());
+                HttpHelper.LoginCloud($"https://{txtID.Text.Trim()}/apiLoginAction.do", txtUser.Text.Trim(), txtCloudPassword.Text.Trim());
                 });
             task.Start();
             DialogResult mbResult = Utils.Message.ShowWarningQuestion(T._("必须重启以使新的设置生效，是否立即重启"));
