@@ -71,7 +71,7 @@ namespace LanroVel.Devices.Usb
         /// </summary> 
         private void Init()
         {
-            DeviceHID.DataReceived += new EventHandler<report>(Device_DataReceived);
+            if (DeviceHID != null) DeviceHID.DataReceived += new EventHandler<report>(Device_DataReceived);
 
             RcItem = new USBParameters();
 
@@ -405,9 +405,9 @@ namespace LanroVel.Devices.Usb
             int result = DeviceHID.CheckDevicePresent();
             if (result == 0 || result == 1)
             {
+                RcItem = item;
                 Initval();
                 CmdType = RcCommandType.SetParam;
-                RcItem = item;
                 Tuple<List<byte[]>, int> setResult = DataFactory.GetListForSet(RcItem);
 
 
