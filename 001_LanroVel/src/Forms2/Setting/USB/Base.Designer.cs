@@ -308,7 +308,7 @@ namespace LanroVel.Forms2.Setting.USB
                 if (p.PasswordAllowAvailable)
                 {
                     LanroVel.Devices.Usb.DataFactory.AvailableParametersProperties.Add(
-                    T.@_("密码"), "TravelNum");
+                    T.@_("密码"), "Password");
                 }
                 if (p.RepeatedlyStartAvailable)
                 {
