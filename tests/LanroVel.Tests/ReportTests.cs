@@ -291,6 +291,7 @@ namespace LanroVel.Tests
             p.Signs = new List<SignInfo> { new SignInfo { Index = 1, Username = "qa", Fullname = "Q A", Meaning = "APPROVE", Time = t0 } };
             p.Logs = new List<UserLog> { new UserLog { CreatedAt = t0, Username = "qa", Action = "SIGN_DATA", Details = "signed" } };
             p.AlarmTypeLowerTempValue[0] = 1; //累计报警
+            p.DelayTimeValue = 60; //延时启动 10 分钟（10 秒单位）
             string file = export(EReportType.ESF, "esf", p);
 
             Parameters back = CommonFileConvert.Import(file);
@@ -301,6 +302,7 @@ namespace LanroVel.Tests
             Assert.Equal("APPROVE", back.Signs.Single().Meaning);
             Assert.Equal("signed", back.Logs.Single().Details);
             Assert.Equal(1, back.AlarmTypeLowerTempValue[0]);
+            Assert.Equal(60, back.DelayTimeValue);
         }
 
         [Fact]

@@ -243,7 +243,7 @@ namespace LanroVel.Models.CommonFile
             param.TimeZoneMintue = cf.Parameter.TimeZoneMintue;
             param.TimingStart = cf.Parameter.TimingStart;
             param.TimingStop = cf.Parameter.TimingStop;
-            param.DelayTimeValue = cf.Parameter.DelayTime;
+            param.DelayTimeValue = cf.Parameter.DelayTime * 6;
             param.DeviceCapacityActual = cf.Device.DeviceCapacityActual;
             param.AllowCycleValue = cf.Parameter.AllowCycle;
             param.RecordsNumberActual = cf.Statistics.RecordsNumberActual;
