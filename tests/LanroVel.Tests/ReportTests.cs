@@ -262,12 +262,25 @@ namespace LanroVel.Tests
                 Assert.Contains(cells, c => c.StartsWith(t0.AddMinutes(2).ToString(Default.DateTimeFormat, Default.FormatProvider)));
             }
 
-            // 温湿度记录仪之后是只有温度的记录仪：各台的列块不重叠，报告照常导出
+            // 温湿度记录仪之后是只有温度的记录仪：各台的列块不重叠，表头与数据对齐；邮件附件的合并 Excel（ExportReport）也一样
             USBParameters temperatureAndHumidity = dataLogger("SN1001", 21.5f);
             temperatureAndHumidity.SensorNumberValue = 0;
             USBParameters temperatureOnly = dataLogger("SN2002", 18.5f);
             temperatureOnly.SensorNumberValue = 1;
-            export(EReportType.Excel, "xls", temperatureAndHumidity, temperatureOnly);
+            string report = export(EReportType.Excel, "xls", temperatureAndHumidity, temperatureOnly);
+            string mailed = Path.Combine(dir, "mailed.xls");
+            Assert.True(new Utils.ExportReport(0).ExportExcel(new List<Parameters> { temperatureAndHumidity, temperatureOnly }, mailed, "", Path.Combine(dir, "curve.bmp")));
+            foreach (string multiple in new[] { report, mailed })
+            {
+                using (var fs = File.OpenRead(multiple))
+                {
+                    ISheet data = WorkbookFactory.Create(fs).GetSheetAt(1);
+                    Assert.Equal(new[] { T._("序号"), T._("时间"), Public.Sensor1Name, Public.Sensor2Name, T._("序号"), T._("时间"), Public.Sensor1Name },
+                        data.GetRow(2).Cells.Select(c => c.ToString()));
+                    var values = data.GetRow(3).Cells.Select(c => c.ToString()).ToList();
+                    Assert.Equal(new[] { "21.5", "40", "18.5" }, new[] { values[2], values[3], values[6] });
+                }
+            }
         }
 
         [Fact]

@@ -2035,7 +2035,7 @@ namespace LanroVel.Report
                         }
                     }
 
-                    if (TotalColumn == 4)
+                    if (TotalColumn == 5)
                     {
                         rowTitle.CreateCell(colStart).SetCellValue(T._("序号"));
                         rowTitle.CreateCell(1 + colStart).SetCellValue(T._("时间"));
@@ -2048,7 +2048,7 @@ namespace LanroVel.Report
                         rowTitle.GetCell(3 + colStart).CellStyle = headherCellStyle1;
                         rowTitle.GetCell(4 + colStart).CellStyle = headherCellStyle1;
                     }
-                    else if (TotalColumn == 3 && !illuminationflag)
+                    else if (TotalColumn == 4 && !illuminationflag)
                     {
                         rowTitle.CreateCell(colStart).SetCellValue(T._("序号"));
                         rowTitle.CreateCell(1 + colStart).SetCellValue(T._("时间"));
@@ -2059,7 +2059,7 @@ namespace LanroVel.Report
                         rowTitle.GetCell(2 + colStart).CellStyle = headherCellStyle1;
                         rowTitle.GetCell(3 + colStart).CellStyle = headherCellStyle1;
                     }
-                    else if (TotalColumn == 3 && illuminationflag)
+                    else if (TotalColumn == 4 && illuminationflag)
                     {
                         rowTitle.CreateCell(colStart).SetCellValue(T._("序号"));
                         rowTitle.CreateCell(1 + colStart).SetCellValue(T._("时间"));
@@ -2070,7 +2070,7 @@ namespace LanroVel.Report
                         rowTitle.GetCell(2 + colStart).CellStyle = headherCellStyle1;
                         rowTitle.GetCell(3 + colStart).CellStyle = headherCellStyle1;
                     }
-                    else if (TotalColumn == 2)
+                    else if (TotalColumn == 3)
                     {
                         rowTitle.CreateCell(colStart).SetCellValue(T._("序号"));
                         rowTitle.CreateCell(1 + colStart).SetCellValue(T._("时间"));
@@ -2116,7 +2116,7 @@ namespace LanroVel.Report
                             {
                                 for (int j4 = 0; j4 < TotalColumn; j4++)
                                 {
-                                    HSSFCell cell5xx = (HSSFCell)rowx.CreateCell(TotalColumn + j3 * 3);
+                                    HSSFCell cell5xx = (HSSFCell)rowx.CreateCell(colStart + j4);
                                     cell5xx.SetCellValue(string.Empty);
                                     cell5xx.CellStyle = charBackGroundCellStyle;
                                 }

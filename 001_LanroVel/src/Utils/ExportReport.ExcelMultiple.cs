@@ -2260,14 +2260,16 @@ namespace LanroVel.Utils
                 HSSFRow StatishData220 = (HSSFRow)DataTableSheet.CreateRow(NewRowNumber = RowNumber + 1);
                 StatishData220.HeightInPoints = 25;
 
+                int colStart = 0;
                 for (int i = 0; i < DL.Count; i++)
                 {
                     int columncount = dataTableColumnNumber(DL[i]) + 1;
 
-                    StatishData220.CreateCell(i * columncount).SetCellValue(T._("设备型号") + (i + 1) + ": " + DL[i].SerialNum + DL[i].TravelNum);
-                    StatishData220.GetCell(i * columncount).CellStyle = CellStyleCentered1;
+                    StatishData220.CreateCell(colStart).SetCellValue(T._("设备型号") + (i + 1) + ": " + DL[i].SerialNum + DL[i].TravelNum);
+                    StatishData220.GetCell(colStart).CellStyle = CellStyleCentered1;
                     //设备序列
-                    DataTableSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, i * columncount, i * columncount + (columncount - 1)));
+                    DataTableSheet.AddMergedRegion(new CellRangeAddress(NewRowNumber, NewRowNumber, colStart, colStart + (columncount - 1)));
+                    colStart += columncount;
                 }
 
                 HSSFRow StatishData219 = (HSSFRow)DataTableSheet.CreateRow(NewRowNumber = NewRowNumber + 1);
@@ -2279,6 +2281,7 @@ namespace LanroVel.Utils
                 cellStyle.SetFont(font);
                 cellStyle.Alignment = HorizontalAlignment.Left;
 
+                colStart = 0;
                 for (int i = 0; i < DL.Count; i++)
                 {
                     bool containIllumination = false;
@@ -2292,57 +2295,58 @@ namespace LanroVel.Utils
                     int columncount = dataTableColumnNumber(DL[i]) + 1;
 
                     //有sensor1，sensor2，illumination传感器
-                    if (columncount == 4)
+                    if (columncount == 5)
                     {
-                        StatishData219.CreateCell(i * columncount).SetCellValue(T._("序号"));
-                        StatishData219.CreateCell((1 + i * columncount)).SetCellValue(T._("时间"));
-                        StatishData219.CreateCell((2 + i * columncount)).SetCellValue(LanroVel.Consts.Public.Sensor1Name);
-                        StatishData219.CreateCell((3 + i * columncount)).SetCellValue(LanroVel.Consts.Public.Sensor2Name);
-                        StatishData219.CreateCell((4 + i * columncount)).SetCellValue(string.Empty);
+                        StatishData219.CreateCell(colStart).SetCellValue(T._("序号"));
+                        StatishData219.CreateCell((1 + colStart)).SetCellValue(T._("时间"));
+                        StatishData219.CreateCell((2 + colStart)).SetCellValue(LanroVel.Consts.Public.Sensor1Name);
+                        StatishData219.CreateCell((3 + colStart)).SetCellValue(LanroVel.Consts.Public.Sensor2Name);
+                        StatishData219.CreateCell((4 + colStart)).SetCellValue(string.Empty);
 
-                        StatishData219.GetCell(i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(1 + i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(2 + i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(3 + i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(4 + i * columncount).CellStyle = cellStyle;
+                        StatishData219.GetCell(colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(1 + colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(2 + colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(3 + colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(4 + colStart).CellStyle = cellStyle;
                     }
                     //有sensor1,sensor2传感器
-                    else if (columncount == 3 && !containIllumination)
+                    else if (columncount == 4 && !containIllumination)
                     {
-                        StatishData219.CreateCell(0 + i * columncount).SetCellValue(T._("序号"));
-                        StatishData219.CreateCell((1 + i * columncount)).SetCellValue(T._("时间"));
-                        StatishData219.CreateCell((2 + i * columncount)).SetCellValue(LanroVel.Consts.Public.Sensor1Name);
-                        StatishData219.CreateCell((3 + i * columncount)).SetCellValue(LanroVel.Consts.Public.Sensor2Name);
+                        StatishData219.CreateCell(0 + colStart).SetCellValue(T._("序号"));
+                        StatishData219.CreateCell((1 + colStart)).SetCellValue(T._("时间"));
+                        StatishData219.CreateCell((2 + colStart)).SetCellValue(LanroVel.Consts.Public.Sensor1Name);
+                        StatishData219.CreateCell((3 + colStart)).SetCellValue(LanroVel.Consts.Public.Sensor2Name);
 
-                        StatishData219.GetCell(i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(1 + i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(2 + i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(3 + i * columncount).CellStyle = cellStyle;
+                        StatishData219.GetCell(colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(1 + colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(2 + colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(3 + colStart).CellStyle = cellStyle;
                     }
                     //有sensor1，illumination传感器
-                    else if (columncount == 3 && containIllumination)
+                    else if (columncount == 4 && containIllumination)
                     {
-                        StatishData219.CreateCell(0 + i * columncount).SetCellValue(T._("序号"));
-                        StatishData219.CreateCell((1 + i * columncount)).SetCellValue(T._("时间"));
-                        StatishData219.CreateCell((2 + i * columncount)).SetCellValue(LanroVel.Consts.Public.Sensor1Name);
-                        StatishData219.CreateCell((3 + i * columncount)).SetCellValue(string.Empty);
+                        StatishData219.CreateCell(0 + colStart).SetCellValue(T._("序号"));
+                        StatishData219.CreateCell((1 + colStart)).SetCellValue(T._("时间"));
+                        StatishData219.CreateCell((2 + colStart)).SetCellValue(LanroVel.Consts.Public.Sensor1Name);
+                        StatishData219.CreateCell((3 + colStart)).SetCellValue(string.Empty);
 
-                        StatishData219.GetCell(i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(1 + i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(2 + i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(3 + i * columncount).CellStyle = cellStyle;
+                        StatishData219.GetCell(colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(1 + colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(2 + colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(3 + colStart).CellStyle = cellStyle;
                     }
                     //只有一个传感器
-                    else if (columncount == 2)
+                    else if (columncount == 3)
                     {
-                        StatishData219.CreateCell(0 + i * columncount).SetCellValue(T._("序号"));
-                        StatishData219.CreateCell((1 + i * columncount)).SetCellValue(T._("时间"));
-                        StatishData219.CreateCell((2 + i * columncount)).SetCellValue(LanroVel.Consts.Public.Sensor1Name);
+                        StatishData219.CreateCell(0 + colStart).SetCellValue(T._("序号"));
+                        StatishData219.CreateCell((1 + colStart)).SetCellValue(T._("时间"));
+                        StatishData219.CreateCell((2 + colStart)).SetCellValue(LanroVel.Consts.Public.Sensor1Name);
 
-                        StatishData219.GetCell(i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(1 + i * columncount).CellStyle = cellStyle;
-                        StatishData219.GetCell(2 + i * columncount).CellStyle = cellStyle;
+                        StatishData219.GetCell(colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(1 + colStart).CellStyle = cellStyle;
+                        StatishData219.GetCell(2 + colStart).CellStyle = cellStyle;
                     }
+                    colStart += columncount;
                 }
 
                 HSSFCellStyle CellStyleManual = (HSSFCellStyle)workbook.CreateCellStyle();
@@ -2358,6 +2362,7 @@ namespace LanroVel.Utils
                     for (int i = 0; i < maxNumber; i++)
                     {
                         HSSFRow TemperatureData3 = (HSSFRow)DataTableSheet.CreateRow(RowNumber + i);
+                        colStart = 0;
 
                         for (int j = 0; j < DL.Count; j++)
                         {
@@ -2365,17 +2370,18 @@ namespace LanroVel.Utils
 
                             if (DL[j].RecordsNumberRead > i)
                             {
-                                DataTableExcel(DL[j], StatisticSheet, RowNumber, DL[j].RecordDT.Rows[i], CellStyleDataPieceH, CellStylePieceH, CellStyleDataTU1, CellStyleTU1, CellStyleDataTU2, CellStyleTU2, CellStyleDataTL1, CellStyleTL1, CellStyleDataPieceT, CellStylePieceT, ref TemperatureData3, j * columncount);
+                                DataTableExcel(DL[j], StatisticSheet, RowNumber, DL[j].RecordDT.Rows[i], CellStyleDataPieceH, CellStylePieceH, CellStyleDataTU1, CellStyleTU1, CellStyleDataTU2, CellStyleTU2, CellStyleDataTL1, CellStyleTL1, CellStyleDataPieceT, CellStylePieceT, ref TemperatureData3, colStart);
                             }
                             else
                             {
                                 for (int k = 0; k < columncount; k++)
                                 {
-                                    HSSFCell cell = (HSSFCell)TemperatureData3.CreateCell(columncount + j * 3);
+                                    HSSFCell cell = (HSSFCell)TemperatureData3.CreateCell(colStart + k);
                                     cell.SetCellValue(string.Empty);
                                     cell.CellStyle = CellStyleManual;
                                 }
                             }
+                            colStart += columncount;
                         }
                     }
                 }
